@@ -1,0 +1,21 @@
+using API;
+using ELDETEC.Radar.API.Model;
+using WKAplicativoBaseDados;
+using WKBancoDados;
+using WKConexaoEmpresarial;
+using WKLBancoDados;
+using WKLConectividade;
+
+namespace ELDETEC.Radar.API.Connection
+{
+	/// <summary>
+	/// Adds no members; the constructor only hands the routine base to DominioEmpresarialBase.
+	/// </summary>
+	public class DominioAtalhosRadar : DominioEmpresarialBase
+    {
+		public DominioAtalhosRadar(WKBaseParaRotinas baseParaRotinas) : base(baseParaRotinas)
+        {
+
+        }
+    }
+}

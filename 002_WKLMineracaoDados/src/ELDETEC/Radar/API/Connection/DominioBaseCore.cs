@@ -1,0 +1,139 @@
+namespace ELDETEC.Radar.API.Connection
+{
+    /// <summary>
+    /// Shared base types for each business area; each one keeps the routines object for its derived
+    /// classes.
+    /// </summary>
+    public class DominioCoreBase
+    {
+        protected WKBaseParaRotinas _baseParaRotinas;
+        public DominioCoreBase(WKBaseParaRotinas baseParaRotinas)
+        {
+            // Stored exactly as received, with no null check, so derived classes get whatever
+            // reference was passed in.
+            _baseParaRotinas = baseParaRotinas;
+        }
+    }
+
+    public class DominioEmpresarialBase
+    {
+        protected WKBaseParaRotinas _baseParaRotinas;
+        public DominioEmpresarialBase(WKBaseParaRotinas baseParaRotinas)
+        {
+            _baseParaRotinas = baseParaRotinas;
+        }
+    }
+
+    public class DominioFinanceiroBase
+    {
+        protected WKBaseParaRotinas _baseParaRotinas;
+        public DominioFinanceiroBase(WKBaseParaRotinas baseParaRotinas)
+        {
+            _baseParaRotinas = baseParaRotinas;
+        }
+    }
+
+    public class DominioConciliacaoBase
+    {
+        protected WKBaseParaRotinas _baseParaRotinas;
+        public DominioConciliacaoBase(WKBaseParaRotinas baseParaRotinas)
+        {
+            _baseParaRotinas = baseParaRotinas;
+        }
+    }
+
+    public class DominioContabilBase
+    {
+        protected WKBaseParaRotinas _baseParaRotinas;
+        public DominioContabilBase(WKBaseParaRotinas baseParaRotinas)
+        {
+            _baseParaRotinas = baseParaRotinas;
+        }
+    }
+
+    public class DominioComercialBase
+    {
+        protected WKBaseParaRotinas _baseParaRotinas;
+        public DominioComercialBase(WKBaseParaRotinas baseParaRotinas)
+        {
+            _baseParaRotinas = baseParaRotinas;
+        }
+    }
+
+    public class DominioGerenciadorBase
+    {
+        protected WKBaseParaRotinas _baseParaRotinas;
+        public DominioGerenciadorBase(WKBaseParaRotinas baseParaRotinas)
+        {
+            _baseParaRotinas = baseParaRotinas;
+        }
+    }
+
+    public class DominioComprasBase
+    {
+        protected WKBaseParaRotinas _baseParaRotinas;
+        public DominioComprasBase(WKBaseParaRotinas baseParaRotinas)
+        {
+            _baseParaRotinas = baseParaRotinas;
+        }
+    }
+
+    /// <summary>
+    /// Base for production-area classes, following the same pattern as the other area bases.
+    /// </summary>
+    public class DominioProducaoBase
+    {
+        protected WKBaseParaRotinas _baseParaRotinas;
+        public DominioProducaoBase(WKBaseParaRotinas baseParaRotinas)
+        {
+            _baseParaRotinas = baseParaRotinas;
+        }
+    }
+
+    public class DominioRVIBase
+    {
+        protected WKBaseParaRotinas _baseParaRotinas;
+        public DominioRVIBase(WKBaseParaRotinas baseParaRotinas)
+        {
+            _baseParaRotinas = baseParaRotinas;
+        }
+    }
+
+    public class DominioGEDBase
+    {
+        protected WKBaseParaRotinas _baseParaRotinas;
+        public DominioGEDBase(WKBaseParaRotinas baseParaRotinas)
+        {
+            _baseParaRotinas = baseParaRotinas;
+        }
+    }
+
+    public class DominioFolhaBase
+    {
+        protected WKBaseParaRotinas _baseParaRotinas;
+        public DominioFolhaBase(WKBaseParaRotinas baseParaRotinas)
+        {
+            _baseParaRotinas = baseParaRotinas;
+        }
+    }
+
+    public class DominioPainelWKRadarBase
+    {
+        protected WKBaseParaRotinas _baseParaRotinas;
+        public DominioPainelWKRadarBase(WKBaseParaRotinas baseParaRotinas)
+        {
+            _baseParaRotinas = baseParaRotinas;
+        }
+    }
+    /// <summary>
+    /// Base for the consumption-tax area; DominioAcessoTelasTributacaoConsumo derives from it.
+    /// </summary>
+    public class DominioTributacaoConsumoBase
+    {
+        protected WKBaseParaRotinas _baseParaRotinas;
+        public DominioTributacaoConsumoBase(WKBaseParaRotinas baseParaRotinas)
+        {
+            _baseParaRotinas = baseParaRotinas;
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using API;
+using ELDETEC.Radar.API.Model;
+using WKAplicativoBaseDados;
+using WKBancoDados;
+using WKConexaoEmpresarial;
+using WKLBancoDados;
+using WKLConectividade;
+
+namespace ELDETEC.Radar.API.Connection
+{
+    /// <summary>
+    /// Adds no members to DominioEmpresarialBase; the constructor only passes the routine base on.
+    /// </summary>
+    public class DominioConfiguracaoMensagemMarketing : DominioEmpresarialBase
+    {
+        public DominioConfiguracaoMensagemMarketing(WKBaseParaRotinas baseParaRotinas) : base(baseParaRotinas)
+        {
+
+        }
+    }
+}

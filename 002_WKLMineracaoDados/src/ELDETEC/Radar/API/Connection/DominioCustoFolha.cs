@@ -1,0 +1,14 @@
+using ELDETEC.Radar.API.Model.CST.Folha;
+
+namespace ELDETEC.Radar.API.Connection
+{
+    /// <summary>
+    /// Payroll cost domain; all behavior comes from DominioFolhaBase.
+    /// </summary>
+    public class DominioCustoFolha : DominioFolhaBase
+    {
+        public DominioCustoFolha(WKBaseParaRotinas baseParaRotinas) : base(baseParaRotinas)
+        {
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using API.EF;
+using API.CSR;
+using API.GBL;
+using API.PRX;
+using API.SSS;
+using API.TMA;
+using EntityFramework = API.EF.EntityFramework;
+
+
+namespace ELDETEC.Radar.API.Connection
+{
+    /// <summary>
+    /// Companies domain; it adds nothing here, so behaviour comes from DominioEmpresarialBase.
+    /// </summary>
+    public class DominioEmpresas : DominioEmpresarialBase
+    {
+        public DominioEmpresas(WKBaseParaRotinas baseParaRotinas) :
+            base(baseParaRotinas)
+        {
+        }
+    }
+}

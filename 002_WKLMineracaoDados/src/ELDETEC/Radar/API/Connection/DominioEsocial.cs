@@ -1,0 +1,16 @@
+using ELDETEC.Radar.API.Model.FP.ESocial;
+
+namespace ELDETEC.Radar.API.Connection
+{
+    /// <summary>
+    /// Domain class that adds nothing beyond DominioFolhaBase.
+    /// </summary>
+    public class DominioEsocial: DominioFolhaBase 
+    {
+
+        public DominioEsocial(WKBaseParaRotinas baseParaRotinas) : base(baseParaRotinas)
+        {
+        }
+    }
+
+}

@@ -1,0 +1,15 @@
+using ELDETEC.Radar.API.Model.FP.Indicadores;
+
+namespace ELDETEC.Radar.API.Connection
+{
+    /// <summary>
+    /// Employee indicator domain; all behavior comes from DominioFolhaBase.
+    /// </summary>
+    public class DominioIndicadorColaboradores : DominioFolhaBase
+    {
+
+        public DominioIndicadorColaboradores(WKBaseParaRotinas baseParaRotinas) : base(baseParaRotinas)
+        {
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using API.DLs;
+using API.PRX;
+using API.SSS;
+using static API.DLs.Internal.GerenciadorDeDesktopsRemotosMIKEspecialist;
+
+namespace ELDETEC.Radar.API.Connection
+{
+	/// <summary>
+	/// Assistant domain; behaviour comes from DominioCoreBase.
+	/// </summary>
+	public class DominioMIKIA : DominioCoreBase
+	{
+        public DominioMIKIA(WKBaseParaRotinas baseParaRotinas) :
+            base(baseParaRotinas)
+        {
+        }
+	}
+}

@@ -1,0 +1,14 @@
+using ELDETEC.Radar.API.Model.PD.Manutencao;
+
+namespace ELDETEC.Radar.API.Connection
+{
+    /// <summary>
+    /// Maintenance domain; all behavior comes from DominioProducaoBase.
+    /// </summary>
+    public class DominioManutencao : DominioProducaoBase
+    {
+        public DominioManutencao(WKBaseParaRotinas baseParaRotinas) : base(baseParaRotinas)
+        {
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using ELDETEC.Radar.API.Model.NET.PainelWKRadar;
+
+namespace ELDETEC.Radar.API.Connection
+{
+    /// <summary>
+    /// Domain class that adds nothing beyond DominioPainelWKRadarBase.
+    /// </summary>
+    public class DominioPainelWKRadar: DominioPainelWKRadarBase
+    {
+
+        public DominioPainelWKRadar(WKBaseParaRotinas baseParaRotinas) : base(baseParaRotinas)
+        {
+        }
+
+
+    }
+}

@@ -1,0 +1,158 @@
+using System.Data.Common;
+
+
+namespace ELDETEC.Radar.API.Connection
+{
+    /// <summary>
+    /// Shared context for the domain routines: holds the session token, the request id and one
+    /// access object per business area, each created with a reference back to this instance.
+    /// </summary>
+    public class WKBaseParaRotinas
+    {
+        private WKAcessoCore _WKAcessoCore;
+        private WKAcessoEmpresarial _WKAcessoEmpresarial;
+        private WKAcessoFinanceiro _WKAcessoFinanceiro;
+        private WKAcessoContabil _WKAcessoContabil;
+        private WKAcessoComercial _WKAcessoComercial;
+        private WKAcessoGerenciador _WKAcessoGerenciador;
+        private WKAcessoCompras _WKAcessoCompras;
+        private WKAcessoProducao _WKAcessoProducao;
+        private WKAcessoManutencao _WKAcessoManutencao;
+        private WKAcessoRVI _WKAcessoRVI;
+        private WKAcessoGED _WKAcessoGED;
+        private WKAcessoFolha _WKAcessoFolha;
+        private WKAcessoPainelWKRadar _WKAcessoPainelWKRadar;
+        private WKAcessoTributacaoConsumo _WKAcessoTributacaoConsumo;
+
+        string? _TokenAutenticacao;
+        string? _RequestId;
+
+        /// <summary>
+        /// Each access object receives this before the constructor ends, so one created earlier in
+        /// the list would find later fields still null if it read them during construction.
+        /// </summary>
+        public WKBaseParaRotinas()
+        {
+            _WKAcessoCore = new WKAcessoCore(this);
+            _WKAcessoEmpresarial = new WKAcessoEmpresarial(this);
+            _WKAcessoFinanceiro = new WKAcessoFinanceiro(this);
+            _WKAcessoContabil = new WKAcessoContabil(this);
+            _WKAcessoComercial = new WKAcessoComercial(this);
+            _WKAcessoGerenciador = new WKAcessoGerenciador(this);
+            _WKAcessoCompras = new WKAcessoCompras(this);
+            _WKAcessoProducao = new WKAcessoProducao(this);
+            _WKAcessoManutencao = new WKAcessoManutencao(this);
+            _WKAcessoRVI = new WKAcessoRVI(this);
+            _WKAcessoGED = new WKAcessoGED(this);
+            _WKAcessoFolha = new WKAcessoFolha(this);
+            _WKAcessoPainelWKRadar = new WKAcessoPainelWKRadar(this);
+            _WKAcessoTributacaoConsumo = new WKAcessoTributacaoConsumo(this);
+        }
+
+        /// <summary>
+        /// A null token is kept as an empty string.
+        /// </summary>
+        public void SetTokenAutenticacao(string tokenAutenticacao)
+        {
+            _TokenAutenticacao = tokenAutenticacao ?? "";
+        }
+
+        /// <summary>
+        /// Returns null if SetTokenAutenticacao was never called; after any call it is never null.
+        /// </summary>
+        public string GetTokenAutenticacao()
+        {
+            return _TokenAutenticacao;
+        }
+
+        /// <summary>
+        /// Returns null if SetRequestId was never called; after any call it is never null.
+        /// </summary>
+        public string GetRequestId()
+        {
+            return _RequestId;
+        }
+
+        /// <summary>
+        /// A null id is kept as an empty string.
+        /// </summary>
+        public void SetRequestId(string requestId)
+        {
+            _RequestId = requestId ?? "";
+        }
+
+
+        /// <summary>
+        /// Every getter returns the single instance made in the constructor, shared by all callers.
+        /// </summary>
+        public WKAcessoCore GetAcessoCore()
+        {
+            return _WKAcessoCore;
+        }
+
+        public WKAcessoEmpresarial GetAcessoEmpresarial()
+        {
+            return _WKAcessoEmpresarial;
+        }
+
+        public WKAcessoFinanceiro GetAcessoFinanceiro()
+        {
+            return _WKAcessoFinanceiro;
+        }
+
+        public WKAcessoContabil GetAcessoContabil()
+        {
+            return _WKAcessoContabil;
+        }
+
+        public WKAcessoComercial GetAcessoComercial()
+        {
+            return _WKAcessoComercial;
+        }
+
+        public WKAcessoGerenciador GetAcessoGerenciador()
+        {
+            return _WKAcessoGerenciador;
+        }
+
+        public WKAcessoCompras GetAcessoCompras()
+        {
+            return _WKAcessoCompras;
+        }
+
+        public WKAcessoProducao GetAcessoProducao()
+        {
+            return _WKAcessoProducao;
+        }
+
+        public WKAcessoManutencao GetAcessoManutencao()
+        {
+            return _WKAcessoManutencao;
+        }
+
+        public WKAcessoRVI GetAcessoRVI()
+        {
+            return _WKAcessoRVI;
+        }
+
+        public WKAcessoGED GetAcessoGED()
+        {
+            return _WKAcessoGED;
+        }
+
+        public WKAcessoFolha GetAcessoFolha()
+        {
+            return _WKAcessoFolha;
+        }
+
+        public WKAcessoPainelWKRadar GetAcessoPainelWKRadar()
+        {
+            return _WKAcessoPainelWKRadar;
+        }
+
+        public WKAcessoTributacaoConsumo GetAcessoTributacaoConsumo()
+        {
+            return _WKAcessoTributacaoConsumo;
+        }
+    }
+}

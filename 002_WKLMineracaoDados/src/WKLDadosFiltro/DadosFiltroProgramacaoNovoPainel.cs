@@ -1,0 +1,9 @@
+namespace WKLDadosFiltro
+{
+    public class DadosFiltroProgramacaoNovoPainel : DadosFiltroProgramacaoNovo
+    {
+        public ushort ProgramacaoPorRecurso;
+
+        public bool MFA;
+    }
+}

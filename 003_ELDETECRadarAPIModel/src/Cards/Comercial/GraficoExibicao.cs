@@ -1,0 +1,7 @@
+namespace ELDETEC.Radar.API.Model.Cards.Comercial
+{
+    public class GraficoExibicao
+    {
+        public bool exibirGrafico { get; set; }
+    }
+}

@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+
+namespace ELDETEC.Radar.API.Model
+{
+  /// <summary>
+  /// Conteudo is null until assigned.
+  /// </summary>
+  public class DadosConsultaCompradores : DadosConsulta
+  {
+    public List<DadosConsultaCompradoresConteudo> Conteudo { get; set; }
+  }
+
+  /// <summary>
+  /// Inherits the paging defaults of page 1 and 15 items, and adds TipoCard.
+  /// </summary>
+  public class DadosConsultaFiltroCompradores : DadosConsultaFiltro
+  {
+    public int TipoCard { get; set; }
+  }
+}

@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+
+namespace ELDETEC.Radar.API.Model
+{
+  /// <summary>
+  /// Code and name lookup row.
+  /// </summary>
+  public class DadosConsultaDocumentoMTConteudo
+  {
+    public int ID { get; set; }
+    public string Codigo { get; set; }
+    public string Nome { get; set; }
+  }
+
+  public class DadosConsultaDocumentosMT : DadosConsulta
+  {
+    public List<DadosConsultaDocumentoMTConteudo> Conteudo { get; set; }
+  }
+}

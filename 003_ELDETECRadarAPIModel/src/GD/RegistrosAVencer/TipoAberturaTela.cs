@@ -1,0 +1,13 @@
+namespace ELDETEC.Radar.API.Model.GD.RegistrosAVencer
+{
+    /// <summary>
+    /// eAmbas is 3, which equals eDocDigital | eControleRevisao.
+    /// </summary>
+    public enum TipoAberturaTela
+    {
+        eInvalido = 0,
+        eDocDigital = 1,
+        eControleRevisao = 2,
+        eAmbas = 3
+    }
+}
