@@ -2,6 +2,13 @@ using System.Collections.Generic;
 
 namespace ELDETEC.Radar.API.Model
 {
+  public class DadosConsultaNaturezasConteudo
+  {
+    public int ID { get; set; }
+    public string Codigo { get; set; }
+    public string Descricao { get; set; }
+  }
+
   /// <summary>
   /// Conteudo is null until assigned.
   /// </summary>

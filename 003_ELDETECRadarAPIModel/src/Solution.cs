@@ -67,7 +67,18 @@ namespace ELDETEC.Radar.API.Model
         Gerencial = 7,
         ClienteFornecedor = 8,
         Banco = 9,
-        Contabil = 10
+        Contabil = 10,
+        xTpAtivoCirculante = 11,
+        xTpAtivoPermanente = 12,
+        xTpCustos = 13,
+        xTpDespesas = 14,
+        xTpPatrimonioLiquido = 15,
+        xTpPassivoCirculante = 16,
+        xTpPassivoExigivelLongoPrazo = 17,
+        xTpRealizavelLongoPrazo = 18,
+        xTpReceitas = 19,
+        xTpReceitasDespesasFinanceiras = 20,
+        xTpResultadoAposImposto = 21
     }
 
 
@@ -299,7 +310,8 @@ namespace ELDETEC.Radar.API.Model
         Executavel = 5,
         Relatorio = 6,
         Home = 7,
-        BibliotecaParams = 8
+        BibliotecaParams = 8,
+        Radar = 9
     }
 
 }

@@ -11,5 +11,6 @@ namespace ELDETEC.Radar.API.Model.PedidoCard
         Bloqueado = 3,
         Pendente = 4,
         Atendido = 5,
+        Todos = 0xff,
     }
 }

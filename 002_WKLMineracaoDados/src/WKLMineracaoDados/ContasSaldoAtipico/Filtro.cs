@@ -1,6 +1,5 @@
 using System.Dynamic;
 using System.Runtime.CompilerServices;
-using ABL;
 using WKLMineracaoDados;
 using WKLMineracaoDados.Paginacao;
 namespace WKLMineracaoDados.ContasSaldoAtipico

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using WKLMineracaoDados.DadosPed;
 using WKLMineracaoDados.Paginacao;
 
 namespace WKLMineracaoDados.Pedido

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Thrift.Collections;
 
 namespace ELDETEC.Radar.API.Model.GD.DocumentosDigitais
 {

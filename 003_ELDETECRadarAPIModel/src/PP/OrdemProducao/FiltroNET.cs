@@ -1,6 +1,4 @@
 using System;
-using Thrift;
-using Thrift.Collections;
 
 namespace ELDETEC.Radar.API.Model.PP.OrdemProducao
 {

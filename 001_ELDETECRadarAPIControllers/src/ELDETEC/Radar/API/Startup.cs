@@ -25,6 +25,9 @@ namespace ELDETEC.Radar.API
         public Startup(IConfiguration configuration)
         {
             Configuration = configuration;
+            TokenService.Chave = configuration["Token:Chave"];
+            WKBancoDados.BancoDados.Pasta = configuration["BaseDados:Pasta"];
+            Connection.DominioCoreBase.URIBase = configuration["URIBase"];
         }
 
         public IConfiguration Configuration { get; }

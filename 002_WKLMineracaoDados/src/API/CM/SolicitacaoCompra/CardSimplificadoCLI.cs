@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Dynamic;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using ABL;
 using WKLMineracaoDados;
 using WKLMineracaoDados.Paginacao;
 namespace API.CM.SolicitacaoCompra

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using ELDETEC.Radar.API.Model;
 using WKLMineracaoDados;
+using ELDETEC.Radar.API.Model.FP.Ferias;
 
 namespace API.FP.Ferias
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using WKLMineracaoDados;
+using ELDETEC.Radar.API.Model.FP.Ferias;
 
 namespace API.FP.Ferias
 {

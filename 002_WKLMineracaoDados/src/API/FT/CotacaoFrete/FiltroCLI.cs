@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using WKLMineracaoDados.Paginacao;
 
 using ELDETEC.Radar.API.Model;
-using API.Tools;
+using ELDETEC.Radar.API.Model.FT.CotacaoFrete;
 
 
 namespace API.FT.CotacaoFrete

@@ -1,6 +1,9 @@
 using System.Collections.Generic;
 using WKLMineracaoDados.Paginacao;
 using WKLMineracaoDados;
+using ETipoAnalise = ELDETEC.Radar.API.Model.FT.MargemVendas.ETipoAnalise;
+using ETipoTotalizacao = ELDETEC.Radar.API.Model.FT.MargemVendas.ETipoTotalizacao;
+using ETipoOrdenacao = ELDETEC.Radar.API.Model.FT.MargemVendas.ETipoOrdenacao;
 
 namespace API.FT.MargemVendas
 {

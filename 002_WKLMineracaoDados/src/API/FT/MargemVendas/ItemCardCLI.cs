@@ -1,4 +1,3 @@
-using API.Tools;
 
 namespace API.FT.MargemVendas
 {      

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using ELDETEC.Radar.API.Model.FT.ProcessosComerciais;
 
 namespace API.FT.ProcessosComerciais
 {

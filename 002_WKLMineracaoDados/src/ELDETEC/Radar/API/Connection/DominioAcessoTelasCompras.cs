@@ -1,5 +1,3 @@
-using Newtonsoft.Json;
-using ELDETEC.Radar.API.Helper;
 
 namespace ELDETEC.Radar.API.Connection
 {

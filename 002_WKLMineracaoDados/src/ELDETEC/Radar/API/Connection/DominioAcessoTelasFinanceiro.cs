@@ -1,5 +1,3 @@
-using ELDETEC.Radar.API.Model.WF;
-using ELDETEC.Radar.API.Model.WF.Formularios;
 
 
 namespace ELDETEC.Radar.API.Connection

@@ -19,7 +19,7 @@ namespace ELDETEC.Radar.API.Connection
             dadosAcessoTela.ID = 71114;
             dadosAcessoTela.Component = "PPLMIX";
             dadosAcessoTela.Type = TypeMenu.Radar;
-            dadosAcessoTela.AccessLock = TypeLock.None;
+            dadosAcessoTela.AccessLock = TypeLock.Nenhum;
         }
     }
 }

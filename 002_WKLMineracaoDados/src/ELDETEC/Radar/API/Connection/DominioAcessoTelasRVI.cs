@@ -1,4 +1,3 @@
-using ELDETEC.Radar.API.Helper;
 
 namespace ELDETEC.Radar.API.Connection
 {

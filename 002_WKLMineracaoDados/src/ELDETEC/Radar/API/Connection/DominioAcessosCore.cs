@@ -2,7 +2,6 @@ using ELDETEC.Radar.API;
 using ELDETEC.Radar.API.Model;
 using WKLMineracaoDados;
 
-using API.Auxiliares;
 
 namespace ELDETEC.Radar.API.Connection
 {

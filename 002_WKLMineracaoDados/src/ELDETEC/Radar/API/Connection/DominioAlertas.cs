@@ -1,6 +1,5 @@
 using System;
 using System.Net;
-using ELDETEC.Radar.API.Helper;
 
 namespace ELDETEC.Radar.API.Connection
 {

@@ -1,6 +1,4 @@
-using ELDETEC.Radar.API.Auxiliares;
 using ELDETEC.Radar.API.Model;
-using WKLBancoDados;
 using WKLMineracaoDados;
 
 

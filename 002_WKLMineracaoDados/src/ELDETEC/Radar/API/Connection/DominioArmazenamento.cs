@@ -1,4 +1,3 @@
-using CpfCnpj;
 using ELDETEC.Radar.API.Connection;
 
 namespace ELDETEC.Radar.API.Connection

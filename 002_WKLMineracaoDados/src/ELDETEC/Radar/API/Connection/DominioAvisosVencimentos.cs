@@ -48,7 +48,7 @@ namespace ELDETEC.Radar.API.Connection
             var aviso = new AtestadosExamesASOCard();
             aviso.TemPermissao = false;
             aviso.TipoVencimento = tipoVencimento;
-            aviso.Tipo = TipoAtestadoExameCard.Atestado;
+            aviso.Tipo = TipoAtestadoExameCard.AtestadosExamesASO;
             aviso.Data = DateTime.MinValue;
             lista.Add(aviso);
         }

@@ -1,3 +1,8 @@
+using System.Collections.Generic;
+using System.Net;
+using RestSharp;
+using WKBancoDados;
+
 namespace ELDETEC.Radar.API.Connection
 {
     /// <summary>
@@ -12,6 +17,27 @@ namespace ELDETEC.Radar.API.Connection
             // Stored exactly as received, with no null check, so derived classes get whatever
             // reference was passed in.
             _baseParaRotinas = baseParaRotinas;
+        }
+
+        /// <summary>
+        /// Address of the remote web services (setting URIBase), ending in '/'.
+        /// </summary>
+        public static string URIBase { get; set; }
+
+        /// <summary>
+        /// Sends json as the body (when there is one and the method is not GET) with the session token,
+        /// and replaces it with the answer's body.
+        /// </summary>
+        protected HttpStatusCode CriaRequisicao(Method metodo, string url, ref string json)
+        {
+            var requisicao = new RestRequest(metodo);
+            requisicao.AddHeader("Authorization", "Bearer " + _baseParaRotinas.GetTokenAutenticacao());
+            if (metodo != Method.GET && !string.IsNullOrEmpty(json))
+                requisicao.AddParameter("application/json", json, ParameterType.RequestBody);
+
+            IRestResponse resposta = new RestClient(url).Execute(requisicao);
+            json = resposta.Content;
+            return resposta.StatusCode;
         }
     }
 
@@ -57,6 +83,26 @@ namespace ELDETEC.Radar.API.Connection
         public DominioComercialBase(WKBaseParaRotinas baseParaRotinas)
         {
             _baseParaRotinas = baseParaRotinas;
+        }
+
+        /// <summary>
+        /// A card's filter, saved as JSON per user and card (the domain class).
+        /// </summary>
+        public class FiltroGravado
+        {
+            public uint Usuario;
+            public string Card;
+            public string Json;
+        }
+
+        protected void GravaFiltro(string filtroJson)
+        {
+            string baseDados = _baseParaRotinas.GetEmpresa();
+            uint usuario = _baseParaRotinas.GetPonteiroUsuario();
+            List<FiltroGravado> filtros = BancoDados.Le<FiltroGravado>(baseDados, "FiltrosGravados");
+            filtros.RemoveAll(f => f.Usuario == usuario && f.Card == GetType().Name);
+            filtros.Add(new FiltroGravado { Usuario = usuario, Card = GetType().Name, Json = filtroJson });
+            BancoDados.Grava(baseDados, "FiltrosGravados", filtros);
         }
     }
 

@@ -1,6 +1,4 @@
-using ELDETEC.Radar.API.Helper;
 using ELDETEC.Radar.API.Model;
-using WKCommonWindows;
 
 namespace ELDETEC.Radar.API.Connection
 {

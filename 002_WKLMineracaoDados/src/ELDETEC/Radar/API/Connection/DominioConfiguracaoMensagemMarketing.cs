@@ -1,10 +1,6 @@
 using API;
 using ELDETEC.Radar.API.Model;
-using WKAplicativoBaseDados;
 using WKBancoDados;
-using WKConexaoEmpresarial;
-using WKLBancoDados;
-using WKLConectividade;
 
 namespace ELDETEC.Radar.API.Connection
 {

@@ -1,14 +1,4 @@
-using API.EF;
-using API.CSR;
-using API.DLs;
 using API.FT;
-using API.PRX;
-using API.SSS;
-using API.TCM;
-using API.TMA;
-using API.XCT;
-using static API.XCT.CtaFinANTPrev;
-using EntityFramework = API.EF.EntityFramework;
 
 namespace ELDETEC.Radar.API.Connection
 {

@@ -1,13 +1,5 @@
-using API.CSR;
-using API.CTB;
-using API.EF;
 using API.FT;
-using API.PRX;
-using API.TMA;
-using API.XCT;
 using System.Data.OleDb;
-using static API.SSS.Internal.Repository;
-using EntityFramework = API.EF.EntityFramework;
 
 namespace ELDETEC.Radar.API.Connection
 {

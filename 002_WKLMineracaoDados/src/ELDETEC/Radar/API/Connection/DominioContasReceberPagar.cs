@@ -1,13 +1,4 @@
-using API.CXP;
-using API.EF;
-using API.FCD;
 using API.FT;
-using API.PFN;
-using API.PRX;
-using API.TMA;
-using API.XCT;
-using EntityFramework = API.EF.EntityFramework;
-using CtaFinANTPrev = API.XCT.CtaFinANTPrev;
 
 namespace ELDETEC.Radar.API.Connection
 {

@@ -2,9 +2,7 @@ using System.Data.SqlTypes;
 using System.Text.Json;
 using ELDETEC.Radar.API;
 using ELDETEC.Radar.API.Model;
-using WKAplicativoBaseDados;
 using WKBancoDados;
-using WKLBancoDados;
 using WKLMineracaoDados;
 
 using API.FT.CotacaoFrete;

@@ -1,4 +1,3 @@
-using ELDETEC.Radar.API.Model.CST.Folha;
 
 namespace ELDETEC.Radar.API.Connection
 {

@@ -1,4 +1,3 @@
-using ELDETEC.Radar.API.Model.CF.Duimp;
 
 namespace ELDETEC.Radar.API.Connection
 {

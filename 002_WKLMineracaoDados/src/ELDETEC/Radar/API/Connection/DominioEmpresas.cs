@@ -1,10 +1,3 @@
-using API.EF;
-using API.CSR;
-using API.GBL;
-using API.PRX;
-using API.SSS;
-using API.TMA;
-using EntityFramework = API.EF.EntityFramework;
 
 
 namespace ELDETEC.Radar.API.Connection

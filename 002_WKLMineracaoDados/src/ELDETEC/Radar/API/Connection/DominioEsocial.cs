@@ -1,4 +1,3 @@
-using ELDETEC.Radar.API.Model.FP.ESocial;
 
 namespace ELDETEC.Radar.API.Connection
 {

@@ -1,16 +1,4 @@
-using API.CXP;
-using API.Data;
-using API.EF;
-using API.FCD;
 using API.FT;
-using API.PFN;
-using API.PRX;
-using API.SNI;
-using API.TMA;
-using API.XCT;
-using static API.PRX.FiltroFaturamentosFuturos;
-using static API.XCT.CtaFinANTPrev;
-using EntityFramework = API.EF.EntityFramework;
 
 namespace ELDETEC.Radar.API.Connection
 {

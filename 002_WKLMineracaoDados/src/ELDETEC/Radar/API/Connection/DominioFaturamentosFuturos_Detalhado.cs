@@ -1,12 +1,4 @@
-using API.EF;
 using API.FT;
-using API.PFN;
-using API.PRX;
-using API.SNI;
-using API.TMA;
-using static API.FT.CItemEstru.GrupoContexto;
-using static API.FT.TpGrpFiltro;
-using EntityFramework = API.EF.EntityFramework;
 
 namespace ELDETEC.Radar.API.Connection
 {

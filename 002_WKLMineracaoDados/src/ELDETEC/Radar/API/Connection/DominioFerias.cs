@@ -1,9 +1,7 @@
 using API.FP.Ferias;
 using ELDETEC.Radar.API;
 using ELDETEC.Radar.API.Model;
-using WKAplicativoBaseDados;
 using WKBancoDados;
-using WKLBancoDados;
 using WKLMineracaoDados;
 
 

@@ -1,7 +1,3 @@
-using API.DLs;
-using API.PRX;
-using API.SSS;
-using static API.DLs.Internal.GerenciadorDeDesktopsRemotosMIKEspecialist;
 
 namespace ELDETEC.Radar.API.Connection
 {

@@ -1,13 +1,4 @@
-using API.DL;
-using API.CSR;
-using API.EF;
 using API.FT;
-using API.PRX;
-using API.SSS;
-using API.TMA;
-using API.XCT;
-using static API.FT.TpGrpFiltro;
-using EntityFramework = API.EF.EntityFramework;
 
 namespace ELDETEC.Radar.API.Connection
 {

@@ -1,10 +1,5 @@
-using API.CSR;
-using API.EF;
 using API.FT;
 using API.FT.MargemVendas;
-using API.PRX;
-using API.TMA;
-using API.Utilitarios;
 using System.Text.Json;
 
 

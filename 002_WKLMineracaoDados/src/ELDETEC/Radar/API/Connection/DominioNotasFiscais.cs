@@ -1,12 +1,4 @@
-using API.EF;
-using API.CSR;
 using API.FT;
-using API.GBL;
-using API.PRX;
-using API.TMA;
-using API.XCT;
-using static API.FT.TpGrpFiltro;
-using EntityFramework = API.EF.EntityFramework;
 
 namespace ELDETEC.Radar.API.Connection
 {

@@ -1,11 +1,7 @@
-using API.PCP.OrdemProducao;
 using Microsoft.VisualBasic.CompilerServices;
 using ELDETEC.Radar.API;
 using ELDETEC.Radar.API.Model;
-using WKAplicativoBaseDados;
 using WKBancoDados;
-using WKLBancoDados;
-using WKLGenericosWK;
 using WKLMineracaoDados;
 using WKLMineracaoDados.Paginacao;
 

@@ -1,10 +1,4 @@
-using API.EF;
-using API.CSR;
 using API.FT;
-using API.PRX;
-using API.SSS;
-using API.TMA;
-using API.XCT;
 
 namespace ELDETEC.Radar.API.Connection
 {

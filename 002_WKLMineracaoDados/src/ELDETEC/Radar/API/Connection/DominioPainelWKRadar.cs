@@ -1,4 +1,3 @@
-using ELDETEC.Radar.API.Model.NET.PainelWKRadar;
 
 namespace ELDETEC.Radar.API.Connection
 {

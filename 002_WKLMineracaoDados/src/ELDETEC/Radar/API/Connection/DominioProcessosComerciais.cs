@@ -1,6 +1,5 @@
 using API.FT.ProcessosComerciais;
 using System.Text.Json;
-using ELDETEC.Radar.API.Model.PV.ProcessosComerciais;
 
 namespace ELDETEC.Radar.API.Connection
 {

@@ -1,4 +1,3 @@
-using ELDETEC.Radar.API.Model.PD.ProgressoProducao;
 
 namespace ELDETEC.Radar.API.Connection
 {

@@ -1,13 +1,3 @@
-using API.CSR;
-using API.DL;
-using API.EF;
-using API.FS.DefinicoesAcesso;
-using API.GBL;
-using API.PRX;
-using API.SSS;
-using API.TMA;
-using static API.FT.TpGrpFiltro;
-using EntityFramework = API.EF.EntityFramework;
 
 namespace ELDETEC.Radar.API.Connection
 {

@@ -1,4 +1,6 @@
+using System;
 using System.Data.Common;
+using System.Text.Json;
 
 
 namespace ELDETEC.Radar.API.Connection
@@ -81,6 +83,48 @@ namespace ELDETEC.Radar.API.Connection
             _RequestId = requestId ?? "";
         }
 
+
+        /// <summary>
+        /// Ends the request: the token and request id are dropped.
+        /// </summary>
+        public void Finaliza()
+        {
+            _TokenAutenticacao = null;
+            _RequestId = null;
+        }
+
+        /// <summary>
+        /// Company database of the session token; empty without a token.
+        /// </summary>
+        public string GetEmpresa()
+        {
+            return GetInformacaoToken("empresa");
+        }
+
+        public uint GetPonteiroUsuario()
+        {
+            return uint.TryParse(GetInformacaoToken("usuario"), out uint ponteiro) ? ponteiro : 0;
+        }
+
+        public uint GetSessao()
+        {
+            return uint.TryParse(GetInformacaoToken("sessao"), out uint sessao) ? sessao : 0;
+        }
+
+        /// <summary>
+        /// Reads one claim of the token; the controller hands on only tokens that TokenService has
+        /// validated.
+        /// </summary>
+        private string GetInformacaoToken(string nome)
+        {
+            string[] partes = (_TokenAutenticacao ?? "").Split('.');
+            if (partes.Length != 3)
+                return "";
+            string payload = partes[1].Replace('-', '+').Replace('_', '/');
+            payload = payload.PadRight(payload.Length + (4 - payload.Length % 4) % 4, '=');
+            using JsonDocument documento = JsonDocument.Parse(Convert.FromBase64String(payload));
+            return documento.RootElement.TryGetProperty(nome, out JsonElement valor) ? valor.ToString() : "";
+        }
 
         /// <summary>
         /// Every getter returns the single instance made in the constructor, shared by all callers.

@@ -5,7 +5,6 @@ using System.Security;
 
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Radar.Logbot;
 using WKMineradorConfiguracao;
 using WKLConfiguracaoConsulta;
 using WKLConfiguracaoNotificacao;

@@ -1,0 +1,60 @@
+using ELDETEC.Radar.API.Model;
+
+namespace ELDETEC.Radar.API.Connection
+{
+    // Rows of the company database tables that no record type of 002 or of the Model describes.
+
+    /// <summary>
+    /// Table Empresa: the one company of the database.
+    /// </summary>
+    public class RegistroEmpresa
+    {
+        public uint ID;
+        public string RazaoSocial;
+        public string Versao;
+        public uint CodigoCliente;
+    }
+
+    /// <summary>
+    /// Table Usuarios. VersaoReleaseNotes is the last version whose release notes the user saw.
+    /// </summary>
+    public class RegistroUsuario
+    {
+        public uint Ponteiro;
+        public string Apelido;
+        public string Senha;
+        public bool Supervisor;
+        public string UsuarioWindows;
+        public string VersaoReleaseNotes;
+    }
+
+    /// <summary>
+    /// Table Sessoes: one row per open session, which holds the database allocated.
+    /// </summary>
+    public class RegistroSessao : DadosTerminalAlocado
+    {
+        public uint Sessao;
+        public uint Usuario;
+    }
+
+    /// <summary>
+    /// Table PesquisasNPS: the answers (or postponements) of the satisfaction survey.
+    /// </summary>
+    public class RegistroPesquisaNPS
+    {
+        public uint Usuario;
+        public uint Data;
+        public bool Adiada;
+    }
+
+    /// <summary>
+    /// Table UsuariosCloud of the master database: which customer database and nickname a cloud
+    /// user logs in with.
+    /// </summary>
+    public class RegistroUsuarioCloud
+    {
+        public string Usuario;
+        public string BaseDados;
+        public string Apelido;
+    }
+}

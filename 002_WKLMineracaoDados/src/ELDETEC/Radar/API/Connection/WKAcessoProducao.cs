@@ -1,0 +1,15 @@
+namespace ELDETEC.Radar.API.Connection
+{
+    /// <summary>
+    /// Hands out the domain classes of the Producao area, each bound to the same WKBaseParaRotinas.
+    /// </summary>
+    public class WKAcessoProducao
+    {
+        private WKBaseParaRotinas _baseParaRotinas;
+
+        public WKAcessoProducao(WKBaseParaRotinas baseParaRotinas)
+        {
+            _baseParaRotinas = baseParaRotinas;
+        }
+    }
+}

@@ -1,0 +1,29 @@
+// Enums of the native miner layer that the decompiled record types name but no file declared.
+public enum TipoMineracao { }
+public enum __MIDL___MIDL_itf_WKSMinerador_0000_0000_0001 { }
+internal enum EWKRadarPreviewFeatureAPI { eNenhum, eIAWKHelp }
+
+namespace WKLMineracaoDados { public enum ETipoGrafico { } }
+namespace API.MM.Manutencao { public enum ETipoPeriodo { DTPPeriodoPersonalizado } }
+namespace API.PP.OrdemProducao
+{
+    public enum ETipoData { DTipoDataEntrega }
+    public enum ETipoAtendimento { DTipoAtendimentoIndefinido }
+    public enum ETipoItemProduto { DTipoItemProdutoIndefinido }
+    public enum ESituacaoOrdemProducao { DTSOPSelecionarTodos }
+}
+namespace API.PP.ProgressoProducao
+{
+    public enum ETipoQualidade { }
+    public enum ETipoPeriodo { }
+    public enum ETipoVisao { }
+    public enum ETipoItemAtendimento { }
+}
+namespace ELDETEC.Radar.API.Connection
+{
+    // SREPRE::ETipoConta, the current account type of the accounting layer.
+    public enum TipoCta { xTpNulo, xTpAtivoCirculante, xTpAtivoPermanente, xTpCustos, xTpDespesas, xTpPassivoPatrimonioLiquido, xTpPassivoCirculante, xTpPassivoExigivelLongoPrazo, xTpRealizavelLongoPrazo, xTpReceitas, xTpReceitasDespesasFinanceiras, xTpResultadoAposImposto }
+
+    // Reads of the custom-card service (typelib WKSCardPersonalizado).
+    public enum _WKSCardPersonalizado_TipoLeitura { CardPersonalizado_TipoLeitura_DISPONIVEIS, CardPersonalizado_TipoLeitura_CONFIGURADOS }
+}
