@@ -1,12 +1,9 @@
 // Stand-in for the remote web services that the Connection layer calls at URIBase (preview
 // features, ...). It serves only the routes the Connection layer requests and keeps its data as
 // JSON files in the folder of the setting Dados:Pasta.
-using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Text.Json;
 using Microsoft.AspNetCore.Builder;
-using Microsoft.AspNetCore.Http;
 
 namespace ServicosRemotos
 {
@@ -22,27 +19,10 @@ namespace ServicosRemotos
             WebApplication app = WebApplication.CreateBuilder(args).Build();
             var dados = new Dados(app.Configuration["Dados:Pasta"] ?? "dados");
 
-            // Which preview features are switched on per client: {"cliente": {"feature": true}}.
-            app.MapPost("/previewfeatures", (ConsultaPreviewFeatures consulta) =>
-            {
-                var clientes = dados.Le<Dictionary<string, Dictionary<string, bool>>>("previewfeatures");
-                var ligadas = clientes.GetValueOrDefault(consulta.ClienteID.ToString()) ?? new Dictionary<string, bool>();
-                List<string> pedidas = consulta.PreviewFeatures?.Count > 0 ? consulta.PreviewFeatures : ligadas.Keys.ToList();
-                return Results.Ok(new
-                {
-                    consulta.ClienteID,
-                    PreviewFeatures = pedidas.Distinct().ToDictionary(f => f, f => ligadas.GetValueOrDefault(f))
-                });
-            });
+            PreviewFeatures.Mapeia(app, dados);
 
             return app;
         }
-    }
-
-    public class ConsultaPreviewFeatures
-    {
-        public int ClienteID { get; set; }
-        public List<string> PreviewFeatures { get; set; }
     }
 
     /// <summary>
@@ -63,6 +43,15 @@ namespace ServicosRemotos
             string arquivo = Path.Combine(_pasta, nome + ".json");
             lock (_trava)
                 return File.Exists(arquivo) ? JsonSerializer.Deserialize<T>(File.ReadAllText(arquivo)) : new T();
+        }
+
+        public void Grava<T>(string nome, T valor)
+        {
+            lock (_trava)
+            {
+                Directory.CreateDirectory(_pasta);
+                File.WriteAllText(Path.Combine(_pasta, nome + ".json"), JsonSerializer.Serialize(valor));
+            }
         }
     }
 }

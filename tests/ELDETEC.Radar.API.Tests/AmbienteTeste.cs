@@ -26,13 +26,13 @@ namespace ELDETEC.Radar.API.Tests
         public AmbienteTeste()
         {
             Pasta = Directory.CreateTempSubdirectory("radar-testes").FullName;
-            Tabela("EMPRESA_TESTE", "Empresa", new { ID = 1, RazaoSocial = "Empresa Teste Ltda", Versao = "2026.12", CodigoCliente = 77 });
+            Tabela("EMPRESA_TESTE", "Empresa", new { ID = 1, RazaoSocial = "Empresa Teste Ltda", Versao = "2026.12", CodigoCliente = 77, Modulos = 4095 });
             Tabela("EMPRESA_TESTE", "Usuarios",
                 new { Ponteiro = 1, Apelido = "ADMIN", Senha = "senha1", Supervisor = true, UsuarioWindows = "win.admin", VersaoReleaseNotes = "2026.12" },
                 new { Ponteiro = 2, Apelido = "JOSE", Senha = "senha2", Supervisor = false, UsuarioWindows = "win.jose", VersaoReleaseNotes = "2025.01" },
                 new { Ponteiro = 3, Apelido = "ANA", Senha = "senha3", Supervisor = false, UsuarioWindows = "", VersaoReleaseNotes = "2026.12" },
                 new { Ponteiro = 4, Apelido = "PEDRO", Senha = "senha4", Supervisor = false, UsuarioWindows = "", VersaoReleaseNotes = "2026.12" });
-            Tabela("EMPRESA_VELHA", "Empresa", new { ID = 2, RazaoSocial = "Empresa Velha S.A.", Versao = "2020.01", CodigoCliente = 78 });
+            Tabela("EMPRESA_VELHA", "Empresa", new { ID = 2, RazaoSocial = "Empresa Velha S.A.", Versao = "2020.01", CodigoCliente = 78, Modulos = 4095 });
             Tabela("EMPRESA_VELHA", "Usuarios", new { Ponteiro = 1, Apelido = "ADMIN", Senha = "senha1", Supervisor = true, UsuarioWindows = "win.admin", VersaoReleaseNotes = "2026.12" });
             Tabela("Mestre", "UsuariosCloud", new { Usuario = "ana@teste.com", BaseDados = "EMPRESA_TESTE", Apelido = "ANA" });
 

@@ -1,7 +1,5 @@
-using System.Collections.Generic;
 using System.Net;
 using RestSharp;
-using WKBancoDados;
 
 namespace ELDETEC.Radar.API.Connection
 {
@@ -86,23 +84,11 @@ namespace ELDETEC.Radar.API.Connection
         }
 
         /// <summary>
-        /// A card's filter, saved as JSON per user and card (the domain class).
+        /// Saves the card's filter (the card is the domain class) for the user.
         /// </summary>
-        public class FiltroGravado
-        {
-            public uint Usuario;
-            public string Card;
-            public string Json;
-        }
-
         protected void GravaFiltro(string filtroJson)
         {
-            string baseDados = _baseParaRotinas.GetEmpresa();
-            uint usuario = _baseParaRotinas.GetPonteiroUsuario();
-            List<FiltroGravado> filtros = BancoDados.Le<FiltroGravado>(baseDados, "FiltrosGravados");
-            filtros.RemoveAll(f => f.Usuario == usuario && f.Card == GetType().Name);
-            filtros.Add(new FiltroGravado { Usuario = usuario, Card = GetType().Name, Json = filtroJson });
-            BancoDados.Grava(baseDados, "FiltrosGravados", filtros);
+            _baseParaRotinas.GravaFiltro(GetType().Name, filtroJson);
         }
     }
 

@@ -1,16 +1,63 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using API.FT;
+using ELDETEC.Radar.API.Model;
+using WKBancoDados;
+using WKLConfiguracaoConsulta;
 
 namespace ELDETEC.Radar.API.Connection
 {
     /// <summary>
-    /// Account-type enum conversion for this domain; the remaining members come from
-    /// DominioCoreBase, and all state goes through the shared base passed to the constructor.
+    /// The lookups; each reads its table of the company database (the Model's content rows) through
+    /// the one rule of Consulta and Existe.
     /// </summary>
     public class DominioConsultas : DominioCoreBase
     {
         public DominioConsultas(WKBaseParaRotinas baseParaRotinas) :
             base(baseParaRotinas)
         {
+        }
+
+        /// <summary>
+        /// The rule of every lookup: the rows whose text holds the filter (any case), the page
+        /// NumPagina of QtdItens rows, and the columns of the lookup (ConfiguracaoConsulta) when
+        /// IncluirCabecalho.
+        /// </summary>
+        public List<T> Consulta<T>(string tabela, DadosConsultaFiltro filtro, Func<T, string> texto, DadosConsulta retorno)
+        {
+            List<T> linhas = BancoDados.Le<T>(_baseParaRotinas.GetEmpresa(), tabela)
+                .Where(l => string.IsNullOrEmpty(filtro.Filtro) || (texto(l) ?? "").Contains(filtro.Filtro, StringComparison.OrdinalIgnoreCase))
+                .ToList();
+            int quantidade = filtro.QtdItens > 0 ? filtro.QtdItens : 15;
+            int pagina = Math.Max(filtro.NumPagina, 1);
+
+            retorno.Paginacao.PaginaAtual = pagina;
+            retorno.Paginacao.TotalItens = linhas.Count;
+            retorno.Paginacao.TotalPaginas = (linhas.Count + quantidade - 1) / quantidade;
+            retorno.Paginacao.TemProxima = pagina < retorno.Paginacao.TotalPaginas;
+            if (filtro.IncluirCabecalho)
+            {
+                DadosConfiguracaoConsultaTipo tipo = UtilJSON.LeConfiguracao<DadosConfiguracaoConsulta>("ConfiguracaoConsulta").Consultas
+                    .FirstOrDefault(c => c.Tipo == tabela);
+                retorno.Cabecalho = (tipo?.Colunas ?? new List<DadosConfiguracaoConsultaColuna>()).Select(c => new DadosConfiguracaoColuna
+                {
+                    ID = Convert.ToInt32(c.ID),
+                    Propriedade = c.Propriedade,
+                    Descricao = c.Descricao,
+                    Ordenavel = c.Ordenavel
+                }).ToList();
+            }
+            return linhas.Skip((pagina - 1) * quantidade).Take(quantidade).ToList();
+        }
+
+        /// <summary>
+        /// "existe": the row whose code is the one typed (any case), or null.
+        /// </summary>
+        public T Existe<T>(string tabela, Func<T, string> codigoLinha, string codigo) where T : class
+        {
+            return BancoDados.Le<T>(_baseParaRotinas.GetEmpresa(), tabela)
+                .FirstOrDefault(l => string.Equals(codigoLinha(l), codigo, StringComparison.OrdinalIgnoreCase));
         }
 
         //ESSA ROTINA EXISTE PARA CORRIGIR UM PROBLEMA DE MAPEAMENTO ENTRE O TIPO DE CONTA ANTERIOR(ETipoConta)

@@ -5,7 +5,7 @@ namespace ELDETEC.Radar.API.Connection
     // Rows of the company database tables that no record type of 002 or of the Model describes.
 
     /// <summary>
-    /// Table Empresa: the one company of the database.
+    /// Table Empresa: the one company of the database. Modulos is the mask of the licensed modules.
     /// </summary>
     public class RegistroEmpresa
     {
@@ -13,6 +13,7 @@ namespace ELDETEC.Radar.API.Connection
         public string RazaoSocial;
         public string Versao;
         public uint CodigoCliente;
+        public uint Modulos;
     }
 
     /// <summary>
@@ -26,6 +27,25 @@ namespace ELDETEC.Radar.API.Connection
         public bool Supervisor;
         public string UsuarioWindows;
         public string VersaoReleaseNotes;
+    }
+
+    /// <summary>
+    /// Table Permissoes: a screen, card or menu ID the user may open (supervisors may open all).
+    /// </summary>
+    public class RegistroPermissao
+    {
+        public uint Usuario;
+        public uint Permissao;
+    }
+
+    /// <summary>
+    /// Table FiltrosGravados: a card's filter, saved as JSON per user and card.
+    /// </summary>
+    public class RegistroFiltroGravado
+    {
+        public uint Usuario;
+        public string Card;
+        public string Json;
     }
 
     /// <summary>

@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Data.Common;
+using System.Linq;
 using System.Text.Json;
+using WKBancoDados;
 
 
 namespace ELDETEC.Radar.API.Connection
@@ -109,6 +112,24 @@ namespace ELDETEC.Radar.API.Connection
         public uint GetSessao()
         {
             return uint.TryParse(GetInformacaoToken("sessao"), out uint sessao) ? sessao : 0;
+        }
+
+        /// <summary>
+        /// The filter the user saved for a card, or null when none was saved.
+        /// </summary>
+        public string LeFiltro(string card)
+        {
+            uint usuario = GetPonteiroUsuario();
+            return BancoDados.Le<RegistroFiltroGravado>(GetEmpresa(), "FiltrosGravados").FirstOrDefault(f => f.Usuario == usuario && f.Card == card)?.Json;
+        }
+
+        public void GravaFiltro(string card, string filtroJson)
+        {
+            uint usuario = GetPonteiroUsuario();
+            List<RegistroFiltroGravado> filtros = BancoDados.Le<RegistroFiltroGravado>(GetEmpresa(), "FiltrosGravados");
+            filtros.RemoveAll(f => f.Usuario == usuario && f.Card == card);
+            filtros.Add(new RegistroFiltroGravado { Usuario = usuario, Card = card, Json = filtroJson });
+            BancoDados.Grava(GetEmpresa(), "FiltrosGravados", filtros);
         }
 
         /// <summary>
