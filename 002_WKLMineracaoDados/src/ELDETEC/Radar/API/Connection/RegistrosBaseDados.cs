@@ -49,6 +49,27 @@ namespace ELDETEC.Radar.API.Connection
     }
 
     /// <summary>
+    /// Table Filiais: the branch tree (Pai 0 for a root); Ativa says whether the user works with it.
+    /// </summary>
+    public class RegistroFilial
+    {
+        public uint Id;
+        public string Codigo;
+        public string Descricao;
+        public uint Pai;
+        public bool Ativa;
+    }
+
+    /// <summary>
+    /// Table StatusMinerador: when the data mining of each type last ran.
+    /// </summary>
+    public class RegistroMineracao
+    {
+        public uint Tipo;
+        public string UltimaExecucao;
+    }
+
+    /// <summary>
     /// Table Sessoes: one row per open session, which holds the database allocated.
     /// </summary>
     public class RegistroSessao : DadosTerminalAlocado

@@ -11,5 +11,35 @@ namespace ELDETEC.Radar.API.Connection
         {
             _baseParaRotinas = baseParaRotinas;
         }
+
+        public DominioCotacaoFrete GetDominioCotacaoFrete()
+        {
+            return new DominioCotacaoFrete(_baseParaRotinas);
+        }
+
+        public DominioMargemVendas GetDominioMargemVendas()
+        {
+            return new DominioMargemVendas(_baseParaRotinas);
+        }
+
+        public DominioOrcamento GetDominioOrcamento()
+        {
+            return new DominioOrcamento(_baseParaRotinas);
+        }
+
+        public DominioPedido GetDominioPedido()
+        {
+            return new DominioPedido(_baseParaRotinas);
+        }
+
+        public DominioProcessosComerciais GetDominioProcessosComerciais()
+        {
+            return new DominioProcessosComerciais(_baseParaRotinas);
+        }
+
+        public DominioRanking GetDominioRanking()
+        {
+            return new DominioRanking(_baseParaRotinas);
+        }
     }
 }

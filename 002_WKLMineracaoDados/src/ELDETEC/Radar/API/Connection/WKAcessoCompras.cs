@@ -11,5 +11,30 @@ namespace ELDETEC.Radar.API.Connection
         {
             _baseParaRotinas = baseParaRotinas;
         }
+
+        public DominioAcessoTelasCompras GetDominioAcessoTelasCompras()
+        {
+            return new DominioAcessoTelasCompras(_baseParaRotinas);
+        }
+
+        public DominioCotacoes GetDominioCotacoes()
+        {
+            return new DominioCotacoes(_baseParaRotinas);
+        }
+
+        public DominioMapaComparativo GetDominioMapaComparativo()
+        {
+            return new DominioMapaComparativo(_baseParaRotinas);
+        }
+
+        public DominioOrdensCompras GetDominioOrdensCompras()
+        {
+            return new DominioOrdensCompras(_baseParaRotinas);
+        }
+
+        public DominioSolicitacoesCompras GetDominioSolicitacoesCompras()
+        {
+            return new DominioSolicitacoesCompras(_baseParaRotinas);
+        }
     }
 }

@@ -11,5 +11,30 @@ namespace ELDETEC.Radar.API.Connection
         {
             _baseParaRotinas = baseParaRotinas;
         }
+
+        public DominioAcompanhamentoContas GetDominioAcompanhamentoContas()
+        {
+            return new DominioAcompanhamentoContas(_baseParaRotinas);
+        }
+
+        public DominioAnaliseEconomico GetDominioAnaliseEconomico()
+        {
+            return new DominioAnaliseEconomico(_baseParaRotinas);
+        }
+
+        public DominioContaSaldoAtipico GetDominioContaSaldoAtipico()
+        {
+            return new DominioContaSaldoAtipico(_baseParaRotinas);
+        }
+
+        public DominioMestreContabil GetDominioMestreContabil()
+        {
+            return new DominioMestreContabil(_baseParaRotinas);
+        }
+
+        public DominioSaldoDRE GetDominioSaldoDRE()
+        {
+            return new DominioSaldoDRE(_baseParaRotinas);
+        }
     }
 }

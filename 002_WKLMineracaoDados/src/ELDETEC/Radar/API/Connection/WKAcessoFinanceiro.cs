@@ -11,5 +11,35 @@ namespace ELDETEC.Radar.API.Connection
         {
             _baseParaRotinas = baseParaRotinas;
         }
+
+        public DominioAcessoTelasFinanceiro GetDominioAcessoTelasFinanceiro()
+        {
+            return new DominioAcessoTelasFinanceiro(_baseParaRotinas);
+        }
+
+        public DominioConciliacaoTesourariaBanco GetDominioConciliacaoTesourariaBanco()
+        {
+            return new DominioConciliacaoTesourariaBanco(_baseParaRotinas);
+        }
+
+        public DominioContasReceberPagar GetDominioContasReceberPagar()
+        {
+            return new DominioContasReceberPagar(_baseParaRotinas);
+        }
+
+        public DominioFluxoCaixa GetDominioFluxoCaixa()
+        {
+            return new DominioFluxoCaixa(_baseParaRotinas);
+        }
+
+        public DominioIndicadores GetDominioIndicadores()
+        {
+            return new DominioIndicadores(_baseParaRotinas);
+        }
+
+        public DominioSaldoBanco GetDominioSaldoBanco()
+        {
+            return new DominioSaldoBanco(_baseParaRotinas);
+        }
     }
 }

@@ -11,5 +11,40 @@ namespace ELDETEC.Radar.API.Connection
         {
             _baseParaRotinas = baseParaRotinas;
         }
+
+        public DominioAcessoTelasFolha GetDominioAcessoTelasFolha()
+        {
+            return new DominioAcessoTelasFolha(_baseParaRotinas);
+        }
+
+        public DominioAvisosVencimentos GetDominioAvisosVencimentos()
+        {
+            return new DominioAvisosVencimentos(_baseParaRotinas);
+        }
+
+        public DominioCustoFolha GetDominioCustoFolha()
+        {
+            return new DominioCustoFolha(_baseParaRotinas);
+        }
+
+        public DominioEsocial GetDominioEsocial()
+        {
+            return new DominioEsocial(_baseParaRotinas);
+        }
+
+        public DominioFerias GetDominioFerias()
+        {
+            return new DominioFerias(_baseParaRotinas);
+        }
+
+        public DominioIndicadorColaboradores GetDominioIndicadorColaboradores()
+        {
+            return new DominioIndicadorColaboradores(_baseParaRotinas);
+        }
+
+        public DominioOrganograma GetDominioOrganograma()
+        {
+            return new DominioOrganograma(_baseParaRotinas);
+        }
     }
 }

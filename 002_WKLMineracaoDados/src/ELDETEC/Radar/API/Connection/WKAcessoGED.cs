@@ -11,5 +11,25 @@ namespace ELDETEC.Radar.API.Connection
         {
             _baseParaRotinas = baseParaRotinas;
         }
+
+        public DominioAcessoTelasGED GetDominioAcessoTelasGED()
+        {
+            return new DominioAcessoTelasGED(_baseParaRotinas);
+        }
+
+        public DominioArmazenamento GetDominioArmazenamento()
+        {
+            return new DominioArmazenamento(_baseParaRotinas);
+        }
+
+        public DominioDocumentosDigitais GetDominioDocumentosDigitais()
+        {
+            return new DominioDocumentosDigitais(_baseParaRotinas);
+        }
+
+        public DominioRegistrosAVencer GetDominioRegistrosAVencer()
+        {
+            return new DominioRegistrosAVencer(_baseParaRotinas);
+        }
     }
 }

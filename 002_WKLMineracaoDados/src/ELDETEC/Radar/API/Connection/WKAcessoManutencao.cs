@@ -11,5 +11,10 @@ namespace ELDETEC.Radar.API.Connection
         {
             _baseParaRotinas = baseParaRotinas;
         }
+
+        public DominioManutencao GetDominioManutencao()
+        {
+            return new DominioManutencao(_baseParaRotinas);
+        }
     }
 }

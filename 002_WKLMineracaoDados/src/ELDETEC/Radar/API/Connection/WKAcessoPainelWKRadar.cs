@@ -11,5 +11,10 @@ namespace ELDETEC.Radar.API.Connection
         {
             _baseParaRotinas = baseParaRotinas;
         }
+
+        public DominioPainelWKRadar GetDominioPainelWKRadar()
+        {
+            return new DominioPainelWKRadar(_baseParaRotinas);
+        }
     }
 }

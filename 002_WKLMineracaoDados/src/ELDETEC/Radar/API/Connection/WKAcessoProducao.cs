@@ -11,5 +11,20 @@ namespace ELDETEC.Radar.API.Connection
         {
             _baseParaRotinas = baseParaRotinas;
         }
+
+        public DominioAcessoTelasProducao GetDominioAcessoTelasProducao()
+        {
+            return new DominioAcessoTelasProducao(_baseParaRotinas);
+        }
+
+        public DominioOrdemProducao GetDominioOrdemProducao()
+        {
+            return new DominioOrdemProducao(_baseParaRotinas);
+        }
+
+        public DominioProgressoProducao GetDominioProgressoProducao()
+        {
+            return new DominioProgressoProducao(_baseParaRotinas);
+        }
     }
 }

@@ -11,5 +11,15 @@ namespace ELDETEC.Radar.API.Connection
         {
             _baseParaRotinas = baseParaRotinas;
         }
+
+        public DominioAcessoTelasRVI GetDominioAcessoTelasRVI()
+        {
+            return new DominioAcessoTelasRVI(_baseParaRotinas);
+        }
+
+        public DominioNotasFiscais GetDominioNotasFiscais()
+        {
+            return new DominioNotasFiscais(_baseParaRotinas);
+        }
     }
 }

@@ -11,5 +11,10 @@ namespace ELDETEC.Radar.API.Connection
         {
             _baseParaRotinas = baseParaRotinas;
         }
+
+        public DominioAcessoTelasTributacaoConsumo GetDominioAcessoTelasTributacaoConsumo()
+        {
+            return new DominioAcessoTelasTributacaoConsumo(_baseParaRotinas);
+        }
     }
 }

@@ -1,0 +1,9 @@
+namespace ELDETEC.Radar.API.Connection
+{
+    public class DominioAcompanhamentoContas : DominioContabilBase
+    {
+        public DominioAcompanhamentoContas(WKBaseParaRotinas baseParaRotinas) : base(baseParaRotinas)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace ELDETEC.Radar.API.Connection
+{
+    public class DominioFilial : DominioEmpresarialBase
+    {
+        public DominioFilial(WKBaseParaRotinas baseParaRotinas) : base(baseParaRotinas)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace ELDETEC.Radar.API.Connection
+{
+    public class DominioMestreContabil : DominioContabilBase
+    {
+        public DominioMestreContabil(WKBaseParaRotinas baseParaRotinas) : base(baseParaRotinas)
+        {
+        }
+    }
+}

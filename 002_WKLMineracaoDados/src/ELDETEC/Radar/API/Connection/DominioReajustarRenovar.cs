@@ -1,0 +1,9 @@
+namespace ELDETEC.Radar.API.Connection
+{
+    public class DominioReajustarRenovar : DominioGerenciadorBase
+    {
+        public DominioReajustarRenovar(WKBaseParaRotinas baseParaRotinas) : base(baseParaRotinas)
+        {
+        }
+    }
+}

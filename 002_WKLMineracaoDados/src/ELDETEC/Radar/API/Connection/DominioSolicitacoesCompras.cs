@@ -1,0 +1,9 @@
+namespace ELDETEC.Radar.API.Connection
+{
+    public class DominioSolicitacoesCompras : DominioComprasBase
+    {
+        public DominioSolicitacoesCompras(WKBaseParaRotinas baseParaRotinas) : base(baseParaRotinas)
+        {
+        }
+    }
+}
