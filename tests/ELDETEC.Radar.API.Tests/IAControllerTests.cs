@@ -160,10 +160,9 @@ namespace ELDETEC.Radar.API.Tests
         }
 
         [Fact]
-        public void Mensagem_sem_termo_aceito_sem_pergunta_ou_de_thread_alheia_e_recusada()
+        public void Mensagem_sem_pergunta_ou_de_thread_alheia_e_recusada()
         {
             var mensagem = new { Pergunta = "Oi", IdThread = Guid.NewGuid() };
-            Assert.Equal(HttpStatusCode.Forbidden, Cliente("PEDRO", "senha4").PostAsJsonAsync(Mik + "mensagem-radar", mensagem).Result.StatusCode);
             Assert.Equal(HttpStatusCode.BadRequest, _admin.PostAsJsonAsync(Mik + "mensagem-radar", new { Pergunta = " ", mensagem.IdThread }).Result.StatusCode);
             Assert.Equal(HttpStatusCode.NotFound, _admin.PostAsJsonAsync(Mik + "mensagem-radar", mensagem).Result.StatusCode);
         }

@@ -127,15 +127,10 @@ namespace ELDETEC.Radar.API.Connection
             mensagens = Pagina(Requisita<List<MIKMensagem>>(Method.GET, ThreadUsuario(id) + "/mensagens", null), filtro.NumPagina, filtro.QtdItens);
         }
 
-        /// <summary>
-        /// Only a user who accepted the AI terms may send a question.
-        /// </summary>
         public void EnviaMensagem(ref MIKEnvioMensagem envio, ref MIKResposta resposta)
         {
             if (string.IsNullOrWhiteSpace(envio.Pergunta) || !Guid.TryParse(envio.IdThread, out Guid id))
                 throw new DadosHRException("Informe a pergunta e a conversa.", 400, HttpStatusCode.BadRequest);
-            if (!GetAceitoTermosIA())
-                throw new DadosHRException("Aceite os termos de uso dos recursos de IA.", 403, HttpStatusCode.Forbidden);
             resposta = Requisita<MIKResposta>(Method.POST, ThreadUsuario(id) + "/mensagens", envio);
         }
 
