@@ -98,4 +98,37 @@ namespace ELDETEC.Radar.API.Connection
         public string BaseDados;
         public string Apelido;
     }
+
+    /// <summary>
+    /// Tables Analytics*: one usage record (Dados) stamped with user, session, date (yyyyMMdd) and
+    /// time (HHmmss).
+    /// </summary>
+    public class RegistroAnalytics<T>
+    {
+        public uint Usuario;
+        public uint Sessao;
+        public uint Data;
+        public uint Hora;
+        public T Dados;
+    }
+
+    /// <summary>
+    /// Table Notificacoes: a notification of a user, in a business area of ConfiguracaoNotificacao.
+    /// </summary>
+    public class RegistroNotificacao : DadosNotificacao
+    {
+        public uint Usuario;
+        public uint AreaNegocio;
+    }
+
+    /// <summary>
+    /// Table ConfiguracoesNotificacao: a notification area or item (ID of ConfiguracaoNotificacao)
+    /// switched on or off by the user; without a row it is on.
+    /// </summary>
+    public class RegistroConfiguracaoNotificacao
+    {
+        public uint Usuario;
+        public uint ID;
+        public bool Habilitada;
+    }
 }
