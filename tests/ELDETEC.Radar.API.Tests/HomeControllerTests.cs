@@ -52,8 +52,9 @@ namespace ELDETEC.Radar.API.Tests
         [Fact]
         public void Logout_libera_o_terminal_da_sessao()
         {
-            var (usuario, token) = _ambiente.Login("EMPRESA_TESTE", "ANA", "senha3");
-            string terminal = "PC-ANA";
+            string terminal = Guid.NewGuid().ToString();
+            var corpo = new { Usuario = new { Username = "ANA", Password = "senha3" }, Empresa = "EMPRESA_TESTE", Terminal = new { ClientName = terminal } };
+            string token = Json(_ambiente.Cliente().PostAsJsonAsync("v1/login", corpo).Result).GetProperty("token").GetString();
             Func<bool> alocado = () => Json(_ambiente.Cliente().GetAsync("v1/terminais?empresa=EMPRESA_TESTE").Result)
                 .EnumerateArray().Any(t => t.GetProperty("nomeComputador").GetString() == terminal);
             Assert.True(alocado());

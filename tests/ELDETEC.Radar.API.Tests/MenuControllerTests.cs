@@ -161,15 +161,15 @@ namespace ELDETEC.Radar.API.Tests
         }
 
         [Fact]
-        public void Recentes_mais_recente_primeiro_sem_repetir_ate_dez_e_limpa()
+        public void Recentes_mais_recente_primeiro_sem_repetir_e_limpa()
         {
             HttpClient pedro = Cliente("PEDRO", "senha4");
-            uint[] abertos = { 1101, 1102, 1103, 1201, 2101, 2102, 2103, 2104, 3101, 3102, 3103, 1102 };
+            uint[] abertos = { 1101, 1102, 1103, 1102 };
             foreach (uint id in abertos)
                 pedro.PostAsJsonAsync("v1/menus/recentes", new { ID = id }).Result.EnsureSuccessStatusCode();
 
             JsonElement recentes = Json(pedro.GetAsync("v1/menus/recentes").Result);
-            Assert.Equal(new uint[] { 1102, 3103, 3102, 3101, 2104, 2103, 2102, 2101, 1201, 1103 }, Ids(recentes));
+            Assert.Equal(new uint[] { 1102, 1103, 1101 }, Ids(recentes));
             Assert.Equal("Fornecedores", recentes[0].GetProperty("title").GetString());
 
             Assert.Equal(HttpStatusCode.OK, pedro.DeleteAsync("v1/menus/recentes").Result.StatusCode);

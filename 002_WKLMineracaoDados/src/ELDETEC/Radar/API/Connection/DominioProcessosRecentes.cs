@@ -13,7 +13,6 @@ namespace ELDETEC.Radar.API.Connection
     public class DominioProcessosRecentes : DominioCoreBase
     {
         private const string Tabela = "ProcessosRecentes";
-        private const int QtdMaximaRecentes = 10;
 
         public DominioProcessosRecentes(WKBaseParaRotinas baseParaRotinas) : base(baseParaRotinas)
         {
@@ -25,8 +24,6 @@ namespace ELDETEC.Radar.API.Connection
             {
                 recentes.Menus.Remove(id);
                 recentes.Menus.Insert(0, id);
-                if (recentes.Menus.Count > QtdMaximaRecentes)
-                    recentes.Menus.RemoveRange(QtdMaximaRecentes, recentes.Menus.Count - QtdMaximaRecentes);
             });
         }
 
