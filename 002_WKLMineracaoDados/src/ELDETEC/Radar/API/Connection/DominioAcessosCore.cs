@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Net;
 using ELDETEC.Radar.API;
 using ELDETEC.Radar.API.Model;
 using WKBancoDados;
@@ -12,6 +13,12 @@ namespace ELDETEC.Radar.API.Connection
 	/// </summary>
 	public class DominioAcessosCore : DominioCoreBase
 	{
+		/// <summary>
+		/// Screens of the Radar itself, whose ID is also the permission they need.
+		/// </summary>
+		public const uint IdTelaWorkspace = 71201;
+		public const uint IdTelaConteudoExterno = 71202;
+
 		public DominioAcessosCore(WKBaseParaRotinas baseParaRotinas) : base(baseParaRotinas)
 		{
 
@@ -45,6 +52,18 @@ namespace ELDETEC.Radar.API.Connection
 			dadosAcessoTela.Component = component;
 			dadosAcessoTela.Type = type;
 			dadosAcessoTela.AccessLock = VerificaAcesso(modulo, id);
+		}
+
+		public HttpStatusCode BuscaInformacoesAcessoWorkspace(ref DadosAcessoTela dadosAcessoTela)
+		{
+			PreencheAcessoTela(ref dadosAcessoTela, IdTelaWorkspace, "Workspace", TypeMenu.Radar, 0);
+			return HttpStatusCode.OK;
+		}
+
+		public HttpStatusCode BuscaInformacoesAcessoCardPersonalizado(ref DadosAcessoTela dadosAcessoTela)
+		{
+			PreencheAcessoTela(ref dadosAcessoTela, IdTelaConteudoExterno, "ConteudoExterno", TypeMenu.Radar, 0);
+			return HttpStatusCode.OK;
 		}
 	}
 }

@@ -98,4 +98,13 @@ namespace ELDETEC.Radar.API.Connection
         public string BaseDados;
         public string Apelido;
     }
+
+    /// <summary>
+    /// Table WorkspacesUltimoAcesso: the workspace each user last opened per business area and
+    /// module, the latest last.
+    /// </summary>
+    public class RegistroWorkspaceUltimoAcesso : DadosWorkspaceUltimoAcesso
+    {
+        public uint Usuario;
+    }
 }
