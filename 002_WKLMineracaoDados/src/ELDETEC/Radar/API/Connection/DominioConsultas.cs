@@ -60,6 +60,14 @@ namespace ELDETEC.Radar.API.Connection
                 .FirstOrDefault(l => string.Equals(codigoLinha(l), codigo, StringComparison.OrdinalIgnoreCase));
         }
 
+        /// <summary>
+        /// When the data mining of the type last ran (table StatusMinerador), "" when it never ran.
+        /// </summary>
+        public string BuscaStatusMinerador(uint tipo)
+        {
+            return BancoDados.Le<RegistroMineracao>(_baseParaRotinas.GetEmpresa(), "StatusMinerador").FirstOrDefault(m => m.Tipo == tipo)?.UltimaExecucao ?? "";
+        }
+
         //ESSA ROTINA EXISTE PARA CORRIGIR UM PROBLEMA DE MAPEAMENTO ENTRE O TIPO DE CONTA ANTERIOR(ETipoConta)
         //E O TIPO DE CONTA ATUAL(SREPRE::ETipoConta)
         TipoCta GetEnumTipoConta(Model.ETipoConta eTipoConta)
