@@ -21,6 +21,7 @@ namespace ServicosRemotos
 
             PreviewFeatures.Mapeia(app, dados);
             Assistente.Mapeia(app, dados);
+            Workspaces.Mapeia(app, dados);
 
             return app;
         }

@@ -131,4 +131,13 @@ namespace ELDETEC.Radar.API.Connection
         public uint ID;
         public bool Habilitada;
     }
+
+    /// <summary>
+    /// Table WorkspacesUltimoAcesso: the workspace each user last opened per business area and
+    /// module, the latest last.
+    /// </summary>
+    public class RegistroWorkspaceUltimoAcesso : DadosWorkspaceUltimoAcesso
+    {
+        public uint Usuario;
+    }
 }
