@@ -1,13 +1,39 @@
+using ELDETEC.Radar.API.Model;
 
 namespace ELDETEC.Radar.API.Connection
 {
     /// <summary>
-    /// Adds no members. The constructor only passes baseParaRotinas to DominioComprasBase.
+    /// Access data of the Compras screens: ID (also the permission), component, module.
     /// </summary>
     public class DominioAcessoTelasCompras : DominioComprasBase
     {
         public DominioAcessoTelasCompras(WKBaseParaRotinas baseParaRotinas) : base(baseParaRotinas)
         {
+        }
+
+        public void BuscaInformacoesAcessoTelaOrdensCompras(ref DadosAcessoTela dadosAcessoTela)
+        {
+            _baseParaRotinas.GetAcessoCore().GetDominioAcessosCore().PreencheAcessoTela(ref dadosAcessoTela, 71061, "CMLOCP", TypeMenu.Radar, 32); // Compras
+        }
+
+        public void BuscaInformacoesAcessoTelaRegistroEntradas(ref DadosAcessoTela dadosAcessoTela)
+        {
+            _baseParaRotinas.GetAcessoCore().GetDominioAcessosCore().PreencheAcessoTela(ref dadosAcessoTela, 71062, "CMLREN", TypeMenu.Radar, 32); // Compras
+        }
+
+        public void BuscaInformacoesAcessoTelaConhecimentoTransportes(ref DadosAcessoTela dadosAcessoTela)
+        {
+            _baseParaRotinas.GetAcessoCore().GetDominioAcessosCore().PreencheAcessoTela(ref dadosAcessoTela, 71063, "CMLCTE", TypeMenu.Radar, 32); // Compras
+        }
+
+        public void BuscaInformacoesAcessoTelaSolicitacoesCompras(ref DadosAcessoTela dadosAcessoTela)
+        {
+            _baseParaRotinas.GetAcessoCore().GetDominioAcessosCore().PreencheAcessoTela(ref dadosAcessoTela, 71064, "CMLSOL", TypeMenu.Radar, 32); // Compras
+        }
+
+        public void BuscaInformacoesAcessoTelaCotacoes(ref DadosAcessoTela dadosAcessoTela)
+        {
+            _baseParaRotinas.GetAcessoCore().GetDominioAcessosCore().PreencheAcessoTela(ref dadosAcessoTela, 71065, "CMLCOT", TypeMenu.Radar, 32); // Compras
         }
     }
 }

@@ -11,15 +11,17 @@ namespace ELDETEC.Radar.API.Connection
 
         }
         /// <summary>
-        /// Fills fixed access data for the production demand screen; whatever the caller had in
-        /// these four members is overwritten.
+        /// Access data of the production demand screen; whatever the caller had in these four
+        /// members is overwritten.
         /// </summary>
         public void BuscaInformacoesAcessoTelaDemandasProducao(ref DadosAcessoTela dadosAcessoTela)
         {
-            dadosAcessoTela.ID = 71114;
-            dadosAcessoTela.Component = "PPLMIX";
-            dadosAcessoTela.Type = TypeMenu.Radar;
-            dadosAcessoTela.AccessLock = TypeLock.Nenhum;
+            _baseParaRotinas.GetAcessoCore().GetDominioAcessosCore().PreencheAcessoTela(ref dadosAcessoTela, 71114, "PPLMIX", TypeMenu.Radar, 64); // Producao
+        }
+
+        public void BuscaInformacoesAcessoTelaOrdensProducao(ref DadosAcessoTela dadosAcessoTela)
+        {
+            _baseParaRotinas.GetAcessoCore().GetDominioAcessosCore().PreencheAcessoTela(ref dadosAcessoTela, 71113, "PPLOPR", TypeMenu.Radar, 64); // Producao
         }
     }
 }
