@@ -98,4 +98,15 @@ namespace ELDETEC.Radar.API.Connection
         public string BaseDados;
         public string Apelido;
     }
+
+    /// <summary>
+    /// Table ColetasMenu: each menu or screen a user opened, with the lock it met (Data is yyyyMMdd).
+    /// </summary>
+    public class RegistroColetaMenu : DadosAnalyticsMenu
+    {
+        public uint Usuario;
+        public uint Sessao;
+        public uint Data;
+    }
+
 }
