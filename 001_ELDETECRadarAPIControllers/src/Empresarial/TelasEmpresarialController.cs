@@ -1,5 +1,4 @@
 using Microsoft.AspNetCore.Authorization;
-using Dominio.Utils;
 using Microsoft.AspNetCore.Mvc;
 using ELDETEC.Radar.API.Model;
 using ELDETEC.Radar.API.Model.DF.Duimp;

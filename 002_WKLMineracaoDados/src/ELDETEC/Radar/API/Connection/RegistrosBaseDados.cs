@@ -1,4 +1,7 @@
+using System;
+using System.Collections.Generic;
 using ELDETEC.Radar.API.Model;
+using ELDETEC.Radar.API.Model.DF.Duimp;
 
 namespace ELDETEC.Radar.API.Connection
 {
@@ -109,4 +112,32 @@ namespace ELDETEC.Radar.API.Connection
         public uint Data;
     }
 
+    /// <summary>
+    /// Table CredenciaisSiscomex: the company's SISCOMEX credential, the environment it queries,
+    /// the certificate's expiry (yyyyMMdd) and when the declarations were last read.
+    /// </summary>
+    public class RegistroCredencialSiscomex
+    {
+        public TypeAmbiente TipoAmbiente;
+        public uint Validade;
+        public DateTime UltimaConsulta;
+    }
+
+    /// <summary>
+    /// Table Duimp: the import declarations read from SISCOMEX (Data is the registration date,
+    /// yyyyMMdd), with their customs and administrative tracking and their detail, if read.
+    /// </summary>
+    public class RegistroDuimp
+    {
+        public ulong Id;
+        public string NumeroDUIMP;
+        public string Situacao;
+        public string CPFDespachante;
+        public uint Data;
+        public string Canal;
+        public TypeAmbiente TipoAmbiente;
+        public List<ConteudoControleAduaneiroAdministrativoDuimpNet> ControleAduaneiro;
+        public List<ConteudoControleAduaneiroAdministrativoDuimpNet> ControleAdministrativo;
+        public DuimpDetalhadaDTO Detalhe;
+    }
 }
