@@ -95,6 +95,14 @@ namespace ELDETEC.Radar.API.Connection
             Login(ref profiler);
         }
 
+        /// <summary>
+        /// Whether the session's company database is a demonstration database.
+        /// </summary>
+        public bool EhBaseDemo()
+        {
+            return BancoDados.Le<RegistroEmpresa>(_baseParaRotinas.GetEmpresa(), "Empresa").FirstOrDefault()?.BaseDemo ?? false;
+        }
+
         public void GravaReleaseNotes()
         {
             string baseDados = _baseParaRotinas.GetEmpresa();

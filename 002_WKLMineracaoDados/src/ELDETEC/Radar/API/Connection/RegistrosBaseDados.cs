@@ -14,6 +14,7 @@ namespace ELDETEC.Radar.API.Connection
         public string Versao;
         public uint CodigoCliente;
         public uint Modulos;
+        public bool BaseDemo;
     }
 
     /// <summary>
@@ -97,5 +98,41 @@ namespace ELDETEC.Radar.API.Connection
         public string Usuario;
         public string BaseDados;
         public string Apelido;
+    }
+
+    /// <summary>
+    /// Tables PeriodoContabil and PeriodoMovimentacao: the working periods (UInt32 dates).
+    /// </summary>
+    public class RegistroPeriodo
+    {
+        public uint DataInicial;
+        public uint DataFinal;
+    }
+
+    /// <summary>
+    /// Table Personalizacoes: a customisation made by the vendor; Pendente until the company
+    /// accepts it (Aplicar) or rejects it.
+    /// </summary>
+    public class RegistroPersonalizacao : DadosConfirmacaoPersonalizacao
+    {
+        public bool Pendente;
+    }
+
+    /// <summary>
+    /// Table MensagensMarketing: the marketing messages each user closed.
+    /// </summary>
+    public class RegistroMensagemMarketing
+    {
+        public uint Usuario;
+        public uint Mensagem;
+        public uint Data;
+    }
+
+    /// <summary>
+    /// Table HistoricoControleBaseDados, newest first: the operations on the database control.
+    /// </summary>
+    public class RegistroHistoricoControleBaseDados : DadosControleBaseDadosHistoricoConteudo
+    {
+        public uint Usuario;
     }
 }
