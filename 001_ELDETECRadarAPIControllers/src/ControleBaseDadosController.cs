@@ -75,7 +75,7 @@ namespace ELDETEC.Radar.API.Controllers
         /// <returns></returns>
         [HttpGet("historico")]
         [ProducesResponseType(typeof(DadosControleBaseDadosHistorico), 200)]
-        public IActionResult BuscaHistorico([FromQuery] DadosControleBaseDadosHistoricoFiltro filtro)
+        public IActionResult BuscaHistorico([FromQuery(Name = "")] DadosControleBaseDadosHistoricoFiltro filtro)
         {
             var retorno = new DadosControleBaseDadosHistorico();
             base.GetBaseParaRotinas().GetAcessoCore().GetDominioControleBaseDados().BuscaHistoricoControleBaseDados(ref filtro, ref retorno);

@@ -20,6 +20,7 @@ namespace ServicosRemotos
             var dados = new Dados(app.Configuration["Dados:Pasta"] ?? "dados");
 
             PreviewFeatures.Mapeia(app, dados);
+            PortalControleBaseDados.Mapeia(app, dados);
 
             return app;
         }

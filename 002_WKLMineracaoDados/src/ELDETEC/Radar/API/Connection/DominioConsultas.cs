@@ -20,13 +20,14 @@ namespace ELDETEC.Radar.API.Connection
         }
 
         /// <summary>
-        /// The rule of every lookup: the rows whose text holds the filter (any case), the page
-        /// NumPagina of QtdItens rows, and the columns of the lookup (ConfiguracaoConsulta) when
-        /// IncluirCabecalho.
+        /// The rule of every lookup: the rows that meet the lookup's own condition (when given) and
+        /// whose text holds the filter (any case), the page NumPagina of QtdItens rows, and the
+        /// columns of the lookup (ConfiguracaoConsulta) when IncluirCabecalho.
         /// </summary>
-        public List<T> Consulta<T>(string tabela, DadosConsultaFiltro filtro, Func<T, string> texto, DadosConsulta retorno)
+        public List<T> Consulta<T>(string tabela, DadosConsultaFiltro filtro, Func<T, string> texto, DadosConsulta retorno, Func<T, bool> condicao = null)
         {
             List<T> linhas = BancoDados.Le<T>(_baseParaRotinas.GetEmpresa(), tabela)
+                .Where(l => condicao == null || condicao(l))
                 .Where(l => string.IsNullOrEmpty(filtro.Filtro) || (texto(l) ?? "").Contains(filtro.Filtro, StringComparison.OrdinalIgnoreCase))
                 .ToList();
             int quantidade = filtro.QtdItens > 0 ? filtro.QtdItens : 15;
