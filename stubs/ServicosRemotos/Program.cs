@@ -22,6 +22,7 @@ namespace ServicosRemotos
             PreviewFeatures.Mapeia(app, dados);
             Assistente.Mapeia(app, dados);
             Workspaces.Mapeia(app, dados);
+            PortalControleBaseDados.Mapeia(app, dados);
 
             return app;
         }
