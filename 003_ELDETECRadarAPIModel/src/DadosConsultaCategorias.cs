@@ -7,6 +7,10 @@ namespace ELDETEC.Radar.API.Model
     public int ID { get; set; }
     public string Codigo { get; set; }
     public string Descricao { get; set; }
+    /// <summary>
+    /// The table the row belongs to: the category number (1 to 3) or the extra-information pointer.
+    /// </summary>
+    public uint Tabela { get; set; }
   }
 
   /// <summary>

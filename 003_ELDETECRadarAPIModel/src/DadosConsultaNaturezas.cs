@@ -7,6 +7,14 @@ namespace ELDETEC.Radar.API.Model
     public int ID { get; set; }
     public string Codigo { get; set; }
     public string Descricao { get; set; }
+    /// <summary>
+    /// A service situation rather than an operation nature.
+    /// </summary>
+    public bool SituacaoServico { get; set; }
+    /// <summary>
+    /// Mask of the EModulosFiltroNaturezaOperacao modules the row serves.
+    /// </summary>
+    public int Modulos { get; set; }
   }
 
   /// <summary>

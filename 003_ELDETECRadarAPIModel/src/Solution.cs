@@ -18,6 +18,9 @@ namespace ELDETEC.Radar.API.Model
         ePDV = 4,
         eCOMPRAS = 8,
         eFT_CM_CF = 13,
+        Nenhum = eTodos,
+        Fiscal = eFISCAL,
+        Compras = eCOMPRAS,
     }
 
     /// <summary>
