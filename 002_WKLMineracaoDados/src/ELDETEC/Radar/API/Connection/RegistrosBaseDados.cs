@@ -98,4 +98,45 @@ namespace ELDETEC.Radar.API.Connection
         public string BaseDados;
         public string Apelido;
     }
+
+    /// <summary>
+    /// Table Contas: an account of one kind; ContaBase is the base account it falls under (0: none).
+    /// </summary>
+    public class RegistroConta : DadosConsultaContasConteudo
+    {
+        public ETipoConta TipoConta;
+        public uint ContaBase;
+    }
+
+    /// <summary>
+    /// Table TabelasPrecos.
+    /// </summary>
+    public class RegistroTabelaPreco : DadosConsultaTabelasPrecosConteudo
+    {
+        public ETipoTabelaPrecos TipoTabela;
+    }
+
+    /// <summary>
+    /// Table Servicos: Cadastro tells a class (title) from an item.
+    /// </summary>
+    public class RegistroServico : DadosConsultaServicosConteudo
+    {
+        public TipoCadastroProdutoServico Cadastro;
+    }
+
+    /// <summary>
+    /// Table Produtos: Cadastro tells a class (title) from an item.
+    /// </summary>
+    public class RegistroProduto : DadosConsultaProdutosConteudo
+    {
+        public TipoCadastroProdutoServico Cadastro;
+    }
+
+    /// <summary>
+    /// Table ItensGrade: an item of the grid Grade.
+    /// </summary>
+    public class RegistroItemGrade : DadosConsultaItensGradeConteudo
+    {
+        public uint Grade;
+    }
 }
