@@ -1,11 +1,16 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
 using API;
 using ELDETEC.Radar.API.Model;
 using WKBancoDados;
+using WKLConfiguracaoMenu;
 
 namespace ELDETEC.Radar.API.Connection
 {
 	/// <summary>
-	/// Adds no members; the constructor only hands the routine base to DominioEmpresarialBase.
+	/// The shortcuts typed on the dashboard: each is the component of a screen of the menu.
 	/// </summary>
 	public class DominioAtalhosRadar : DominioEmpresarialBase
     {
@@ -13,5 +18,31 @@ namespace ELDETEC.Radar.API.Connection
         {
 
         }
+
+		/// <summary>
+		/// The menu item (ConfiguracaoMenu) whose component is the shortcut (any case), with the lock of
+		/// its module and permission; NotFound when there is none.
+		/// </summary>
+		public HttpStatusCode RetornaTelaComBaseNoAtalho(string atalho, ref DadosAtalhoRadar dadosAtalho)
+		{
+			DadosMenuItem item = Itens(UtilJSON.LeConfiguracao<WKLConfiguracaoMenu.DadosMenu>("ConfiguracaoMenu").Itens)
+				.FirstOrDefault(i => !string.IsNullOrEmpty(i.Componente) && string.Equals(i.Componente, atalho?.Trim(), StringComparison.OrdinalIgnoreCase));
+			if (item == null)
+				return HttpStatusCode.NotFound;
+
+			uint id = Convert.ToUInt32(item.ID);
+			dadosAtalho.Id = (int)id;
+			dadosAtalho.Component = item.Componente;
+			dadosAtalho.Type = Enum.TryParse(item.Tipo, true, out TypeMenu tipo) ? tipo : TypeMenu.Invalido;
+			dadosAtalho.Args = (item.Parametros ?? new List<DadosMenuParametro>()).Select(p => p.Value).ToArray();
+			uint modulo = item.Permissoes?.Select(p => Convert.ToUInt32(p.Valor)).FirstOrDefault() ?? 0;
+			dadosAtalho.accessLock = _baseParaRotinas.GetAcessoCore().GetDominioAcessosCore().VerificaAcesso(modulo, id);
+			return HttpStatusCode.OK;
+		}
+
+		private static IEnumerable<DadosMenuItem> Itens(List<DadosMenuItem> itens)
+		{
+			return (itens ?? new List<DadosMenuItem>()).SelectMany(i => new[] { i }.Concat(Itens(i.Itens)));
+		}
     }
 }

@@ -100,6 +100,32 @@ namespace ELDETEC.Radar.API.Connection
     }
 
     /// <summary>
+    /// Table WKNews: the news link of a user (Usuario 0: of every user without one).
+    /// </summary>
+    public class RegistroWKNews
+    {
+        public uint Usuario;
+        public string URL;
+    }
+
+    /// <summary>
+    /// Table PiN: a pending issue addressed to a user, due at Previsao. Situacao and Gravidade are
+    /// the values of the PiN filter options.
+    /// </summary>
+    public class RegistroPiN
+    {
+        public uint Destinatario;
+        public string Assunto;
+        public string Descricao;
+        public ushort Situacao;
+        public ushort Gravidade;
+        public string Origem;
+        public string OrigemPiN;
+        public string DescricaoOrigem;
+        public System.DateTime Previsao;
+    }
+
+    /// <summary>
     /// Table Contas: an account of one kind; ContaBase is the base account it falls under (0: none).
     /// </summary>
     public class RegistroConta : DadosConsultaContasConteudo
