@@ -88,7 +88,7 @@ namespace ELDETEC.Radar.API.Tests
         [Fact]
         public void Categorias_e_base_demo_vem_da_base_da_empresa()
         {
-            _ambiente.Tabela(Base, "Categorias", new { Categoria1 = "Segmento", Categoria2 = "Região", Categoria3 = "Porte" });
+            _ambiente.Tabela(Base, "NomesCategorias", new { Categoria1 = "Segmento", Categoria2 = "Região", Categoria3 = "Porte" });
             Assert.Equal("Região", Get("categorias").GetProperty("categoria2").GetString());
 
             foreach (bool demo in new[] { true, false })

@@ -73,7 +73,7 @@ namespace ELDETEC.Radar.API.Tests
             HttpClient cliente = Cliente("ADMIN", "senha1");
 
             JsonElement arvore = Json(cliente.GetAsync("v1/menus").Result);
-            Assert.Equal(new uint[] { 1000, 2000, 3000, 4000, 6000, 12000 }, Ids(arvore));
+            Assert.Equal(new uint[] { 1000, 2000, 3000, 4000, 6000, 7000, 12000 }, Ids(arvore));
             JsonElement balancete = Acha(arvore, 3102);
             Assert.Equal("Relatorio", balancete.GetProperty("type").GetString());
             Assert.Equal(3000u, balancete.GetProperty("area").GetUInt32());

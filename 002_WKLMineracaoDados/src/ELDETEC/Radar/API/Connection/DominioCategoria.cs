@@ -11,11 +11,11 @@ namespace ELDETEC.Radar.API.Connection
         }
 
         /// <summary>
-        /// The names the company gave to the three client category levels (table Categorias).
+        /// The names the company gave to the three client category levels (table NomesCategorias).
         /// </summary>
         public void BuscaDadosCategorias(ref DadosCategoria dadosCategoria)
         {
-            DadosCategoria categorias = BancoDados.Le<DadosCategoria>(_baseParaRotinas.GetEmpresa(), "Categorias").FirstOrDefault();
+            DadosCategoria categorias = BancoDados.Le<DadosCategoria>(_baseParaRotinas.GetEmpresa(), "NomesCategorias").FirstOrDefault();
             if (categorias == null)
                 return;
             dadosCategoria.Categoria1 = categorias.Categoria1;

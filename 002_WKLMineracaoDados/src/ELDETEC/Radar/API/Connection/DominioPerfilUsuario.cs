@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
-using System.Text;
 using System.Text.RegularExpressions;
+using System.Text;
 using ELDETEC.Radar.API.Model;
 using WKBancoDados;
 
@@ -118,6 +118,17 @@ namespace ELDETEC.Radar.API.Connection
         {
             return usuarios.FirstOrDefault(u => u.Ponteiro == id)
                 ?? throw new DadosHRException($"Usuário {id} não encontrado.", 404, HttpStatusCode.NotFound);
+        }
+
+        /// <summary>
+        /// The WK News link of the user, else the one of every user (table WKNews), else empty.
+        /// </summary>
+        public void BuscaURLWKNews(ref string url)
+        {
+            uint usuario = _baseParaRotinas.GetPonteiroUsuario();
+            RegistroWKNews news = BancoDados.Le<RegistroWKNews>(_baseParaRotinas.GetEmpresa(), "WKNews")
+                .Where(n => n.Usuario == usuario || n.Usuario == 0).OrderByDescending(n => n.Usuario).FirstOrDefault();
+            url = news?.URL ?? "";
         }
     }
 }
