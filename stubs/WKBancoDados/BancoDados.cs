@@ -1,7 +1,8 @@
 // Stand-in for the company database and the native libraries that read it. Each company database
 // is a folder under Pasta and each table a JSON file <tabela>.json holding a list of records
 // (public fields included). Filtering, totals and mapping stay in the Dominio classes.
-// Encodings used everywhere: UInt32 dates are yyyyMMdd; Int64 money is in hundredths (centavos).
+// Encodings used everywhere: UInt32 dates are yyyyMMdd; Int64 money is in hundredths (centavos);
+// UInt16 dates (the month or day keys of mined series) are days since 2000-01-01.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -75,6 +76,16 @@ namespace WKBancoDados
         public static DateTime UInt32ParaData(uint data)
         {
             return new DateTime((int)(data / 10000), (int)(data / 100 % 100), (int)(data % 100));
+        }
+
+        public static ushort DataParaUInt16(DateTime data)
+        {
+            return (ushort)(data.Date - new DateTime(2000, 1, 1)).Days;
+        }
+
+        public static DateTime UInt16ParaData(ushort data)
+        {
+            return new DateTime(2000, 1, 1).AddDays(data);
         }
 
         private static string Arquivo(string baseDados, string tabela)

@@ -1,5 +1,11 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
 using System.Net;
+using ELDETEC.Radar.API.Model;
 using RestSharp;
+using WKBancoDados;
 
 namespace ELDETEC.Radar.API.Connection
 {
@@ -68,10 +74,85 @@ namespace ELDETEC.Radar.API.Connection
 
     public class DominioContabilBase
     {
+        /// <summary>
+        /// Bit of the Contabil module (DominioDataBase.BuscaModulos).
+        /// </summary>
+        protected const uint ModuloContabil = 4;
+
         protected WKBaseParaRotinas _baseParaRotinas;
         public DominioContabilBase(WKBaseParaRotinas baseParaRotinas)
         {
             _baseParaRotinas = baseParaRotinas;
+        }
+
+        /// <summary>
+        /// The access data of a screen of the Contabil module.
+        /// </summary>
+        protected void PreencheAcessoTela(ref DadosAcessoTela dadosAcessoTela, uint id, string component)
+        {
+            _baseParaRotinas.GetAcessoCore().GetDominioAcessosCore().PreencheAcessoTela(ref dadosAcessoTela, id, component, TypeMenu.Radar, ModuloContabil);
+        }
+
+        /// <summary>
+        /// The branches whose values count: the active ones of table Filiais (all when it is empty).
+        /// </summary>
+        protected static Func<uint, bool> FiliaisConsideradas(string baseDados)
+        {
+            List<RegistroFilial> filiais = BancoDados.Le<RegistroFilial>(baseDados, "Filiais");
+            return filial => filiais.Count == 0 || filiais.Any(f => f.Id == filial && f.Ativa);
+        }
+
+        /// <summary>
+        /// A period as the controllers pass it ("M/yy" in the current culture) or as the filters are
+        /// saved (yyyy-MM-dd), as the first day of its month; null when empty.
+        /// </summary>
+        protected static DateTime? LeMes(string periodo)
+        {
+            if (string.IsNullOrEmpty(periodo))
+                return null;
+            DateTime data = DateTime.TryParseExact(periodo, "M/yy", CultureInfo.CurrentCulture, DateTimeStyles.None, out DateTime mes)
+                ? mes : DateTime.ParseExact(periodo, "yyyy-MM-dd", CultureInfo.InvariantCulture);
+            return new DateTime(data.Year, data.Month, 1);
+        }
+
+        /// <summary>
+        /// The months PeriodoInicial..PeriodoFinal: a missing end is fimPadrao, a missing start the
+        /// January of the end's year.
+        /// </summary>
+        protected static (DateTime Inicio, DateTime Fim) Intervalo(string periodoInicial, string periodoFinal, DateTime fimPadrao)
+        {
+            DateTime fim = LeMes(periodoFinal) ?? new DateTime(fimPadrao.Year, fimPadrao.Month, 1);
+            return (LeMes(periodoInicial) ?? new DateTime(fim.Year, 1, 1), fim);
+        }
+
+        /// <summary>
+        /// Whether a UInt16 date falls in the months inicio..fim.
+        /// </summary>
+        protected static bool NoIntervalo(ushort data, (DateTime Inicio, DateTime Fim) intervalo)
+        {
+            DateTime dia = BancoDados.UInt16ParaData(data);
+            return dia >= intervalo.Inicio && dia < intervalo.Fim.AddMonths(1);
+        }
+
+        protected static string Data(DateTime mes)
+        {
+            return mes.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// Money (centavos) or a percentage as the cards show it: 1.234,56.
+        /// </summary>
+        protected static string Formata(decimal valor)
+        {
+            return valor.ToString("N2", CultureInfo.GetCultureInfo("pt-BR"));
+        }
+
+        /// <summary>
+        /// (valor - comparado) as a percentage of |comparado|; 0 when comparado is 0.
+        /// </summary>
+        protected static decimal Variacao(decimal valor, decimal comparado)
+        {
+            return comparado == 0 ? 0 : (valor - comparado) / Math.Abs(comparado) * 100;
         }
     }
 
