@@ -126,6 +126,14 @@ namespace ELDETEC.Radar.API.Connection
         }
 
         /// <summary>
+        /// A compared bound that is missing is the same bound a year earlier.
+        /// </summary>
+        protected static (DateTime Inicio, DateTime Fim) IntervaloComparado(string periodoInicial, string periodoFinal, (DateTime Inicio, DateTime Fim) intervalo)
+        {
+            return (LeMes(periodoInicial) ?? intervalo.Inicio.AddYears(-1), LeMes(periodoFinal) ?? intervalo.Fim.AddYears(-1));
+        }
+
+        /// <summary>
         /// Whether a UInt16 date falls in the months inicio..fim.
         /// </summary>
         protected static bool NoIntervalo(ushort data, (DateTime Inicio, DateTime Fim) intervalo)

@@ -243,14 +243,6 @@ namespace ELDETEC.Radar.API.Connection
             return intervalo;
         }
 
-        /// <summary>
-        /// A compared bound that is missing is the same bound a year earlier.
-        /// </summary>
-        private static (DateTime Inicio, DateTime Fim) IntervaloComparado(string periodoInicial, string periodoFinal, (DateTime Inicio, DateTime Fim) intervalo)
-        {
-            return (LeMes(periodoInicial) ?? intervalo.Inicio.AddYears(-1), LeMes(periodoFinal) ?? intervalo.Fim.AddYears(-1));
-        }
-
         private static CardDetalhadoGraficoNET Grafico(DadosSaldoContaCLI conta, Func<uint, bool> filiais, (DateTime Inicio, DateTime Fim) intervalo)
         {
             var grafico = new CardDetalhadoGraficoNET
