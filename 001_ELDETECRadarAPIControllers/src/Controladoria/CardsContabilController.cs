@@ -1,5 +1,4 @@
 using Microsoft.AspNetCore.Authorization;
-using Dominio.Utils;
 using Microsoft.AspNetCore.Cors;
 using Microsoft.AspNetCore.Mvc;
 using System;
