@@ -103,16 +103,12 @@ namespace ELDETEC.Radar.API.Connection
         }
 
         /// <summary>
-        /// A period as the controllers pass it ("M/yy" in the current culture) or as the filters are
-        /// saved (yyyy-MM-dd), as the first day of its month; null when empty.
+        /// A period as the controllers pass it ("M/yy" in the current culture), as the first day of
+        /// its month; null when empty.
         /// </summary>
         protected static DateTime? LeMes(string periodo)
         {
-            if (string.IsNullOrEmpty(periodo))
-                return null;
-            DateTime data = DateTime.TryParseExact(periodo, "M/yy", CultureInfo.CurrentCulture, DateTimeStyles.None, out DateTime mes)
-                ? mes : DateTime.ParseExact(periodo, "yyyy-MM-dd", CultureInfo.InvariantCulture);
-            return new DateTime(data.Year, data.Month, 1);
+            return string.IsNullOrEmpty(periodo) ? null : DateTime.ParseExact(periodo, "M/yy", CultureInfo.CurrentCulture);
         }
 
         /// <summary>
@@ -142,13 +138,16 @@ namespace ELDETEC.Radar.API.Connection
             return dia >= intervalo.Inicio && dia < intervalo.Fim.AddMonths(1);
         }
 
+        /// <summary>
+        /// A month as the filters answer it, which the controllers read back in any culture.
+        /// </summary>
         protected static string Data(DateTime mes)
         {
             return mes.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
         }
 
         /// <summary>
-        /// Money (centavos) or a percentage as the cards show it: 1.234,56.
+        /// A value in reais or a percentage as the cards show it: 1.234,56.
         /// </summary>
         protected static string Formata(decimal valor)
         {
