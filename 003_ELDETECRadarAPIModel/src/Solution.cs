@@ -78,7 +78,10 @@ namespace ELDETEC.Radar.API.Model
         xTpRealizavelLongoPrazo = 18,
         xTpReceitas = 19,
         xTpReceitasDespesasFinanceiras = 20,
-        xTpResultadoAposImposto = 21
+        xTpResultadoAposImposto = 21,
+        // Short names of Sacado and Cedente, as the finance cards call them.
+        SC = Sacado,
+        CD = Cedente
     }
 
 
@@ -200,7 +203,10 @@ namespace ELDETEC.Radar.API.Model
     {
         eInvalido = 0,
         eReceber = 1,
-        ePagar = 2
+        ePagar = 2,
+        // Short names, as the finance cards call them.
+        CR = eReceber,
+        CP = ePagar
     }
 
     public enum EWKRadarPreviewFeature
