@@ -1,5 +1,12 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
 using System.Net;
+using System.Text.Json;
+using ELDETEC.Radar.API.Model;
 using RestSharp;
+using WKBancoDados;
 
 namespace ELDETEC.Radar.API.Connection
 {
@@ -50,10 +57,87 @@ namespace ELDETEC.Radar.API.Connection
 
     public class DominioFinanceiroBase
     {
+        /// <summary>
+        /// Bit of the Financeiro module (DominioDataBase.BuscaModulos).
+        /// </summary>
+        protected const uint ModuloFinanceiro = 2;
+
         protected WKBaseParaRotinas _baseParaRotinas;
         public DominioFinanceiroBase(WKBaseParaRotinas baseParaRotinas)
         {
             _baseParaRotinas = baseParaRotinas;
+        }
+
+        /// <summary>
+        /// The finance cards answer only when the company licenses the Financeiro module.
+        /// </summary>
+        protected bool ModuloLiberado()
+        {
+            return _baseParaRotinas.GetAcessoCore().GetDominioAcessosCore().VerificaAcesso(ModuloFinanceiro, 0) == TypeLock.Nenhum;
+        }
+
+        protected List<T> Le<T>(string tabela)
+        {
+            return BancoDados.Le<T>(_baseParaRotinas.GetEmpresa(), tabela);
+        }
+
+        /// <summary>
+        /// A period as the controller sends it (dd/MM/yy in the server's culture) or as typed; null when
+        /// empty or 01/01/01, which is what the controller makes of a missing period. False when unreadable.
+        /// </summary>
+        protected static bool LePeriodo(string texto, out DateTime? data)
+        {
+            data = null;
+            if (string.IsNullOrWhiteSpace(texto))
+                return true;
+            if (!DateTime.TryParseExact(texto, "dd/MM/yy", CultureInfo.CurrentCulture, DateTimeStyles.None, out DateTime lida)
+                && !DateTime.TryParse(texto, CultureInfo.CurrentCulture, DateTimeStyles.None, out lida))
+                return false;
+            if (lida.Date != new DateTime(2001, 1, 1))
+                data = lida.Date;
+            return true;
+        }
+
+        /// <summary>
+        /// A period for a filter answer, which the controller reads back in any culture.
+        /// </summary>
+        protected static string FormataPeriodo(DateTime? data)
+        {
+            return data?.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+        }
+
+        protected static string FormataData(DateTime data)
+        {
+            return data.ToString("dd/MM/yyyy", CultureInfo.CurrentCulture);
+        }
+
+        protected static string FormataValor(long centavos)
+        {
+            return (centavos / 100m).ToString("N2", CultureInfo.CurrentCulture);
+        }
+
+        /// <summary>
+        /// The filter the user last used on the card, or null.
+        /// </summary>
+        protected T LeFiltro<T>(string card) where T : class
+        {
+            string json = _baseParaRotinas.LeFiltro(card);
+            return json == null ? null : JsonSerializer.Deserialize<T>(json, UtilJSON.GetOpcoesDeSerializacao());
+        }
+
+        protected void GravaFiltro<T>(string card, T filtro)
+        {
+            _baseParaRotinas.GravaFiltro(card, JsonSerializer.Serialize(filtro, UtilJSON.GetOpcoesDeSerializacao()));
+        }
+
+        /// <summary>
+        /// The bank of an account: the row of table Bancos whose Classificacao is the longest one above the
+        /// account's; null when none is.
+        /// </summary>
+        protected static DadosConsultaContasBancariasConteudo BancoDaConta(List<DadosConsultaContasBancariasConteudo> bancos, DadosConsultaContasBancariasConteudo conta)
+        {
+            return bancos.Where(b => !string.IsNullOrEmpty(b.Classificacao) && (conta.Classificacao ?? "").StartsWith(b.Classificacao + "."))
+                .OrderByDescending(b => b.Classificacao.Length).FirstOrDefault();
         }
     }
 

@@ -98,4 +98,15 @@ namespace ELDETEC.Radar.API.Connection
         public string BaseDados;
         public string Apelido;
     }
+
+    /// <summary>
+    /// Table ExtratosBancarios: a bank-statement line of an account, Conciliado once matched with the
+    /// treasury.
+    /// </summary>
+    public class RegistroExtratoBancario
+    {
+        public uint PonteiroConta;
+        public uint Data;
+        public bool Conciliado;
+    }
 }
