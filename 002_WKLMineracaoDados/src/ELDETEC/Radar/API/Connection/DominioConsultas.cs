@@ -60,6 +60,32 @@ namespace ELDETEC.Radar.API.Connection
                 .FirstOrDefault(l => string.Equals(codigoLinha(l), codigo, StringComparison.OrdinalIgnoreCase));
         }
 
+        /// <summary>
+        /// The bank accounts (table ContasBancarias).
+        /// </summary>
+        public void BuscaDadosConsultaContasBancarias(DadosConsultaFiltro filtro, ref DadosConsultaContasBancarias retorno)
+        {
+            retorno.Conteudo = Consulta<DadosConsultaContasBancariasConteudo>("ContasBancarias", filtro, c => c.Codigo + " " + c.Nome + " " + c.Fantasia, retorno);
+        }
+
+        /// <summary>
+        /// The banks (table Bancos), whose Classificacao is above that of their accounts.
+        /// </summary>
+        public void BuscaDadosConsultaBancos(DadosConsultaFiltro filtro, ref DadosConsultaContasBancarias retorno)
+        {
+            retorno.Conteudo = Consulta<DadosConsultaContasBancariasConteudo>("Bancos", filtro, c => c.Codigo + " " + c.Nome + " " + c.Fantasia, retorno);
+        }
+
+        /// <summary>
+        /// The accounts of one type, in table Contas + the type's name (ContasSacado, ContasCedente, ...).
+        /// </summary>
+        public void BuscaDadosConsultaContas(DadosConsultaFiltro filtro, ref DadosConsultaContas retorno, Model.ETipoConta tipoConta, uint numeroContaBase)
+        {
+            // SC and CD share their values with Sacado and Cedente: name the table by the long name.
+            string tipo = tipoConta == Model.ETipoConta.Sacado ? "Sacado" : tipoConta == Model.ETipoConta.Cedente ? "Cedente" : tipoConta.ToString();
+            retorno.Conteudo = Consulta<DadosConsultaContasConteudo>("Contas" + tipo, filtro, c => c.Codigo + " " + c.Nome + " " + c.Fantasia + " " + c.CnpjCpf, retorno);
+        }
+
         //ESSA ROTINA EXISTE PARA CORRIGIR UM PROBLEMA DE MAPEAMENTO ENTRE O TIPO DE CONTA ANTERIOR(ETipoConta)
         //E O TIPO DE CONTA ATUAL(SREPRE::ETipoConta)
         TipoCta GetEnumTipoConta(Model.ETipoConta eTipoConta)
