@@ -375,6 +375,22 @@ namespace ELDETEC.Radar.API.Connection
             return BancoDados.Le<RegistroMineracao>(_baseParaRotinas.GetEmpresa(), "StatusMinerador").FirstOrDefault(m => m.Tipo == tipo)?.UltimaExecucao ?? "";
         }
 
+        /// <summary>
+        /// The bank accounts (table ContasBancarias).
+        /// </summary>
+        public void BuscaDadosConsultaContasBancarias(DadosConsultaFiltro filtro, ref DadosConsultaContasBancarias retorno)
+        {
+            retorno.Conteudo = Consulta<DadosConsultaContasBancariasConteudo>("ContasBancarias", filtro, c => c.Codigo + " " + c.Nome + " " + c.Fantasia, retorno);
+        }
+
+        /// <summary>
+        /// The banks (table Bancos), whose Classificacao is above that of their accounts.
+        /// </summary>
+        public void BuscaDadosConsultaBancos(DadosConsultaFiltro filtro, ref DadosConsultaContasBancarias retorno)
+        {
+            retorno.Conteudo = Consulta<DadosConsultaContasBancariasConteudo>("Bancos", filtro, c => c.Codigo + " " + c.Nome + " " + c.Fantasia, retorno);
+        }
+
         //ESSA ROTINA EXISTE PARA CORRIGIR UM PROBLEMA DE MAPEAMENTO ENTRE O TIPO DE CONTA ANTERIOR(ETipoConta)
         //E O TIPO DE CONTA ATUAL(SREPRE::ETipoConta)
         TipoCta GetEnumTipoConta(Model.ETipoConta eTipoConta)
