@@ -171,7 +171,7 @@ namespace ELDETEC.Radar.API.Model.FP.AvisosVencimentos
                     CentroCusto = afastamento.CentroCusto,
                     TipoSituacao = afastamento.TipoSituacao,
                     TipoDescricao = afastamento.Situacao,
-                    TemPermissao = true,
+                    TemPermissao = afastamento.TemPermissao,
                     Filial = afastamento.Filial?.Nome,
                     Codigo = afastamento.Codigo,
                     Descricao = ""
@@ -192,7 +192,7 @@ namespace ELDETEC.Radar.API.Model.FP.AvisosVencimentos
                     TipoVencimento = TipoAvisoVencimentoCard.Legais.ToString(),
                     TipoAvisoLegal = aviso.Tipo,
                     TipoDescricao = aviso.TipoDescricao,
-                    TemPermissao = true,
+                    TemPermissao = aviso.TemPermissao,
                     Descricao = AvisoLegalCard.GetDescricaoDetalhada(aviso.Tipo)
                 });
             }
@@ -214,7 +214,7 @@ namespace ELDETEC.Radar.API.Model.FP.AvisosVencimentos
                     Departamento = contrato.Departamento,
                     CentroCusto = contrato.CentroCusto?.Nome,
                     TipoDescricao = contrato.TipoDescricao,
-                    TemPermissao = true,
+                    TemPermissao = contrato.TemPermissao,
                     Filial = contrato.Filial?.Nome,
                     Descricao = ""
                 });
@@ -241,7 +241,7 @@ namespace ELDETEC.Radar.API.Model.FP.AvisosVencimentos
                     Departamento = pagamento.Departamento,
                     CentroCusto = pagamento.CentroCusto?.Nome,
                     TipoDescricao = "Pagamento/Homologação Rescisão",
-                    TemPermissao = true,
+                    TemPermissao = pagamento.TemPermissao,
                     Filial = pagamento.Filial?.Nome,
                     Descricao = "",
                     Tela = pagamento.DataRescisao.GetValueOrDefault() != DateTime.MinValue ? "Rescisao" : "AvisoPrevio",
@@ -266,7 +266,7 @@ namespace ELDETEC.Radar.API.Model.FP.AvisosVencimentos
                     Departamento = ultimoDia.Departamento,
                     CentroCusto = ultimoDia.CentroCusto?.Nome,
                     TipoDescricao = "Aviso Prévio - Último Dia Trabalhado",
-                    TemPermissao = true,
+                    TemPermissao = ultimoDia.TemPermissao,
                     Filial = ultimoDia.Filial?.Nome,
                     IdUltimoDiaTrabalhado = ultimoDia.Id
                 });
@@ -292,7 +292,7 @@ namespace ELDETEC.Radar.API.Model.FP.AvisosVencimentos
                     Departamento = estabilidade.Departamento,
                     CentroCusto = estabilidade.CentroCusto?.Nome,
                     TipoDescricao = estabilidade.Estabilidade,
-                    TemPermissao = true,
+                    TemPermissao = estabilidade.TemPermissao,
                     Filial = estabilidade.Filial?.Nome,
                     Codigo = estabilidade.CodigoEstabilidade.ToString(),
                     Descricao = estabilidade.Estabilidade,
@@ -317,7 +317,7 @@ namespace ELDETEC.Radar.API.Model.FP.AvisosVencimentos
                     Departamento = dependente.Departamento,
                     CentroCusto = dependente.CentroCusto?.Nome,
                     TipoDescricao = dependente.TipoDependente,
-                    TemPermissao = true,
+                    TemPermissao = dependente.TemPermissao,
                     Filial = dependente.Filial?.Nome,
                     CodigoDependente = dependente.CodigoDependente.ToString(),
                     Descricao = dependente.TipoDependente,
@@ -341,7 +341,7 @@ namespace ELDETEC.Radar.API.Model.FP.AvisosVencimentos
                     Data = bh.Data,
                     TipoVencimento = TipoAvisoVencimentoCard.BancoHoras.ToString(),
                     TipoDescricao = "Banco de Horas",
-                    TemPermissao = true,
+                    TemPermissao = bh.TemPermissao,
                     CodigoClausulaBH = bh.CodigoClausula,
                     IdSindicato = bh.IdSindicato,
                     Descricao = bh.Descricao,
@@ -362,7 +362,7 @@ namespace ELDETEC.Radar.API.Model.FP.AvisosVencimentos
                     Data = vcc.Data,
                     TipoVencimento = TipoAvisoVencimentoCard.VigenciaConvencoesColetivas.ToString(),
                     TipoDescricao = "Vigência Convenções Coletivas",
-                    TemPermissao = true,
+                    TemPermissao = vcc.TemPermissao,
                     NomeSindicato = vcc.NomeSindicato,
                     IdSindicato = vcc.IdSindicato
                 });
@@ -387,7 +387,7 @@ namespace ELDETEC.Radar.API.Model.FP.AvisosVencimentos
                     Departamento = exame.Departamento,
                     CentroCusto = exame.CentroCusto?.Nome,
                     TipoDescricao = exame.TipoDescricao,
-                    TemPermissao = true,
+                    TemPermissao = exame.TemPermissao,
                     Filial = exame.Filial?.Nome,
                     Descricao = exame.Tipo.GetDescricao()
                 });

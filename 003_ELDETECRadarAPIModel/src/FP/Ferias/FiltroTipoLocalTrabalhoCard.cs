@@ -9,6 +9,8 @@ namespace ELDETEC.Radar.API.Model.FP.Ferias
         Nenhum = 0,
         Geral = 1,
         Departamento = 2,
-        CentroCusto = 3
+        CentroCusto = 3,
+        Empregados = 4,
+        Indeterminado = 5
     }
 }
