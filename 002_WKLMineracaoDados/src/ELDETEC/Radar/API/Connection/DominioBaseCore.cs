@@ -1,5 +1,8 @@
+using System.Collections.Generic;
 using System.Net;
+using System.Text.Json;
 using RestSharp;
+using WKBancoDados;
 
 namespace ELDETEC.Radar.API.Connection
 {
@@ -142,10 +145,53 @@ namespace ELDETEC.Radar.API.Connection
 
     public class DominioFolhaBase
     {
+        /// <summary>
+        /// Module bit of Folha (DominioDataBase.BuscaModulos).
+        /// </summary>
+        public const uint ModuloFolha = 1024;
+
         protected WKBaseParaRotinas _baseParaRotinas;
         public DominioFolhaBase(WKBaseParaRotinas baseParaRotinas)
         {
             _baseParaRotinas = baseParaRotinas;
+        }
+
+        protected List<T> Le<T>(string tabela)
+        {
+            return BancoDados.Le<T>(_baseParaRotinas.GetEmpresa(), tabela);
+        }
+
+        /// <summary>
+        /// Whether the user may see what the payroll screen (or permission) id guards.
+        /// </summary>
+        protected bool PodeVer(uint permissao)
+        {
+            return _baseParaRotinas.GetAcessoCore().GetDominioAcessosCore().VerificaAcesso(ModuloFolha, permissao) == Model.TypeLock.Nenhum;
+        }
+
+        /// <summary>
+        /// The filter the user last searched this card with (the card is the domain class), or null.
+        /// </summary>
+        protected T LeFiltro<T>()
+        {
+            string json = _baseParaRotinas.LeFiltro(GetType().Name);
+            return json == null ? default : JsonSerializer.Deserialize<T>(json, UtilJSON.GetOpcoesDeSerializacao());
+        }
+
+        protected void GravaFiltro<T>(T filtro)
+        {
+            _baseParaRotinas.GravaFiltro(GetType().Name, JsonSerializer.Serialize(filtro, UtilJSON.GetOpcoesDeSerializacao()));
+        }
+
+        /// <summary>
+        /// Whether a department or cost centre passes the filter's id and code lists; with both
+        /// lists empty every one passes.
+        /// </summary>
+        protected static bool NoLocal(ushort? id, string codigo, List<ushort> ids, List<string> codigos)
+        {
+            bool semIds = ids == null || ids.Count == 0;
+            bool semCodigos = codigos == null || codigos.Count == 0;
+            return (semIds && semCodigos) || (!semIds && id.HasValue && ids.Contains(id.Value)) || (!semCodigos && codigos.Contains(codigo));
         }
     }
 
