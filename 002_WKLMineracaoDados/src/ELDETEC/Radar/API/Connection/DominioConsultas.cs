@@ -60,6 +60,19 @@ namespace ELDETEC.Radar.API.Connection
                 .FirstOrDefault(l => string.Equals(codigoLinha(l), codigo, StringComparison.OrdinalIgnoreCase));
         }
 
+        /// <summary>
+        /// The due-date kinds and sub-types a user may choose to consider (table ConsiderarVencimentos).
+        /// </summary>
+        public void BuscaDadosConsultaConsiderarVencimentos(DadosConsultaFiltro filtro, ref DadosConsultaConsiderarVencimentos retorno)
+        {
+            retorno.Conteudo = Consulta<DadosConsultaConsiderarVencimentosConteudo>("ConsiderarVencimentos", filtro, l => l.ID + " " + l.Nome + " " + l.Tipo, retorno);
+        }
+
+        public void ExisteConsiderarVencimentos(string nome, ref DadosConsultaConsiderarVencimentosConteudo retorno)
+        {
+            retorno = Existe<DadosConsultaConsiderarVencimentosConteudo>("ConsiderarVencimentos", l => l.Nome, nome) ?? retorno;
+        }
+
         //ESSA ROTINA EXISTE PARA CORRIGIR UM PROBLEMA DE MAPEAMENTO ENTRE O TIPO DE CONTA ANTERIOR(ETipoConta)
         //E O TIPO DE CONTA ATUAL(SREPRE::ETipoConta)
         TipoCta GetEnumTipoConta(Model.ETipoConta eTipoConta)
