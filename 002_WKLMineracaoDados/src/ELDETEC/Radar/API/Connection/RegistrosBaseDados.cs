@@ -98,4 +98,22 @@ namespace ELDETEC.Radar.API.Connection
         public string BaseDados;
         public string Apelido;
     }
+
+    /// <summary>
+    /// Table PermissoesOrganograma: how a user sees the org chart (users not listed: by department).
+    /// </summary>
+    public class RegistroPermissaoOrganograma
+    {
+        public uint Usuario;
+        public Model.FP.Organograma.TipoPermissaoOrganograma TipoPermissao;
+    }
+
+    /// <summary>
+    /// Table QuadroVagas: the positions a department may fill.
+    /// </summary>
+    public class RegistroQuadroVagas
+    {
+        public Model.FP.Ferias.DepartamentoCard Departamento;
+        public uint Vagas;
+    }
 }
