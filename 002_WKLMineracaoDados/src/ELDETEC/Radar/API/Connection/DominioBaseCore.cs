@@ -1,5 +1,14 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
 using System.Net;
+using System.Text.Json;
+using ELDETEC.Radar.API.Model;
 using RestSharp;
+using WKBancoDados;
+using WKLMineracaoDados.Contrato;
+using DadosContratoBD = WKLMineracaoDados.Contrato.DadosContrato;
 
 namespace ELDETEC.Radar.API.Connection
 {
@@ -98,6 +107,134 @@ namespace ELDETEC.Radar.API.Connection
         public DominioGerenciadorBase(WKBaseParaRotinas baseParaRotinas)
         {
             _baseParaRotinas = baseParaRotinas;
+        }
+
+        /// <summary>
+        /// Table Contratos: the contracts of the company.
+        /// </summary>
+        protected List<DadosContratoBD> LeContratos()
+        {
+            return BancoDados.Le<DadosContratoBD>(_baseParaRotinas.GetEmpresa(), "Contratos");
+        }
+
+        /// <summary>
+        /// The clients (table Contas) by pointer.
+        /// </summary>
+        protected Dictionary<uint, RegistroConta> LeClientes()
+        {
+            return BancoDados.Le<RegistroConta>(_baseParaRotinas.GetEmpresa(), "Contas").ToDictionary(c => (uint)c.ID);
+        }
+
+        /// <summary>
+        /// Saves the card's filter (the card is the domain class) for the user in its stored shape T,
+        /// which keeps no paging.
+        /// </summary>
+        protected void GravaFiltro<T>(object filtro)
+        {
+            JsonSerializerOptions opcoes = UtilJSON.GetOpcoesDeSerializacao();
+            T gravado = JsonSerializer.Deserialize<T>(JsonSerializer.Serialize(filtro), opcoes);
+            _baseParaRotinas.GravaFiltro(GetType().Name, JsonSerializer.Serialize(gravado, opcoes));
+        }
+
+        /// <summary>
+        /// The card's saved filter, null when none.
+        /// </summary>
+        protected T LeFiltro<T>() where T : class
+        {
+            string json = _baseParaRotinas.LeFiltro(GetType().Name);
+            return json == null ? null : JsonSerializer.Deserialize<T>(json, UtilJSON.GetOpcoesDeSerializacao());
+        }
+
+        /// <summary>
+        /// A period bound as the controller hands it (dd/MM/yy) rewritten as yyyy-MM-dd, so that the
+        /// saved filter, sent back, gives the same date whatever the culture.
+        /// </summary>
+        protected static string NormalizaData(string data)
+        {
+            return string.IsNullOrEmpty(data) ? null : DateTime.ParseExact(data, "dd/MM/yy", CultureInfo.CurrentCulture).ToString("yyyy-MM-dd");
+        }
+
+        /// <summary>
+        /// The period of a card filter: the dates given (a missing one leaves that side open), else
+        /// Periodo days back from today (ahead of it, when futuro), else no bound.
+        /// </summary>
+        protected static (uint De, uint Ate) Intervalo(uint periodo, string inicial, string final, bool futuro)
+        {
+            Func<string, uint> data = d => BancoDados.DataParaUInt32(DateTime.ParseExact(d, "yyyy-MM-dd", CultureInfo.InvariantCulture));
+            if (!string.IsNullOrEmpty(inicial) || !string.IsNullOrEmpty(final))
+                return (string.IsNullOrEmpty(inicial) ? 0 : data(inicial), string.IsNullOrEmpty(final) ? uint.MaxValue : data(final));
+            if (periodo == 0)
+                return (0, uint.MaxValue);
+            DateTime hoje = DateTime.Today;
+            return futuro ? (Hoje(), BancoDados.DataParaUInt32(hoje.AddDays(periodo))) : (BancoDados.DataParaUInt32(hoje.AddDays(-periodo)), Hoje());
+        }
+
+        protected static uint Hoje()
+        {
+            return BancoDados.DataParaUInt32(DateTime.Today);
+        }
+
+        protected static bool Entre(uint data, uint de, uint ate)
+        {
+            return data != 0 && data >= de && data <= ate;
+        }
+
+        /// <summary>
+        /// Whether the contract was in force at some day of the period (not cancelled before it).
+        /// </summary>
+        protected static bool Vigente(DadosContratoBD contrato, uint de, uint ate)
+        {
+            return contrato.DataPeriodoInicial <= ate && (contrato.DataPeriodoFinal == 0 || contrato.DataPeriodoFinal >= de)
+                && (contrato.DataCancelamento == 0 || contrato.DataCancelamento >= de);
+        }
+
+        /// <summary>
+        /// The value of a contract: the sum of its services.
+        /// </summary>
+        protected static long ValorContrato(DadosContratoBD contrato)
+        {
+            return contrato.ListaContratoServico?.Sum(s => s.ValorTotal) ?? 0;
+        }
+
+        /// <summary>
+        /// The billings a contract still owes: its unbilled instalments (with none, its next
+        /// billing) and its postponements; none when it must not be billed, none after its
+        /// cancellation.
+        /// </summary>
+        protected static IEnumerable<(uint Data, long Valor)> Faturamentos(DadosContratoBD contrato)
+        {
+            if (contrato.NaoDeveFaturar != 0)
+                return Enumerable.Empty<(uint, long)>();
+            IEnumerable<(uint Data, long Valor)> faturamentos = contrato.ListaContratoParcela?.Count > 0
+                ? contrato.ListaContratoParcela.Where(p => p.Faturado == 0).Select(p => (p.DataFaturamento, p.Valor))
+                : new[] { (contrato.DataProximoFaturamento, contrato.ValorProximoFaturamento) }.Where(f => f.DataProximoFaturamento != 0);
+            return faturamentos.Concat((contrato.ListaContratoAdiamento ?? new List<DadosContratoAdiamento>()).Select(a => (a.Data, a.Valor)))
+                .Where(f => contrato.DataCancelamento == 0 || f.Data <= contrato.DataCancelamento);
+        }
+
+        /// <summary>
+        /// Centavos as reais with two decimals and a point ("1234.50").
+        /// </summary>
+        protected static string FormataValor(long centavos)
+        {
+            return (centavos / 100m).ToString("0.00", CultureInfo.InvariantCulture);
+        }
+
+        protected static string FormataData(uint data)
+        {
+            return data == 0 ? "" : BancoDados.UInt32ParaData(data).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// Page NumPagina (from 1) of QtdItens rows (15 when none), as the lookups page.
+        /// </summary>
+        protected static List<T> Pagina<T>(List<T> linhas, int numPagina, int qtdItens, out DadosConsultaPaginacao paginacao)
+        {
+            int quantidade = qtdItens > 0 ? qtdItens : 15;
+            int pagina = Math.Max(numPagina, 1);
+            paginacao = new DadosConsultaPaginacao { PaginaAtual = pagina, TotalItens = linhas.Count, TotalPaginas = (linhas.Count + quantidade - 1) / quantidade };
+            paginacao.TemProxima = pagina < paginacao.TotalPaginas;
+            return linhas.Skip((pagina - 1) * quantidade).Take(quantidade).ToList();
         }
     }
 
