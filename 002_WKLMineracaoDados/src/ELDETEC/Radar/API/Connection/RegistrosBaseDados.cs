@@ -276,4 +276,33 @@ namespace ELDETEC.Radar.API.Connection
     {
         public uint Grade;
     }
+
+    /// <summary>
+    /// Table Municipios: the UF of a municipality (the freight destination of the invoices).
+    /// </summary>
+    public class RegistroMunicipio
+    {
+        public uint Id;
+        public string Nome;
+        public string UF;
+    }
+
+    /// <summary>
+    /// Table ApontamentosAcompanhamentoPedido: an order (or an order item, Item) passing a situation of
+    /// a process of an order-tracking flow on Data (yyyyMMdd), taking TempoEmMinutos against the
+    /// situation's PrazoEmMinutos.
+    /// </summary>
+    public class RegistroApontamentoAcompanhamento
+    {
+        public uint Data;
+        public uint ChavePedido;
+        public bool Item;
+        public uint PonteiroProdutoServico;
+        public bool EhProduto;
+        public uint Fluxo;
+        public uint Processo;
+        public string Situacao;
+        public uint PrazoEmMinutos;
+        public uint TempoEmMinutos;
+    }
 }
