@@ -93,4 +93,15 @@ namespace ELDETEC.Radar.API.Model.FT.CotacaoFrete
             }
         }
     }
+
+    /// <summary>
+    /// Echoes the saved filter with the codes of each identifier list.
+    /// </summary>
+    public class FiltroRetornoNET : FiltroNET
+    {
+        public List<string> CodigosClientes { get; set; } = new List<string>();
+        public List<string> CodigosTransportadoras { get; set; } = new List<string>();
+        public List<string> CodigosRepresentantes { get; set; } = new List<string>();
+        public List<string> CodigosVendedores { get; set; } = new List<string>();
+    }
 }

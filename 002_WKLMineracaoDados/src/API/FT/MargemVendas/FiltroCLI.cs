@@ -4,6 +4,7 @@ using WKLMineracaoDados;
 using ETipoAnalise = ELDETEC.Radar.API.Model.FT.MargemVendas.ETipoAnalise;
 using ETipoTotalizacao = ELDETEC.Radar.API.Model.FT.MargemVendas.ETipoTotalizacao;
 using ETipoOrdenacao = ELDETEC.Radar.API.Model.FT.MargemVendas.ETipoOrdenacao;
+using ETipoPeriodo = ELDETEC.Radar.API.Model.FT.MargemVendas.ETipoPeriodo;
 
 namespace API.FT.MargemVendas
 {
