@@ -367,6 +367,26 @@ namespace ELDETEC.Radar.API.Connection
             retorno = Existe<DadosConsultaTipoRecursoConteudo>("TiposRecursos", l => l.Codigo, codigo) ?? retorno;
         }
 
+        public void BuscaDadosConsultaFluxosAcompanhamentoPedido(DadosConsultaFiltro filtro, ref DadosConsultaFluxosAcompanhamentoPedido retorno)
+        {
+            retorno.Conteudo = Consulta<DadosConsultaFluxosAcompanhamentoPedidoConteudo>("FluxosAcompanhamentoPedido", filtro, l => l.Codigo + " " + l.Descricao, retorno);
+        }
+
+        public void ExisteFluxosAcompanhamentoPedido(string codigo, ref DadosConsultaFluxosAcompanhamentoPedidoConteudo retorno)
+        {
+            retorno = Existe<DadosConsultaFluxosAcompanhamentoPedidoConteudo>("FluxosAcompanhamentoPedido", l => l.Codigo, codigo) ?? retorno;
+        }
+
+        public void BuscaDadosConsultaProcessosAcompanhamentoPedido(DadosConsultaFiltro filtro, ref DadosConsultaProcessosAcompanhamentoPedido retorno)
+        {
+            retorno.Conteudo = Consulta<DadosConsultaProcessosAcompanhamentoPedidoConteudo>("ProcessosAcompanhamentoPedido", filtro, l => l.Codigo + " " + l.Descricao, retorno);
+        }
+
+        public void ExisteProcessosAcompanhamentoPedido(string codigo, ref DadosConsultaProcessosAcompanhamentoPedidoConteudo retorno)
+        {
+            retorno = Existe<DadosConsultaProcessosAcompanhamentoPedidoConteudo>("ProcessosAcompanhamentoPedido", l => l.Codigo, codigo) ?? retorno;
+        }
+
         /// <summary>
         /// When the data mining of the type last ran (table StatusMinerador), "" when it never ran.
         /// </summary>
