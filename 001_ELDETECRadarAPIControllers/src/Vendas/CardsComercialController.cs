@@ -3,9 +3,9 @@ using Microsoft.AspNetCore.Cors;
 using Microsoft.AspNetCore.Mvc;
 using System;
 using System.Net;
-using static ELDETEC.Radar.API.Model.CardOrcamento;
-using static ELDETEC.Radar.API.Model.CardRanking;
-using static ELDETEC.Radar.API.Model.FT.ProcessosComerciais;
+using ELDETEC.Radar.API.Model.CardOrcamento;
+using ELDETEC.Radar.API.Model.CardRanking;
+using ELDETEC.Radar.API.Model.FT.ProcessosComerciais;
 
 namespace ELDETEC.Radar.API.Controllers.Vendas
 {
@@ -20,7 +20,7 @@ namespace ELDETEC.Radar.API.Controllers.Vendas
     [Route("v1/cards")]
     [EnableCors("CORSPolicy")]
     [Authorize]
-    public class CardsComercialController : ELDETEC.Radar.API.Connection.WKControllerBase
+    public class CardsComercialController : ELDETEC.Radar.API.Controllers.WKControllerBase
     {
         #region Card Orçamento
 
@@ -414,9 +414,9 @@ namespace ELDETEC.Radar.API.Controllers.Vendas
         [ProducesResponseType(200, Type = typeof(ELDETEC.Radar.API.Model.FT.ProcessosComerciais.FiltroRetornoNET))]
         public IActionResult BuscaFiltroProcessosComerciais()
         {
-            // The short name FiltroRetornoNET resolves through the static import of
-            // ProcessosComerciais. If another statically imported class gains a nested type with
-            // this name, the reference becomes ambiguous and must be fully qualified.
+            // The short name FiltroRetornoNET resolves through the using of ProcessosComerciais. If
+            // another imported namespace gains a type with this name, the reference becomes
+            // ambiguous and must be fully qualified.
             FiltroRetornoNET filtro = new ELDETEC.Radar.API.Model.FT.ProcessosComerciais.FiltroRetornoNET();
             HttpStatusCode retornoHttp = this.GetBaseParaRotinas().GetAcessoComercial().GetDominioProcessosComerciais().BuscaFiltro(ref filtro);
 
