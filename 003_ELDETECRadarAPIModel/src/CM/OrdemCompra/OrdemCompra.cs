@@ -111,4 +111,16 @@ namespace ELDETEC.Radar.API.Model.CM.OrdemCompra
         public CardConteudoDetalhadoNET Dados { get; set; }
         public DadosConsultaPaginacao Paginacao { get; set; }
     }
+
+    /// <summary>
+    /// The saved filter, with the codes of the product, services, suppliers, carriers and buyers chosen.
+    /// </summary>
+    public class FiltroRetornoNET : FiltroNET
+    {
+        public DadosCodigoProduto CodigoProduto { get; set; } = new DadosCodigoProduto();
+        public List<string> CodigosServicos { get; set; } = new List<string>();
+        public List<string> CodigosFornecedores { get; set; } = new List<string>();
+        public List<string> CodigosTransportadoras { get; set; } = new List<string>();
+        public List<string> CodigosCompradores { get; set; } = new List<string>();
+    }
 }

@@ -48,4 +48,19 @@ namespace ELDETEC.Radar.API.Model.CM.SolicitacaoCompra
         public int NumPagina { get; set; } = DEFAULT_NUM_PAGINA;
         public int QtdItens { get; set; } = DEFAULT_QTDE_ITENS;
     }
+
+    /// <summary>
+    /// The saved filter, with the codes of the product, accounts, services, requesters, departments
+    /// and buyers chosen.
+    /// </summary>
+    public class FiltroRetornoNET : FiltroNET
+    {
+        public DadosCodigoProduto CodigoProduto { get; set; } = new DadosCodigoProduto();
+        public string CodigoClassificacao { get; set; }
+        public string CodigoGerencial { get; set; }
+        public List<string> CodigosServicos { get; set; } = new List<string>();
+        public List<string> CodigosRequisitantes { get; set; } = new List<string>();
+        public List<string> CodigosDepartamentos { get; set; } = new List<string>();
+        public List<string> CodigosCompradores { get; set; } = new List<string>();
+    }
 }
