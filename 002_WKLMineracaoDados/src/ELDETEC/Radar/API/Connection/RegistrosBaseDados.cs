@@ -276,4 +276,39 @@ namespace ELDETEC.Radar.API.Connection
     {
         public uint Grade;
     }
+
+    /// <summary>
+    /// Table MapasComparativos: the comparison map of a quotation (header and items as shown, item
+    /// quantities in invariant culture), the purchase order made from it (0: none yet), the
+    /// criterion of its last approval and the suppliers' proposals.
+    /// </summary>
+    public class RegistroMapaComparativo : Model.CM.MapaComparativo.ConteudoNet
+    {
+        public long ChaveOrdemCompra;
+        public List<RegistroPropostaFornecedor> Propostas;
+    }
+
+    /// <summary>
+    /// A supplier's proposal: its column as shown, the discount on the total, the freight (Int64
+    /// money), the delivery time in days and its prices.
+    /// </summary>
+    public class RegistroPropostaFornecedor : Model.CM.MapaComparativo.FornecedorNet
+    {
+        public long ValorDesconto;
+        public long ValorFrete;
+        public uint DiasEntrega;
+        public List<RegistroPrecoItem> Precos;
+    }
+
+    /// <summary>
+    /// The unit price and the discount on the item's total (Int64 money) offered for an item, and
+    /// whether it was approved.
+    /// </summary>
+    public class RegistroPrecoItem
+    {
+        public uint NumeroItem;
+        public long PrecoUnitario;
+        public long Desconto;
+        public bool Aprovado;
+    }
 }
