@@ -368,6 +368,29 @@ namespace ELDETEC.Radar.API.Connection
         }
 
         /// <summary>
+        /// The GED document types (table TiposDocumento).
+        /// </summary>
+        public void BuscaDadosConsultaTipoDocumento(DadosConsultaFiltro filtro, ref DadosConsultaTipoDocumento retorno)
+        {
+            retorno.Conteudo = Consulta<DadosConsultaTipoDocumentoConteudo>("TiposDocumento", filtro, l => l.Codigo + " " + l.Nome, retorno);
+        }
+
+        public void ExisteTipoDocumento(string codigo, ref DadosConsultaTipoDocumentoConteudo retorno)
+        {
+            retorno = Existe<DadosConsultaTipoDocumentoConteudo>("TiposDocumento", l => l.Codigo, codigo) ?? retorno;
+        }
+
+        public void BuscaDadosConsultaLocalArquivamento(DadosConsultaFiltro filtro, ref DadosConsultaLocalArquivamento retorno)
+        {
+            retorno.Conteudo = Consulta<DadosConsultaLocalArquivamentoConteudo>("LocaisArquivamento", filtro, l => l.Codigo + " " + l.Nome, retorno);
+        }
+
+        public void ExisteLocalArquivamento(string codigo, ref DadosConsultaLocalArquivamentoConteudo retorno)
+        {
+            retorno = Existe<DadosConsultaLocalArquivamentoConteudo>("LocaisArquivamento", l => l.Codigo, codigo) ?? retorno;
+        }
+
+        /// <summary>
         /// When the data mining of the type last ran (table StatusMinerador), "" when it never ran.
         /// </summary>
         public string BuscaStatusMinerador(uint tipo)
