@@ -16,4 +16,14 @@ namespace ELDETEC.Radar.API.Model
   {
     public List<DadosConsultaDocumentoMTConteudo> Conteudo { get; set; }
   }
+
+  /// <summary>
+  /// A kind of value of the MT documents, offered by the GED.
+  /// </summary>
+  public class DadosTipoValorMT
+  {
+    public int ID { get; set; }
+    public string Codigo { get; set; }
+    public string Nome { get; set; }
+  }
 }

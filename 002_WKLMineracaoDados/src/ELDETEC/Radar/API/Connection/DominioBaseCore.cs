@@ -1,5 +1,11 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
 using System.Net;
+using ELDETEC.Radar.API.Model.GD.DocumentosDigitais;
 using RestSharp;
+using WKBancoDados;
 
 namespace ELDETEC.Radar.API.Connection
 {
@@ -133,10 +139,71 @@ namespace ELDETEC.Radar.API.Connection
 
     public class DominioGEDBase
     {
+        /// <summary>
+        /// The GED card of the card catalogue (ConfiguracaoCard).
+        /// </summary>
+        protected const uint IdCardGED = 901;
+
         protected WKBaseParaRotinas _baseParaRotinas;
         public DominioGEDBase(WKBaseParaRotinas baseParaRotinas)
         {
             _baseParaRotinas = baseParaRotinas;
+        }
+
+        /// <summary>
+        /// Every document of the company (table DocumentosDigitais).
+        /// </summary>
+        protected List<RegistroDocumentoDigital> LeDocumentos()
+        {
+            return BancoDados.Le<RegistroDocumentoDigital>(_baseParaRotinas.GetEmpresa(), "DocumentosDigitais");
+        }
+
+        /// <summary>
+        /// A document is open to the users of its ListaUsuario, or to all when the list is empty.
+        /// </summary>
+        protected bool VisivelAoUsuario(RegistroDocumentoDigital documento)
+        {
+            return documento.ListaUsuario == null || documento.ListaUsuario.Count == 0 || documento.ListaUsuario.Contains(_baseParaRotinas.GetPonteiroUsuario());
+        }
+
+        /// <summary>
+        /// The situation kept with the document, or Vencido once its validity has passed (an obsolete
+        /// document stays obsolete).
+        /// </summary>
+        protected static Situacao SituacaoAtual(RegistroDocumentoDigital documento)
+        {
+            Situacao situacao = (Situacao)documento.Situacao;
+            return situacao != Situacao.Obsoleto && LeData(documento.DmaValidade) < DateTime.Today ? Situacao.Vencido : situacao;
+        }
+
+        protected List<RegistroTipoDocumento> LeTiposDocumento()
+        {
+            return BancoDados.Le<RegistroTipoDocumento>(_baseParaRotinas.GetEmpresa(), "TiposDocumento");
+        }
+
+        /// <summary>
+        /// The ids of the document types whose documents go through revision control.
+        /// </summary>
+        protected HashSet<uint> TiposComControleRevisao()
+        {
+            return LeTiposDocumento().Where(t => t.ControleRevisao).Select(t => (uint)t.ID).ToHashSet();
+        }
+
+        /// <summary>
+        /// Dates are kept as dd/MM/yyyy and read as dd/MM/yyyy or yyyy-MM-dd (a time after it is
+        /// ignored); null when empty or no date.
+        /// </summary>
+        protected static DateTime? LeData(string data)
+        {
+            string dia = (data ?? "").Trim();
+            if (dia.Length > 10)
+                dia = dia.Substring(0, 10);
+            return DateTime.TryParseExact(dia, new[] { "dd/MM/yyyy", "yyyy-MM-dd" }, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime valor) ? valor : null;
+        }
+
+        protected static string FormataData(DateTime? data)
+        {
+            return data?.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
         }
     }
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using ELDETEC.Radar.API.Model;
 using ELDETEC.Radar.API.Model.DF.Duimp;
+using ELDETEC.Radar.API.Model.GD.DocumentosDigitais;
 
 namespace ELDETEC.Radar.API.Connection
 {
@@ -275,5 +276,39 @@ namespace ELDETEC.Radar.API.Connection
     public class RegistroItemGrade : DadosConsultaItensGradeConteudo
     {
         public uint Grade;
+    }
+
+    /// <summary>
+    /// Table DocumentosDigitais: a GED document (dates dd/MM/yyyy) with the rest of what was sent
+    /// when it was registered; Campos are the values of its type's search criteria.
+    /// </summary>
+    public class RegistroDocumentoDigital : WKLMineracaoDados.DocumentosDigitais.DadosConteudoCLI
+    {
+        public string Descricao;
+        public uint Filial;
+        public uint NumeroLocalizacao;
+        public string DmaEmissao;
+        public bool AcessoWeb;
+        public uint UsuarioCriador;
+        public List<DadosCardGDUploadArquivoCriteriosBusca> Campos;
+    }
+
+    /// <summary>
+    /// Table TiposDocumento: a GED document type; ControleRevisao when its documents go through
+    /// revision control, Formulario what the upload form needs for it.
+    /// </summary>
+    public class RegistroTipoDocumento : DadosConsultaTipoDocumentoConteudo
+    {
+        public bool ControleRevisao;
+        public DadosGDTipoDocumento Formulario;
+    }
+
+    /// <summary>
+    /// Table PartesArquivos: a part of a file sent to the GED; Documento is the document the file
+    /// was registered as (0: not yet).
+    /// </summary>
+    public class RegistroParteArquivo : DadosCardGDUploadArquivoParte
+    {
+        public uint Documento;
     }
 }
