@@ -367,6 +367,52 @@ namespace ELDETEC.Radar.API.Connection
             retorno = Existe<DadosConsultaTipoRecursoConteudo>("TiposRecursos", l => l.Codigo, codigo) ?? retorno;
         }
 
+        public void BuscaDadosConsultaProcessos(DadosConsultaFiltro filtro, ref DadosConsultaProcessos retorno)
+        {
+            retorno.Conteudo = Consulta<DadosConsultaProcessosConteudo>("Processos", filtro, l => l.Codigo + " " + l.Descricao, retorno);
+        }
+
+        public void ExisteProcesso(string codigo, ref DadosConsultaProcessosConteudo retorno)
+        {
+            retorno = Existe<DadosConsultaProcessosConteudo>("Processos", l => l.Codigo, codigo) ?? retorno;
+        }
+
+        public void BuscaDadosConsultaSecoesProducao(DadosConsultaFiltro filtro, ref DadosConsultaSecoesProducao retorno)
+        {
+            retorno.Conteudo = Consulta<DadosConsultaSecoesProducaoConteudo>("SecoesProducao", filtro, l => l.Codigo + " " + l.Descricao, retorno);
+        }
+
+        public void ExisteSecaoProducao(string codigo, ref DadosConsultaSecoesProducaoConteudo retorno)
+        {
+            retorno = Existe<DadosConsultaSecoesProducaoConteudo>("SecoesProducao", l => l.Codigo, codigo) ?? retorno;
+        }
+
+        /// <summary>
+        /// The maintenance technicians.
+        /// </summary>
+        public void BuscaDadosConsultaTecnico(DadosConsultaFiltro filtro, ref DadosConsultaTecnico retorno)
+        {
+            retorno.Conteudo = Consulta<DadosConsultaTecnicoConteudo>("Tecnicos", filtro, l => l.Codigo + " " + l.Nome, retorno);
+        }
+
+        public void ExisteTecnico(string codigo, ref DadosConsultaTecnicoConteudo retorno)
+        {
+            retorno = Existe<DadosConsultaTecnicoConteudo>("Tecnicos", l => l.Codigo, codigo) ?? retorno;
+        }
+
+        /// <summary>
+        /// The maintenance disciplines.
+        /// </summary>
+        public void BuscaDadosConsultaDisciplina(DadosConsultaFiltro filtro, ref DadosConsultaDisciplina retorno)
+        {
+            retorno.Conteudo = Consulta<DadosConsultaDisciplinaConteudo>("Disciplinas", filtro, l => l.Codigo + " " + l.Nome, retorno);
+        }
+
+        public void ExisteDisciplina(string codigo, ref DadosConsultaDisciplinaConteudo retorno)
+        {
+            retorno = Existe<DadosConsultaDisciplinaConteudo>("Disciplinas", l => l.Codigo, codigo) ?? retorno;
+        }
+
         /// <summary>
         /// When the data mining of the type last ran (table StatusMinerador), "" when it never ran.
         /// </summary>
