@@ -4,7 +4,7 @@ public enum __MIDL___MIDL_itf_WKSMinerador_0000_0000_0001 { }
 internal enum EWKRadarPreviewFeatureAPI { eNenhum, eIAWKHelp }
 
 namespace WKLMineracaoDados { public enum ETipoGrafico { } }
-namespace API.MM.Manutencao { public enum ETipoPeriodo { DTPPeriodoPersonalizado } }
+namespace API.MM.Manutencao { public enum ETipoPeriodo { DTPInvalido, DTPMesAtual, DTPMesAnterior, DTPTrimestreAtual, DTPTrimestreAnterior, DTPAnoAtual, DTPAnoAnterior, DTPPeriodoPersonalizado } }
 namespace API.PP.OrdemProducao
 {
     public enum ETipoData { DTipoDataEntrega }
@@ -15,9 +15,9 @@ namespace API.PP.OrdemProducao
 namespace API.PP.ProgressoProducao
 {
     public enum ETipoQualidade { }
-    public enum ETipoPeriodo { }
-    public enum ETipoVisao { }
-    public enum ETipoItemAtendimento { }
+    public enum ETipoPeriodo { DTPInvalido, DTPSemanaAtual, DTPMesAtual, DTPPeriodoPersonalizado }
+    public enum ETipoVisao { DTVInvalido, DTVSecaoProducao, DTVProcessos }
+    public enum ETipoItemAtendimento { DTIAInvalido = 0, DTIAComplemento = 1, DTIANecessidade = 2, DTIAPedido = 4, DTIATodos = 0xff }
 }
 namespace ELDETEC.Radar.API.Connection
 {

@@ -2,6 +2,7 @@
 // is a folder under Pasta and each table a JSON file <tabela>.json holding a list of records
 // (public fields included). Filtering, totals and mapping stay in the Dominio classes.
 // Encodings used everywhere: UInt32 dates are yyyyMMdd; Int64 money is in hundredths (centavos).
+// Int64 date fields are yyyyMMdd too, Int64 DataHora fields yyyyMMddHHmmss; Int64 quantities are in hundredths.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -108,6 +108,16 @@ namespace ELDETEC.Radar.API.Model.PP.ProgressoProducao
         public string InfExtra4 { get; set; }
         public string InfExtra5 { get; set; }
     }
+    /// <summary>
+    /// The saved filter, with the codes of the sections, processes, clients and product chosen.
+    /// </summary>
+    public class FiltroRetornoNET : FiltroNET
+    {
+        public List<string> ListaCodigoSecaoProducao { get; set; } = new List<string>();
+        public List<string> ListaCodigoProcesso { get; set; } = new List<string>();
+        public List<string> ListaCodigoCliente { get; set; } = new List<string>();
+        public DadosCodigoProduto CodigoProduto { get; set; } = new DadosCodigoProduto();
+    }
 
     /*Card Detalhado*/
 

@@ -276,4 +276,27 @@ namespace ELDETEC.Radar.API.Connection
     {
         public uint Grade;
     }
+
+    /// <summary>
+    /// Table Manutencoes: the preventive and corrective maintenances of one month (MesAno) on a
+    /// resource of a resource type, in a discipline, by a technician.
+    /// </summary>
+    public class RegistroManutencao : Model.MM.Manutencao.CardConteudoDetalhadoPeriodoNET
+    {
+        public uint Recurso;
+        public uint TipoRecurso;
+        public uint Disciplina;
+        public uint Tecnico;
+    }
+
+    /// <summary>
+    /// Tables UnidadesMedida and OperacoesProducao (the production operations, stop reasons among
+    /// them).
+    /// </summary>
+    public class RegistroCodigoDescricao
+    {
+        public uint ID;
+        public string Codigo;
+        public string Descricao;
+    }
 }
