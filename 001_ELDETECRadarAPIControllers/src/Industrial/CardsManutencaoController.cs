@@ -72,10 +72,9 @@ namespace ELDETEC.Radar.API.Controllers.Industrial
 
         #region GET https://localhost:5001/v1/cards/manutencao/tecnico/existe?codigo=serra
         [HttpGet("manutencao/tecnico/existe")]
-        [ProducesResponseType(typeof(DadosConsultaTipoRecursoConteudo), 200)]
+        [ProducesResponseType(typeof(DadosConsultaTecnicoConteudo), 200)]
         public IActionResult GetExisteTipoRecurso([FromQuery] string codigo)
         {
-            // The response type declared above differs from the object actually returned here.
             DadosConsultaTecnicoConteudo conteudoRetorno = new DadosConsultaTecnicoConteudo();
 
             // An empty or missing codigo is handed on as it is; the result of the existence check
