@@ -3,6 +3,7 @@
 // (public fields included). Filtering, totals and mapping stay in the Dominio classes.
 // Encodings used everywhere: UInt32 dates are yyyyMMdd; Int64 money is in hundredths (centavos);
 // UInt16 dates (the month or day keys of mined series) are days since 2000-01-01.
+// Int64 date fields are yyyyMMdd too, Int64 DataHora fields yyyyMMddHHmmss; Int64 quantities are in hundredths.
 using System;
 using System.Collections.Generic;
 using System.IO;
