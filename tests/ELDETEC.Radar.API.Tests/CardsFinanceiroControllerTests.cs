@@ -182,6 +182,8 @@ namespace ELDETEC.Radar.API.Tests
             Assert.Equal((36m, 0m, 1), (pagamentos.GetProperty("valor").GetDecimal(), pagamentos.GetProperty("valorAnterior").GetDecimal(), pagamentos.GetProperty("desempenho").GetInt32()));
             Assert.Equal(0, card.GetProperty("mediaAtrasoRecebimentos").GetProperty("desempenho").GetInt32());
             Assert.Equal((25m, -1), (card.GetProperty("inadimplencia").GetProperty("valor").GetDecimal(), card.GetProperty("inadimplencia").GetProperty("desempenho").GetInt32()));
+            // Without a period the card takes the last 30 days up to today.
+            Assert.Equal(HttpStatusCode.OK, Resposta("indicadores").StatusCode);
         }
 
         [Fact]

@@ -37,7 +37,7 @@ namespace ELDETEC.Radar.API.Connection
             if (!LePeriodo(filtro.PeriodoInicial, out DateTime? inicioLido) || !LePeriodo(filtro.PeriodoFinal, out DateTime? fimLido))
                 return HttpStatusCode.BadRequest;
             DateTime fim = filtro.EhHojePeriodoFinal ? DateTime.Today : fimLido ?? DateTime.Today;
-            DateTime inicio = filtro.EhHojePeriodoInicial ? DateTime.Today : inicioLido ?? fim.AddDays(1 - (filtro.RangeInDays > 0 ? filtro.RangeInDays : 30));
+            DateTime inicio = filtro.EhHojePeriodoInicial ? DateTime.Today : inicioLido ?? fim.AddDays(1 - (filtro.RangeInDays > 0 ? (int)filtro.RangeInDays : 30));
             if (inicio > fim)
                 return HttpStatusCode.BadRequest;
             filtro.PeriodoInicial = FormataPeriodo(inicioLido);
