@@ -78,6 +78,15 @@ namespace ELDETEC.Radar.API.Tests
             return (json.GetProperty("dadosUsuario"), json.GetProperty("token").GetString());
         }
 
+        /// <summary>
+        /// The body of an answer that must be 200.
+        /// </summary>
+        public static JsonElement Json(HttpResponseMessage resposta)
+        {
+            Assert.Equal(System.Net.HttpStatusCode.OK, resposta.StatusCode);
+            return resposta.Content.ReadFromJsonAsync<JsonElement>().Result;
+        }
+
         public void Dispose()
         {
             _fabrica.Dispose();

@@ -8,6 +8,7 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json;
 using Xunit;
+using static ELDETEC.Radar.API.Tests.AmbienteTeste;
 
 namespace ELDETEC.Radar.API.Tests
 {
@@ -19,12 +20,6 @@ namespace ELDETEC.Radar.API.Tests
         public HomeControllerTests(AmbienteTeste ambiente)
         {
             _ambiente = ambiente;
-        }
-
-        private static JsonElement Json(HttpResponseMessage resposta)
-        {
-            Assert.Equal(HttpStatusCode.OK, resposta.StatusCode);
-            return resposta.Content.ReadFromJsonAsync<JsonElement>().Result;
         }
 
         [Fact]

@@ -5,6 +5,7 @@ using System.Net.Http;
 using System.Net.Http.Json;
 using System.Text.Json;
 using Xunit;
+using static ELDETEC.Radar.API.Tests.AmbienteTeste;
 
 namespace ELDETEC.Radar.API.Tests
 {
@@ -27,12 +28,6 @@ namespace ELDETEC.Radar.API.Tests
         private HttpClient Cliente(string apelido, string senha, string empresa = "EMPRESA_TESTE")
         {
             return _ambiente.Cliente(_ambiente.Login(empresa, apelido, senha).Token);
-        }
-
-        private static JsonElement Json(HttpResponseMessage resposta)
-        {
-            Assert.Equal(HttpStatusCode.OK, resposta.StatusCode);
-            return resposta.Content.ReadFromJsonAsync<JsonElement>().Result;
         }
 
         [Fact]

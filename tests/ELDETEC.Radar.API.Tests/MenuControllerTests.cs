@@ -6,6 +6,7 @@ using System.Net.Http;
 using System.Net.Http.Json;
 using System.Text.Json;
 using Xunit;
+using static ELDETEC.Radar.API.Tests.AmbienteTeste;
 
 namespace ELDETEC.Radar.API.Tests
 {
@@ -42,12 +43,6 @@ namespace ELDETEC.Radar.API.Tests
         private HttpClient Cliente(string usuario, string senha)
         {
             return _ambiente.Cliente(_ambiente.Login(Base, usuario, senha).Token);
-        }
-
-        private static JsonElement Json(HttpResponseMessage resposta)
-        {
-            Assert.Equal(HttpStatusCode.OK, resposta.StatusCode);
-            return resposta.Content.ReadFromJsonAsync<JsonElement>().Result;
         }
 
         private static uint[] Ids(JsonElement menus)

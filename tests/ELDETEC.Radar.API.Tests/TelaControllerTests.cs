@@ -5,6 +5,7 @@ using System.Net.Http;
 using System.Net.Http.Json;
 using System.Text.Json;
 using Xunit;
+using static ELDETEC.Radar.API.Tests.AmbienteTeste;
 
 namespace ELDETEC.Radar.API.Tests
 {
@@ -59,12 +60,6 @@ namespace ELDETEC.Radar.API.Tests
         private static object Coleta(int dias, int bloqueio) => new { Usuario = 2, Sessao = 1, Data = Dia(dias), Hora = 90000, Dados = new { MenuID = 71113, AccessLock = bloqueio } };
 
         private HttpClient Cliente(string apelido, string senha) => _ambiente.Cliente(_ambiente.Login("EMPRESA_TESTE", apelido, senha).Token);
-
-        private static JsonElement Json(HttpResponseMessage resposta)
-        {
-            Assert.Equal(HttpStatusCode.OK, resposta.StatusCode);
-            return resposta.Content.ReadFromJsonAsync<JsonElement>().Result;
-        }
 
         private static string Bloqueio(HttpClient cliente, string tela) => Json(cliente.GetAsync("v1/telas/" + tela + "/config").Result).GetProperty("accessLock").GetString();
 

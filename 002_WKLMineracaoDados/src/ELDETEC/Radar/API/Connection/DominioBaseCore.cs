@@ -477,16 +477,8 @@ namespace ELDETEC.Radar.API.Connection
         /// </summary>
         protected static List<T> Pagina<T>(List<T> linhas, int numPagina, int qtdItens, out DadosConsultaPaginacao paginacao)
         {
-            int quantidade = qtdItens > 0 ? qtdItens : 10;
-            int pagina = Math.Max(numPagina, 1);
-            paginacao = new DadosConsultaPaginacao
-            {
-                PaginaAtual = pagina,
-                TotalItens = linhas.Count,
-                TotalPaginas = (linhas.Count + quantidade - 1) / quantidade
-            };
-            paginacao.TemProxima = pagina < paginacao.TotalPaginas;
-            return linhas.Skip((pagina - 1) * quantidade).Take(quantidade).ToList();
+            paginacao = new DadosConsultaPaginacao();
+            return DominioConsultas.Pagina(linhas, numPagina, qtdItens > 0 ? qtdItens : 10, paginacao);
         }
     }
 
@@ -619,11 +611,8 @@ namespace ELDETEC.Radar.API.Connection
         /// </summary>
         protected static List<T> Pagina<T>(List<T> linhas, int numPagina, int qtdItens, out DadosConsultaPaginacao paginacao)
         {
-            int quantidade = qtdItens > 0 ? qtdItens : 15;
-            int pagina = Math.Max(numPagina, 1);
-            paginacao = new DadosConsultaPaginacao { PaginaAtual = pagina, TotalItens = linhas.Count, TotalPaginas = (linhas.Count + quantidade - 1) / quantidade };
-            paginacao.TemProxima = pagina < paginacao.TotalPaginas;
-            return linhas.Skip((pagina - 1) * quantidade).Take(quantidade).ToList();
+            paginacao = new DadosConsultaPaginacao();
+            return DominioConsultas.Pagina(linhas, numPagina, qtdItens, paginacao);
         }
     }
 
@@ -817,11 +806,9 @@ namespace ELDETEC.Radar.API.Connection
         /// </summary>
         protected internal static DadosConsultaPaginacao Pagina<T>(List<T> linhas, int numPagina, int qtdItens, out List<T> pagina)
         {
-            int quantidade = qtdItens > 0 ? qtdItens : 10;
-            int numero = Math.Max(numPagina, 1);
-            pagina = linhas.Skip((numero - 1) * quantidade).Take(quantidade).ToList();
-            int totalPaginas = (linhas.Count + quantidade - 1) / quantidade;
-            return new DadosConsultaPaginacao { PaginaAtual = numero, TotalItens = linhas.Count, TotalPaginas = totalPaginas, TemProxima = numero < totalPaginas };
+            var paginacao = new DadosConsultaPaginacao();
+            pagina = DominioConsultas.Pagina(linhas, numPagina, qtdItens > 0 ? qtdItens : 10, paginacao);
+            return paginacao;
         }
     }
 

@@ -30,13 +30,6 @@ namespace ELDETEC.Radar.API.Connection
                 .Where(l => escopo == null || escopo(l))
                 .Where(l => string.IsNullOrEmpty(filtro.Filtro) || (texto(l) ?? "").Contains(filtro.Filtro, StringComparison.OrdinalIgnoreCase))
                 .ToList();
-            int quantidade = filtro.QtdItens > 0 ? filtro.QtdItens : 15;
-            int pagina = Math.Max(filtro.NumPagina, 1);
-
-            retorno.Paginacao.PaginaAtual = pagina;
-            retorno.Paginacao.TotalItens = linhas.Count;
-            retorno.Paginacao.TotalPaginas = (linhas.Count + quantidade - 1) / quantidade;
-            retorno.Paginacao.TemProxima = pagina < retorno.Paginacao.TotalPaginas;
             if (filtro.IncluirCabecalho)
             {
                 DadosConfiguracaoConsultaTipo tipo = UtilJSON.LeConfiguracao<DadosConfiguracaoConsulta>("ConfiguracaoConsulta").Consultas
@@ -49,6 +42,20 @@ namespace ELDETEC.Radar.API.Connection
                     Ordenavel = c.Ordenavel
                 }).ToList();
             }
+            return Pagina(linhas, filtro.NumPagina, filtro.QtdItens, retorno.Paginacao);
+        }
+
+        /// <summary>
+        /// The paging of every list: page numPagina (from 1) of qtdItens rows (15 when not positive).
+        /// </summary>
+        public static List<T> Pagina<T>(List<T> linhas, int numPagina, int qtdItens, DadosConsultaPaginacao paginacao)
+        {
+            int quantidade = qtdItens > 0 ? qtdItens : 15;
+            int pagina = Math.Max(numPagina, 1);
+            paginacao.PaginaAtual = pagina;
+            paginacao.TotalItens = linhas.Count;
+            paginacao.TotalPaginas = (linhas.Count + quantidade - 1) / quantidade;
+            paginacao.TemProxima = pagina < paginacao.TotalPaginas;
             return linhas.Skip((pagina - 1) * quantidade).Take(quantidade).ToList();
         }
 

@@ -42,11 +42,8 @@ namespace ELDETEC.Radar.API.Connection
                     Valor = Formata(c.Valor / 100m)
                 }).ToList();
 
-            int quantidade = filtro.QtdItens > 0 ? filtro.QtdItens : 15;
-            int pagina = Math.Max(filtro.NumPagina, 1);
-            int totalPaginas = (contas.Count + quantidade - 1) / quantidade;
-            lista.Paginacao = new DadosConsultaPaginacao { PaginaAtual = pagina, TotalItens = contas.Count, TotalPaginas = totalPaginas, TemProxima = pagina < totalPaginas };
-            lista.Dados = contas.Skip((pagina - 1) * quantidade).Take(quantidade).ToList();
+            lista.Paginacao = new DadosConsultaPaginacao();
+            lista.Dados = DominioConsultas.Pagina(contas, filtro.NumPagina, filtro.QtdItens, lista.Paginacao);
             return HttpStatusCode.OK;
         }
 

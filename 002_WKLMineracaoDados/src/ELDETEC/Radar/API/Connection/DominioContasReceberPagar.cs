@@ -100,16 +100,8 @@ namespace ELDETEC.Radar.API.Connection
                 case OrdemNome: titulos = titulos.OrderBy(t => t.NomeSacadoCedente).ToList(); break;
                 default: titulos = titulos.OrderBy(t => Data(t, f.TipoData)).ToList(); break;
             }
-            int quantidade = filtro.QtdItens > 0 ? filtro.QtdItens : 15;
-            int numero = Math.Max(filtro.NumPagina, 1);
-            card.Paginacao = new DadosConsultaPaginacao
-            {
-                PaginaAtual = numero,
-                TotalItens = titulos.Count,
-                TotalPaginas = (titulos.Count + quantidade - 1) / quantidade,
-                TemProxima = numero * quantidade < titulos.Count
-            };
-            pagina = titulos.Skip((numero - 1) * quantidade).Take(quantidade).ToList();
+            card.Paginacao = new DadosConsultaPaginacao();
+            pagina = DominioConsultas.Pagina(titulos, filtro.NumPagina, filtro.QtdItens, card.Paginacao);
             return HttpStatusCode.OK;
         }
 

@@ -63,18 +63,10 @@ namespace ELDETEC.Radar.API.Connection
             uint listar = Todas(filtro.filtroSituacao);
             string busca = filtro.buscaRapida;
             var linhas = documentos.Where(d => (d.Situacao & listar) != 0 && ContemBusca(d.Documento, busca)).ToList();
-            int quantidade = filtro.qtdItens > 0 ? filtro.qtdItens : 10;
-            int pagina = Math.Max(filtro.numPagina, 1);
-            card.paginacao = new DadosConsultaPaginacao
-            {
-                PaginaAtual = pagina,
-                TotalItens = linhas.Count,
-                TotalPaginas = (linhas.Count + quantidade - 1) / quantidade
-            };
-            card.paginacao.TemProxima = pagina < card.paginacao.TotalPaginas;
+            card.paginacao = new DadosConsultaPaginacao();
 
             HashSet<uint> revisao = TiposComControleRevisao();
-            card.dados = linhas.Skip((pagina - 1) * quantidade).Take(quantidade).Select(d => new CardConteudoSimplificadoNET
+            card.dados = DominioConsultas.Pagina(linhas, filtro.numPagina, filtro.qtdItens > 0 ? filtro.qtdItens : 10, card.paginacao).Select(d => new CardConteudoSimplificadoNET
             {
                 id = d.Documento.Posicao,
                 codigo = d.Documento.Posicao.ToString(),

@@ -177,8 +177,7 @@ namespace ELDETEC.Radar.API.Connection
         /// </summary>
         private static List<T> Pagina<T>(IEnumerable<T> itens, uint numPagina, uint qtdItens)
         {
-            int quantidade = qtdItens > 0 ? (int)qtdItens : 15;
-            return itens.Skip((Math.Max((int)numPagina, 1) - 1) * quantidade).Take(quantidade).ToList();
+            return DominioConsultas.Pagina(itens.ToList(), (int)numPagina, (int)qtdItens, new DadosConsultaPaginacao());
         }
 
         private static bool DesdeData(string data, DateTime? desde)

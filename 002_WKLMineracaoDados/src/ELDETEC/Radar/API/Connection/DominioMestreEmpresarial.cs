@@ -1,9 +1,4 @@
-using System;
-using System.Globalization;
-using System.Collections.Generic;
-using System.Linq;
 using ELDETEC.Radar.API.Model;
-using WKBancoDados;
 
 namespace ELDETEC.Radar.API.Connection
 {
@@ -19,13 +14,10 @@ namespace ELDETEC.Radar.API.Connection
         /// </summary>
         public void BuscaInformacoesPeriodoMovimentacao(ref DadosPeriodoMovimentacao periodoMovimentacao)
         {
-            List<RegistroPeriodo> periodos = BancoDados.Le<RegistroPeriodo>(_baseParaRotinas.GetEmpresa(), "PeriodoMovimentacao");
-            uint hoje = BancoDados.DataParaUInt32(DateTime.Today);
-            RegistroPeriodo periodo = periodos.FirstOrDefault(p => p.DataInicial <= hoje && hoje <= p.DataFinal) ?? periodos.MaxBy(p => p.DataFinal);
+            var periodo = RegistroPeriodo.Atual(_baseParaRotinas.GetEmpresa(), "PeriodoMovimentacao");
             if (periodo == null)
                 return;
-            periodoMovimentacao.PeriodoInicial = BancoDados.UInt32ParaData(periodo.DataInicial).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
-            periodoMovimentacao.PeriodoFinal = BancoDados.UInt32ParaData(periodo.DataFinal).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
+            (periodoMovimentacao.PeriodoInicial, periodoMovimentacao.PeriodoFinal) = periodo.Value;
         }
     }
 }

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
 using ELDETEC.Radar.API.Model;
 using ELDETEC.Radar.API.Model.DF.Duimp;
 using ELDETEC.Radar.API.Model.GD.DocumentosDigitais;
@@ -182,6 +184,20 @@ namespace ELDETEC.Radar.API.Connection
     {
         public uint DataInicial;
         public uint DataFinal;
+
+        /// <summary>
+        /// The period of the table holding today, else the latest, as dd/MM/yyyy; null when none is set.
+        /// </summary>
+        public static (string Inicial, string Final)? Atual(string baseDados, string tabela)
+        {
+            List<RegistroPeriodo> periodos = WKBancoDados.BancoDados.Le<RegistroPeriodo>(baseDados, tabela);
+            uint hoje = WKBancoDados.BancoDados.DataParaUInt32(DateTime.Today);
+            RegistroPeriodo periodo = periodos.FirstOrDefault(p => p.DataInicial <= hoje && hoje <= p.DataFinal) ?? periodos.MaxBy(p => p.DataFinal);
+            if (periodo == null)
+                return null;
+            return (WKBancoDados.BancoDados.UInt32ParaData(periodo.DataInicial).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture),
+                WKBancoDados.BancoDados.UInt32ParaData(periodo.DataFinal).ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
+        }
     }
 
     /// <summary>
