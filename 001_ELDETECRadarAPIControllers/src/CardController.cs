@@ -52,7 +52,7 @@ namespace ELDETEC.Radar.API.Controllers
         [ProducesResponseType(typeof(bool), 200)]
         public IActionResult GetTermoAceiteIA()
         {
-            var retorno = base.GetBaseParaRotinas().GetAcessoCore().GetDominioCards().GetAceitoTermosIA();
+            var retorno = base.GetBaseParaRotinas().GetAcessoCore().GetDominioMIKIA().GetAceitoTermosIA();
             return Ok(retorno);
         }
 
@@ -64,7 +64,7 @@ namespace ELDETEC.Radar.API.Controllers
         [HttpPost("insights/termo-de-aceite/log")]
         public IActionResult GravaTermoAceiteIA([FromBody] DadosLogTermoAceiteIA logUsuario)
         {
-            base.GetBaseParaRotinas().GetAcessoCore().GetDominioCards().GravaTermoAceiteIA(logUsuario);
+            base.GetBaseParaRotinas().GetAcessoCore().GetDominioMIKIA().GravaTermoAceiteIA(logUsuario);
             return Ok();
         }
     }

@@ -76,6 +76,8 @@ namespace ELDETEC.Radar.API.Tests
             Assert.Equal((2, 3, 2, false), (paginacao.GetProperty("paginaAtual").GetInt32(), paginacao.GetProperty("totalItens").GetInt32(),
                 paginacao.GetProperty("totalPaginas").GetInt32(), paginacao.GetProperty("temProxima").GetBoolean()));
             Assert.Contains(pagina.GetProperty("cabecalho").EnumerateArray(), c => c.GetProperty("propriedade").GetString() == "nome");
+            Assert.Equal(new[] { "codigo", "nome", "apelido" }, Get("empresarial/usuarios?IncluirCabecalho=true").GetProperty("cabecalho")
+                .EnumerateArray().Select(c => c.GetProperty("propriedade").GetString()));
             Assert.True(Get("empresarial/vendedores?QtdItens=2").GetProperty("paginacao").GetProperty("temProxima").GetBoolean());
             Assert.False(Get("empresarial/vendedores").TryGetProperty("cabecalho", out _));
             Assert.Equal(new[] { "01", "02" }, Codigos("filiais"));

@@ -243,21 +243,5 @@ namespace ELDETEC.Radar.API.Tests
                 CultureInfo.CurrentCulture = cultura;
             }
         }
-
-        [Fact]
-        public void Sem_o_modulo_Financeiro_os_cards_sao_proibidos()
-        {
-            _ambiente.Tabela(Base, "Empresa", new { ID = 1, RazaoSocial = "Empresa Teste Ltda", Versao = "2026.12", CodigoCliente = 77, Modulos = 4095 - 2 });
-            try
-            {
-                foreach (string rota in new[] { "fluxocaixa", "saldo", "contasreceber", "contaspagar", "indicadores", "conciliacaotesourariabanco", "conciliacaotesourariabanco/filtro" })
-                    Assert.Equal(HttpStatusCode.Forbidden, Resposta(rota).StatusCode);
-            }
-            finally
-            {
-                _ambiente.Tabela(Base, "Empresa", new { ID = 1, RazaoSocial = "Empresa Teste Ltda", Versao = "2026.12", CodigoCliente = 77, Modulos = 4095 });
-            }
-            Assert.Equal(HttpStatusCode.Unauthorized, _ambiente.Cliente().GetAsync("v1/cards/saldo").Result.StatusCode);
-        }
     }
 }

@@ -35,6 +35,27 @@ namespace ELDETEC.Radar.API.Tests
         }
 
         [Fact]
+        public void Login_diz_se_a_base_e_de_producao_se_o_usuario_a_altera_o_plano_do_MIK_e_personalizacoes_pendentes()
+        {
+            const string Base = "EMPRESA_LOGIN";
+            _ambiente.Tabela(Base, "Empresa", new { ID = 3, RazaoSocial = "Empresa Login Ltda", Versao = "2026.12", CodigoCliente = 79, Modulos = 4095 });
+            _ambiente.Tabela(Base, "Usuarios", new { Ponteiro = 1, Apelido = "ADMIN", Senha = "senha1", Supervisor = true, VersaoReleaseNotes = "2026.12" },
+                new { Ponteiro = 2, Apelido = "JOSE", Senha = "senha2", Supervisor = false, VersaoReleaseNotes = "2026.12" });
+            _ambiente.Tabela(Base, "ControleBaseDados", new { Token = "T-1", LiberacaoTemporaria = false, DataHoraExpiracao = "", Status = "Producao" });
+            _ambiente.Tabela(Base, "Personalizacoes", new { Id = 1, Mensagem = "Campo novo", Aplicar = false, Pendente = true });
+            Func<JsonElement, string, bool> sim = (usuario, campo) => usuario.GetProperty(campo).GetBoolean();
+
+            var (admin, token) = _ambiente.Login(Base, "ADMIN", "senha1");
+            Assert.True(sim(admin, "ehAmbienteProducao") && sim(admin, "podeAlterarAmbienteBase") && sim(admin, "deveApresentarAvisoLut"));
+            Assert.True(!sim(admin, "podeAcessarRecursoMIK") && sim(admin, "podeAcessarRecursoMIKDemo"));
+            Assert.False(sim(_ambiente.Login(Base, "JOSE", "senha2").Usuario, "podeAlterarAmbienteBase"));
+
+            _ambiente.Cliente(token).PostAsJsonAsync("v1/IA/PlanoMIKEspecialista/AtivaTrial", new { Hostname = "PC-ADMIN", IP = "127.0.0.1" }).Result.EnsureSuccessStatusCode();
+            admin = _ambiente.Login(Base, "ADMIN", "senha1").Usuario;
+            Assert.True(sim(admin, "podeAcessarRecursoMIK") && !sim(admin, "podeAcessarRecursoMIKDemo"));
+        }
+
+        [Fact]
         public void LoginCloud_acha_a_base_do_cliente_na_base_mestre()
         {
             HttpResponseMessage resposta = _ambiente.Cliente().PostAsJsonAsync("v1/login-cloud", new { Usuario = "ana@teste.com", Senha = "senha3" }).Result;

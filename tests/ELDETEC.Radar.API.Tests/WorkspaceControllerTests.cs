@@ -24,7 +24,7 @@ namespace ELDETEC.Radar.API.Tests
             _ambiente = ambiente;
             _ambiente.Tabela(Base, "Permissoes", new { Usuario = 2, Permissao = 71201 }, new { Usuario = 2, Permissao = 20101 });
             _ambiente.Tabela(Base, "Workspaces",
-                new { id = 1, Nome = "Vendas", idUsuarioCriador = 1, AreaNegocio = 1, Modulo = 8, UsuarioAcesso = new int[0] },
+                new { id = 1, Nome = "Vendas", idUsuarioCriador = 1, AreaNegocio = 1, Modulo = 8, UsuarioAcesso = new int[0], Cards = new[] { new { id = 102, TipoCard = 102 } } },
                 new { id = 2, Nome = "Privado do José", idUsuarioCriador = 2, AreaNegocio = 1, Modulo = 8, UsuarioAcesso = new[] { 2 } });
             _ambiente.Tabela(Base, "WorkspacesUltimoAcesso");
             _ambiente.Tabela(Base, "CardsPersonalizados",
@@ -58,7 +58,7 @@ namespace ELDETEC.Radar.API.Tests
         }
 
         [Fact]
-        public void Catalogo_de_cards_bloqueia_sem_modulo_licenciado_ou_sem_permissao()
+        public void Catalogo_e_cards_dos_workspaces_bloqueiam_sem_modulo_licenciado_ou_sem_permissao()
         {
             HttpClient jose = Cliente("JOSE", "senha2");
             JsonElement modulos = Json(jose.GetAsync("v1/workspaces/cards").Result);
@@ -67,6 +67,8 @@ namespace ELDETEC.Radar.API.Tests
             Assert.Equal(2u, financeiro.GetProperty("cards")[0].GetProperty("permissoes")[0].GetProperty("modulo").GetUInt32());
             Assert.Equal("Nenhum", Bloqueio(modulos, 101));
             Assert.Equal("SemPermissao", Bloqueio(modulos, 102));
+            JsonElement vendas = Json(jose.GetAsync("v1/workspaces?idAreaNegocio=1&idModulo=8").Result).GetProperty("workspaces")[0];
+            Assert.Equal("SemPermissao", vendas.GetProperty("cards")[0].GetProperty("tipoBloqueio").GetString());
 
             _ambiente.Tabela(Base, "Empresa", new { ID = 1, RazaoSocial = "Empresa Teste Ltda", Versao = "2026.12", CodigoCliente = 77, Modulos = 4095 - 2048 });
             try
@@ -98,6 +100,7 @@ namespace ELDETEC.Radar.API.Tests
             Assert.Equal(HttpStatusCode.OK, jose.DeleteAsync($"v1/workspaces/{id}").Result.StatusCode);
             Assert.Empty(Json(jose.GetAsync("v1/workspaces?idAreaNegocio=1&idModulo=32").Result).GetProperty("workspaces").EnumerateArray());
             Assert.Equal(0u, Json(jose.GetAsync("v1/workspaces/existe?nome=Compras do mês").Result).GetUInt32());
+            Assert.Equal(0u, Json(jose.PostAsync("v1/workspaces/conteudoexterno", null).Result).GetProperty("idWorkspace").GetUInt32());
         }
 
         [Fact]
@@ -188,7 +191,7 @@ namespace ELDETEC.Radar.API.Tests
         {
             HttpClient jose = Cliente("JOSE", "senha2");
             Assert.False(Json(jose.GetAsync("v1/cards/insights/termo-de-aceite").Result).GetBoolean());
-            jose.PostAsJsonAsync("v1/cards/insights/termo-de-aceite/log", new { apelido = "jose", hostname = "PC-JOSE", ip = "10.0.0.2" }).Result.EnsureSuccessStatusCode();
+            jose.PostAsJsonAsync("v1/cards/insights/termo-de-aceite/log", new { apelido = "PEDRO", hostname = "PC-JOSE", ip = "10.0.0.2" }).Result.EnsureSuccessStatusCode();
 
             Assert.True(Json(jose.GetAsync("v1/cards/insights/termo-de-aceite").Result).GetBoolean());
             Assert.False(Json(Cliente("PEDRO", "senha4").GetAsync("v1/cards/insights/termo-de-aceite").Result).GetBoolean());

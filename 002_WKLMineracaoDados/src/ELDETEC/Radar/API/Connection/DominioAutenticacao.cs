@@ -74,6 +74,12 @@ namespace ELDETEC.Radar.API.Connection
             profiler.CodigoCliente = empresa.CodigoCliente;
             profiler.DeveMostrarReleaseNotes = usuario.VersaoReleaseNotes != VersaoAtual;
             profiler.NPS.Apresentar = _baseParaRotinas.GetAcessoCore().GetDominioNPS().DeveApresentarPesquisa(baseDados, usuario.Ponteiro);
+            profiler.EhAmbienteProducao = DominioControleBaseDados.LeControle(baseDados).EhProducao;
+            profiler.PodeAlterarAmbienteBase = usuario.Supervisor;
+            MIKEspecialistaPersonalizacao plano = _baseParaRotinas.GetAcessoCore().GetDominioMIKIA().LePlano(empresa.CodigoCliente);
+            profiler.PodeAcessarRecursoMIK = plano != null && DominioMIKIA.EmVigor(plano);
+            profiler.PodeAcessarRecursoMIKDemo = plano?.Plano == EPlanoMIKEspecialista.Nenhum;
+            profiler.DeveApresentarAvisoLut = DominioPersonalizacao.Pendentes(baseDados).Count > 0;
             if (empresa.Versao != VersaoAtual)
                 profiler.Conversao = new DadosConversao { ConverterEmpresa = true, RealizarBackup = true, EmpresaConversao = baseDados };
         }

@@ -61,23 +61,10 @@ namespace ELDETEC.Radar.API.Connection
 
     public class DominioFinanceiroBase
     {
-        /// <summary>
-        /// Bit of the Financeiro module (DominioDataBase.BuscaModulos).
-        /// </summary>
-        protected const uint ModuloFinanceiro = 2;
-
         protected WKBaseParaRotinas _baseParaRotinas;
         public DominioFinanceiroBase(WKBaseParaRotinas baseParaRotinas)
         {
             _baseParaRotinas = baseParaRotinas;
-        }
-
-        /// <summary>
-        /// The finance cards answer only when the company licenses the Financeiro module.
-        /// </summary>
-        protected bool ModuloLiberado()
-        {
-            return _baseParaRotinas.GetAcessoCore().GetDominioAcessosCore().VerificaAcesso(ModuloFinanceiro, 0) == TypeLock.Nenhum;
         }
 
         protected List<T> Le<T>(string tabela)

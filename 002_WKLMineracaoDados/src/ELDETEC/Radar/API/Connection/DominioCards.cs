@@ -105,25 +105,6 @@ namespace ELDETEC.Radar.API.Connection
             retorno = json;
         }
 
-        /// <summary>
-        /// Accepted when table TermosAceiteIA holds a row with the user's apelido.
-        /// </summary>
-        public bool GetAceitoTermosIA()
-        {
-            string baseDados = _baseParaRotinas.GetEmpresa();
-            uint usuario = _baseParaRotinas.GetPonteiroUsuario();
-            string apelido = BancoDados.Le<RegistroUsuario>(baseDados, "Usuarios").FirstOrDefault(u => u.Ponteiro == usuario)?.Apelido;
-            return apelido != null && BancoDados.Le<DadosLogTermoAceiteIA>(baseDados, "TermosAceiteIA")
-                .Any(t => string.Equals(t.apelido, apelido, StringComparison.OrdinalIgnoreCase));
-        }
-
-        public void GravaTermoAceiteIA(DadosLogTermoAceiteIA logUsuario)
-        {
-            List<DadosLogTermoAceiteIA> termos = BancoDados.Le<DadosLogTermoAceiteIA>(_baseParaRotinas.GetEmpresa(), "TermosAceiteIA");
-            termos.Add(logUsuario);
-            BancoDados.Grava(_baseParaRotinas.GetEmpresa(), "TermosAceiteIA", termos);
-        }
-
         public HttpStatusCode LeCardPersonalizado(uint id, ref DadosSimplificadoCardPersonalizado dadosCardPersonalizado)
         {
             DadosCardPersonalizado card = LeCardsPersonalizados().FirstOrDefault(c => c.Id == id && Visivel(c));

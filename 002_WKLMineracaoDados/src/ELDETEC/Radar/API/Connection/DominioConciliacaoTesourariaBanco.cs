@@ -29,8 +29,6 @@ namespace ELDETEC.Radar.API.Connection
         /// </summary>
         public HttpStatusCode Busca(ref FiltroNET filtro, ref CardNET card)
         {
-            if (!ModuloLiberado())
-                return HttpStatusCode.Forbidden;
             if (!LePeriodo(filtro.DataInicial, out DateTime? inicio) || !LePeriodo(filtro.DataFinal, out DateTime? fim))
                 return HttpStatusCode.BadRequest;
             List<uint> selecionadas = filtro.Contas ?? new List<uint>();
@@ -101,8 +99,6 @@ namespace ELDETEC.Radar.API.Connection
         /// </summary>
         public HttpStatusCode BuscaFiltro(ref FiltroRetornoNET filtro)
         {
-            if (!ModuloLiberado())
-                return HttpStatusCode.Forbidden;
             FiltroCLI gravado = LeFiltro<FiltroCLI>(Card);
             if (gravado == null || !gravado.TemDados())
                 gravado = new FiltroCLI { DataInicial = FormataPeriodo(new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1)), DataFinal = FormataPeriodo(DateTime.Today) };

@@ -22,9 +22,9 @@ namespace ELDETEC.Radar.API.Connection
         /// <summary>
         /// The rule of every lookup: the rows (of the escopo, when given) whose text holds the filter
         /// (any case), the page NumPagina of QtdItens rows, and the columns of the lookup
-        /// (ConfiguracaoConsulta) when IncluirCabecalho.
+        /// (ConfiguracaoConsulta, of the table unless another tipo is named) when IncluirCabecalho.
         /// </summary>
-        public List<T> Consulta<T>(string tabela, DadosConsultaFiltro filtro, Func<T, string> texto, DadosConsulta retorno, Func<T, bool> escopo = null)
+        public List<T> Consulta<T>(string tabela, DadosConsultaFiltro filtro, Func<T, string> texto, DadosConsulta retorno, Func<T, bool> escopo = null, string tipo = null)
         {
             List<T> linhas = BancoDados.Le<T>(_baseParaRotinas.GetEmpresa(), tabela)
                 .Where(l => escopo == null || escopo(l))
@@ -32,9 +32,9 @@ namespace ELDETEC.Radar.API.Connection
                 .ToList();
             if (filtro.IncluirCabecalho)
             {
-                DadosConfiguracaoConsultaTipo tipo = UtilJSON.LeConfiguracao<DadosConfiguracaoConsulta>("ConfiguracaoConsulta").Consultas
-                    .FirstOrDefault(c => c.Tipo == tabela);
-                retorno.Cabecalho = (tipo?.Colunas ?? new List<DadosConfiguracaoConsultaColuna>()).Select(c => new DadosConfiguracaoColuna
+                DadosConfiguracaoConsultaTipo consulta = UtilJSON.LeConfiguracao<DadosConfiguracaoConsulta>("ConfiguracaoConsulta").Consultas
+                    .FirstOrDefault(c => c.Tipo == (tipo ?? tabela));
+                retorno.Cabecalho = (consulta?.Colunas ?? new List<DadosConfiguracaoConsultaColuna>()).Select(c => new DadosConfiguracaoColuna
                 {
                     ID = Convert.ToInt32(c.ID),
                     Propriedade = c.Propriedade,
@@ -222,7 +222,7 @@ namespace ELDETEC.Radar.API.Connection
         /// </summary>
         public void BuscaDadosConsultaUsuarios(DadosConsultaFiltro filtro, ref DadosConsultaUsuarios retorno)
         {
-            retorno.Conteudo = Consulta<DadosConsultaUsuarioConteudo>("UsuariosContatos", filtro, l => l.Codigo + " " + l.Nome + " " + l.Apelido, retorno);
+            retorno.Conteudo = Consulta<DadosConsultaUsuarioConteudo>("UsuariosContatos", filtro, l => l.Codigo + " " + l.Nome + " " + l.Apelido, retorno, tipo: "Usuarios");
         }
 
         public void ExisteUsuario(string codigo, ref DadosConsultaUsuarioConteudo retorno)

@@ -69,8 +69,6 @@ namespace ELDETEC.Radar.API.Connection
         private HttpStatusCode BuscaTitulos(DadosCardFiltroContasReceberPagar filtro, DadosCardReceberPagarTotais card, out List<DadosTitulo> pagina)
         {
             pagina = new List<DadosTitulo>();
-            if (!ModuloLiberado())
-                return HttpStatusCode.Forbidden;
             if (!LePeriodo(filtro.PeriodoInicial, out DateTime? inicio) || !LePeriodo(filtro.PeriodoFinal, out DateTime? fim))
                 return HttpStatusCode.BadRequest;
             filtro.PeriodoInicial = FormataPeriodo(inicio);

@@ -76,7 +76,7 @@ namespace ELDETEC.Radar.API.Connection
         /// The control record of a database; a temporary release past its expiry (or with none
         /// readable) is LiberacaoTemporariaExpirada. Only Producao is production.
         /// </summary>
-        private static DadosControleBaseDados LeControle(string baseDados)
+        internal static DadosControleBaseDados LeControle(string baseDados)
         {
             DadosControleBaseDados controle = BancoDados.Le<DadosControleBaseDados>(baseDados, "ControleBaseDados").FirstOrDefault()
                 ?? new DadosControleBaseDados { Status = StatusControleBaseDados.Invalido.ToString() };

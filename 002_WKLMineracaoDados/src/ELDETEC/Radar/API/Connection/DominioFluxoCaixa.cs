@@ -33,8 +33,6 @@ namespace ELDETEC.Radar.API.Connection
         /// </summary>
         public HttpStatusCode BuscaInformacoesCardFluxoCaixa(ref DadosCardFiltroFluxoCaixa filtro, ref List<DadosCardFluxoCaixa> lista)
         {
-            if (!ModuloLiberado())
-                return HttpStatusCode.Forbidden;
             if (!LePeriodo(filtro.PeriodoInicial, out DateTime? inicio) || !LePeriodo(filtro.PeriodoFinal, out DateTime? fim))
                 return HttpStatusCode.BadRequest;
             DateTime dataInicial = inicio ?? DateTime.Today;

@@ -32,8 +32,6 @@ namespace ELDETEC.Radar.API.Connection
         /// </summary>
         public HttpStatusCode BuscaInformacoesIndicadores(DadosCardFiltroIndicadores filtro, ref DadosCardIndicadores indicadores)
         {
-            if (!ModuloLiberado())
-                return HttpStatusCode.Forbidden;
             if (!LePeriodo(filtro.PeriodoInicial, out DateTime? inicioLido) || !LePeriodo(filtro.PeriodoFinal, out DateTime? fimLido))
                 return HttpStatusCode.BadRequest;
             DateTime fim = filtro.EhHojePeriodoFinal ? DateTime.Today : fimLido ?? DateTime.Today;

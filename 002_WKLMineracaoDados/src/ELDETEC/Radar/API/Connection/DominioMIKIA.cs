@@ -67,9 +67,29 @@ namespace ELDETEC.Radar.API.Connection
         public void BuscaPlano(ref MIKEspecialistaPersonalizacao personalizacao)
         {
             personalizacao = Requisita<MIKEspecialistaPersonalizacao>(Method.GET, "plano", null);
-            bool emVigor = personalizacao.Plano == EPlanoMIKEspecialista.Trial ? personalizacao.QuantidadeDiasRestantes > 0
+            personalizacao.podeCriarEditarExcluirMik = EmVigor(personalizacao) && LeUsuario().Supervisor;
+        }
+
+        /// <summary>
+        /// The plan of a client at sign-in, before there is a session; null when the service can't
+        /// be reached.
+        /// </summary>
+        internal MIKEspecialistaPersonalizacao LePlano(uint codigoCliente)
+        {
+            try
+            {
+                return Requisita<MIKEspecialistaPersonalizacao>(Method.GET, "plano", null, codigoCliente);
+            }
+            catch (DadosHRException)
+            {
+                return null;
+            }
+        }
+
+        internal static bool EmVigor(MIKEspecialistaPersonalizacao personalizacao)
+        {
+            return personalizacao.Plano == EPlanoMIKEspecialista.Trial ? personalizacao.QuantidadeDiasRestantes > 0
                 : personalizacao.Plano != EPlanoMIKEspecialista.Nenhum;
-            personalizacao.podeCriarEditarExcluirMik = emVigor && LeUsuario().Supervisor;
         }
 
         /// <summary>
@@ -218,10 +238,10 @@ namespace ELDETEC.Radar.API.Connection
         /// Sends corpo to the client's path of the MIK service and reads its answer; an error of the
         /// service is passed on with its status.
         /// </summary>
-        private T Requisita<T>(Method metodo, string caminho, object corpo)
+        private T Requisita<T>(Method metodo, string caminho, object corpo, uint? codigoCliente = null)
         {
             string json = corpo == null ? null : JsonSerializer.Serialize(corpo, corpo.GetType(), UtilJSON.GetOpcoesDeSerializacao());
-            HttpStatusCode status = CriaRequisicao(metodo, URIBase + "mik/" + LeEmpresa().CodigoCliente + "/" + caminho, ref json);
+            HttpStatusCode status = CriaRequisicao(metodo, URIBase + "mik/" + (codigoCliente ?? LeEmpresa().CodigoCliente) + "/" + caminho, ref json);
             if (status == HttpStatusCode.NotFound)
                 throw new DadosHRException("Item não encontrado no MIK.", 404, HttpStatusCode.NotFound);
             if ((int)status < 200 || (int)status > 299)

@@ -24,12 +24,12 @@ namespace ELDETEC.Radar.API.Connection
             resumoContrato.ContratoSubscricao = contrato.ContratoSubscricao;
             resumoContrato.ContratoIAAS = contrato.ContratoIAAS;
             resumoContrato.ContratoOnPremise = contrato.ContratoOnPremise;
-            resumoContrato.PersonalizacaoPendente = Pendentes().Count > 0;
+            resumoContrato.PersonalizacaoPendente = Pendentes(_baseParaRotinas.GetEmpresa()).Count > 0;
         }
 
         public void VerificaPersonalizacao(ref DadosVerificaPersonalizacao dadosVerificaPersonalizacao)
         {
-            dadosVerificaPersonalizacao.PersonalizacaoPendente = Pendentes().Count > 0;
+            dadosVerificaPersonalizacao.PersonalizacaoPendente = Pendentes(_baseParaRotinas.GetEmpresa()).Count > 0;
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace ELDETEC.Radar.API.Connection
         /// </summary>
         public void ComparaPersonalizacao(ref DadosResumoPersonalizacao dadosResumoPersonalizacao)
         {
-            List<RegistroPersonalizacao> pendentes = Pendentes();
+            List<RegistroPersonalizacao> pendentes = Pendentes(_baseParaRotinas.GetEmpresa());
             dadosResumoPersonalizacao.Resumo = pendentes.Count == 0 ? "Nenhuma personalização pendente."
                 : pendentes.Count == 1 ? "1 personalização pendente de validação."
                 : $"{pendentes.Count} personalizações pendentes de validação.";
@@ -69,9 +69,9 @@ namespace ELDETEC.Radar.API.Connection
                 .FirstOrDefault()?.PossuiHiperautomacaoFinanceira ?? false;
         }
 
-        private List<RegistroPersonalizacao> Pendentes()
+        internal static List<RegistroPersonalizacao> Pendentes(string baseDados)
         {
-            return BancoDados.Le<RegistroPersonalizacao>(_baseParaRotinas.GetEmpresa(), "Personalizacoes").Where(p => p.Pendente).ToList();
+            return BancoDados.Le<RegistroPersonalizacao>(baseDados, "Personalizacoes").Where(p => p.Pendente).ToList();
         }
     }
 }

@@ -29,8 +29,6 @@ namespace ELDETEC.Radar.API.Connection
         /// </summary>
         public HttpStatusCode BuscaInformacoesCardSaldosBancarios(ref DadosCardFiltroSaldoBanco filtro, ref List<DadosCardSaldoBanco> lista)
         {
-            if (!ModuloLiberado())
-                return HttpStatusCode.Forbidden;
             if (!LePeriodo(filtro.PeriodoInicial, out DateTime? inicio) || !LePeriodo(filtro.PeriodoFinal, out DateTime? fim))
                 return HttpStatusCode.BadRequest;
             filtro.PeriodoInicial = FormataPeriodo(inicio);

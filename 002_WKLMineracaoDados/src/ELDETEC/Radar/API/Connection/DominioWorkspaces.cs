@@ -25,11 +25,18 @@ namespace ELDETEC.Radar.API.Connection
 
             dadosWorkspaceBase.TemPermissao = _baseParaRotinas.GetAcessoCore().GetDominioAcessosCore()
                 .VerificaAcesso(idModulo, DominioAcessosCore.IdTelaWorkspace) == TypeLock.Nenhum;
+            var catalogo = new List<DadosCardModulo>();
+            _baseParaRotinas.GetAcessoCore().GetDominioCards().BuscaCard(new DadosCardFiltro(), ref catalogo);
+            Dictionary<uint, ETipoCardBloqueio> bloqueios = catalogo.SelectMany(g => g.Cards).ToDictionary(c => c.TipoCard, c => c.TipoBloqueio);
             dadosWorkspaceBase.Workspaces = LeWorkspaces()
                 .Where(w => w.Excluida != true && w.AreaNegocio == idAreaNegocio && w.Modulo == idModulo && Visivel(w, usuario))
                 .ToList();
             foreach (DadosWorkspace workspace in dadosWorkspaceBase.Workspaces)
+            {
                 workspace.UltimoAcesso = workspace.id == ultimo?.id;
+                foreach (DadosCard card in workspace.Cards ?? new List<DadosCard>())
+                    card.TipoBloqueio = bloqueios.GetValueOrDefault(card.TipoCard);
+            }
         }
 
         /// <summary>
@@ -78,7 +85,8 @@ namespace ELDETEC.Radar.API.Connection
         }
 
         /// <summary>
-        /// Marks the workspace removed; the custom cards placed in it become available again.
+        /// Marks the workspace removed; it is no one's last opened, and the custom cards placed in it
+        /// become available again.
         /// </summary>
         public void RemoveWorkspace(uint id)
         {
@@ -90,6 +98,10 @@ namespace ELDETEC.Radar.API.Connection
             List<DadosCardPersonalizado> cards = BancoDados.Le<DadosCardPersonalizado>(baseDados, "CardsPersonalizados");
             cards.Where(c => c.IdWorkspace == id).ToList().ForEach(c => c.IdWorkspace = 0);
             BancoDados.Grava(baseDados, "CardsPersonalizados", cards);
+
+            List<RegistroWorkspaceUltimoAcesso> acessos = BancoDados.Le<RegistroWorkspaceUltimoAcesso>(baseDados, "WorkspacesUltimoAcesso");
+            acessos.Where(u => u.id == id).ToList().ForEach(u => u.id = 0);
+            BancoDados.Grava(baseDados, "WorkspacesUltimoAcesso", acessos);
         }
 
         /// <summary>
