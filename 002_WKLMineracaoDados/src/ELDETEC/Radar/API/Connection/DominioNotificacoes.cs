@@ -37,9 +37,8 @@ namespace ELDETEC.Radar.API.Connection
         {
             filtro.Pagina = Math.Max(filtro.Pagina, 1);
             filtro.ItensPorPagina = filtro.ItensPorPagina > 0 ? filtro.ItensPorPagina : 15;
-            dadosNotificacoes.AddRange(LeNotificacoes(out _).Where(n => n.AreaNegocio == idAreaNegocio)
-                .OrderByDescending(n => n.DataNotificacao, StringComparer.Ordinal)
-                .Skip((int)((filtro.Pagina - 1) * filtro.ItensPorPagina)).Take((int)filtro.ItensPorPagina));
+            dadosNotificacoes.AddRange(DominioConsultas.Pagina(LeNotificacoes(out _).Where(n => n.AreaNegocio == idAreaNegocio)
+                .OrderByDescending(n => n.DataNotificacao, StringComparer.Ordinal).ToList(), (int)filtro.Pagina, (int)filtro.ItensPorPagina, new DadosConsultaPaginacao()));
         }
 
         /// <summary>
