@@ -181,6 +181,7 @@ namespace ELDETEC.Radar.API.Controllers
         //// GET: v1/empresarial/wkexplorer
         [HttpGet]
         [Route("empresarial/wkexplorer")]
+        [Authorize]
         [ProducesResponseType(typeof(DadosWKExplorer), 200)]
         public IActionResult CreateWKSExplorerPassHash()
         {

@@ -161,12 +161,15 @@ namespace ELDETEC.Radar.API.Tests
                 Pessoa(5, Adm, CcAdm, new { IdRescisao = 9, DataRescisao = _mes.AddMonths(-2) }));
             _ambiente.Tabela(Base, "ExamesASO", Pessoa(1, Adm, CcAdm, new { IdAso = 3, Tipo = 1102, Data = _mes.AddDays(2) }));
             _ambiente.Tabela(Base, "BancosHoras", new { Data = _mes.AddDays(9), CodigoClausula = 4 });
+            _ambiente.Tabela(Base, "Estabilidades", Pessoa(2, Pro, CcPro, new { Tipo = 1012, Data = _mes.AddDays(7) }), Pessoa(3, Adm, CcAdm, new { Tipo = 1003, Data = _mes.AddDays(7) }));
 
             JsonElement tudo = Json(_admin, "folha/avisosvencimentos");
             Assert.Equal(2, Grupos(tudo, "Afastamento").Length);
             JsonElement rescisao = Grupos(tudo, "PagamentoHomologacaoRescisao").Single().GetProperty("vencimentos")[0];
             Assert.Equal(("AvisoPrevio", 8u, _mes.AddDays(1)), (rescisao.GetProperty("tela").GetString(), rescisao.GetProperty("idPagamentoHomologacaoRescisao").GetUInt32(), rescisao.GetProperty("data").GetDateTime()));
             Assert.Single(Grupos(tudo, "BancoHoras"));
+            Assert.Equal(new[] { ("CIPA", "E3"), ("Retorno de Auxílio Doença", "E2") }, Grupos(tudo, "Estabilidades")
+                .Select(g => (g.GetProperty("tipoDescricao").GetString(), g.GetProperty("vencimentos").EnumerateArray().Single().GetProperty("empregado").GetString())));
             Assert.Equal(_mes.Month == 12 ? 6 : 5, Grupos(tudo, "Legais").Sum(g => g.GetProperty("vencimentos").GetArrayLength()));
 
             string mes = $"MesAno={_mes:yyyy-MM-dd}";

@@ -186,14 +186,13 @@ namespace ELDETEC.Radar.API.Tests
         }
 
         [Fact]
-        public void WKExplorer_nao_le_sessao_de_token_invalido()
+        public void WKExplorer_recusa_quem_nao_tem_token_valido()
         {
             string token = _ambiente.Login("EMPRESA_TESTE", "ADMIN", "senha1").Token;
             string adulterado = token.Substring(0, token.Length - 2) + (token.EndsWith("AA") ? "BB" : "AA");
 
-            JsonElement dados = Json(_ambiente.Cliente(adulterado).GetAsync("v1/empresarial/wkexplorer").Result);
-
-            Assert.False(dados.TryGetProperty("hash", out _));
+            Assert.Equal(HttpStatusCode.Unauthorized, _ambiente.Cliente(adulterado).GetAsync("v1/empresarial/wkexplorer").Result.StatusCode);
+            Assert.Equal(HttpStatusCode.Unauthorized, _ambiente.Cliente().GetAsync("v1/empresarial/wkexplorer").Result.StatusCode);
         }
 
         [Fact]

@@ -500,12 +500,8 @@ namespace ELDETEC.Radar.API.Controllers.Empresarial
         #endregion
 
         #region Consultar Produtos Existe
-        /// <summary>
-        /// The response attribute names the list type, but the action returns the single-item
-        /// content object, so the body has the ...Conteudo shape.
-        /// </summary>
         [HttpGet("empresarial/produtos/existe")]
-        [ProducesResponseType(200, Type = typeof(DadosConsultaProdutos))]
+        [ProducesResponseType(200, Type = typeof(DadosConsultaProdutosConteudo))]
         public IActionResult GetExisteProduto([FromQuery] string codigo)
         {
             DadosConsultaProdutosConteudo retorno = new DadosConsultaProdutosConteudo();

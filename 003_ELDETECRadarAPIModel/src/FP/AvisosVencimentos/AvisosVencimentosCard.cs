@@ -95,11 +95,11 @@ namespace ELDETEC.Radar.API.Model.FP.AvisosVencimentos
                             TipoVencimento = tipoGroup.First().TipoVencimento,
                             Vencimentos = tipoGroup.OrderBy(v => v.Empregado).ToList()
                         })
-                        // Depois, processa itens de Estabilidades (agrupados individualmente por TipoVencimento completo)
+                        // Depois, processa itens de Estabilidades (um grupo por estabilidade, pela TipoDescricao)
                         .Concat(
                             dataGroup
                                 .Where(v => v.TipoVencimento.Contains(TipoAvisoVencimentoCard.Estabilidades.ToString()))
-                                .GroupBy(v => v.TipoVencimento)
+                                .GroupBy(v => v.TipoDescricao)
                                 .OrderBy(g => g.Key)
                                 .Select(tipoGroup => new AgrupamentoPorTipoDescricao
                                 {
