@@ -64,9 +64,9 @@ namespace ELDETEC.Radar.API.Controllers
         [ProducesResponseType(typeof(DadosPeriodoMovimentacao), 200)]
         public IActionResult BuscaPeriodoMovimentacao()
         {
-            var periodoContabil = new DadosPeriodoMovimentacao();
-            GetBaseParaRotinas().GetAcessoEmpresarial().GetDominioMestreEmpresarial().BuscaInformacoesPeriodoMovimentacao(ref periodoContabil);
-            return Ok(periodoContabil);
+            var periodoMovimentacao = new DadosPeriodoMovimentacao();
+            GetBaseParaRotinas().GetAcessoEmpresarial().GetDominioMestreEmpresarial().BuscaInformacoesPeriodoMovimentacao(ref periodoMovimentacao);
+            return Ok(periodoMovimentacao);
         }
 
         //// GET: v1/empresas/ehbasedemo
@@ -159,7 +159,7 @@ namespace ELDETEC.Radar.API.Controllers
         [HttpGet]
         [Route("datasistema")]
         [ProducesResponseType(typeof(string), 200)]
-        public IActionResult datasistema()
+        public IActionResult BuscaDataSistema()
         {
             string dataSistema = string.Empty;
             GetBaseParaRotinas().GetAcessoEmpresarial().GetDominioEmpresas().GetDataSistema(ref dataSistema);

@@ -116,10 +116,10 @@ namespace ELDETEC.Radar.API.Controllers
         [ProducesResponseType(typeof(DadosTerminalAlocado), 200)]
         public IActionResult BuscaTerminais([FromQuery] string empresa)
         {
-            var dadosDataBase = new List<DadosTerminalAlocado>();
-            GetBaseParaRotinas().GetAcessoEmpresarial().GetDominioTerminalAlocado().BuscaTerminais(empresa, ref dadosDataBase);
+            var terminais = new List<DadosTerminalAlocado>();
+            GetBaseParaRotinas().GetAcessoEmpresarial().GetDominioTerminalAlocado().BuscaTerminais(empresa, ref terminais);
 
-            return Ok(dadosDataBase);
+            return Ok(terminais);
         }
 
         //// GET: v1/modulos
@@ -128,10 +128,10 @@ namespace ELDETEC.Radar.API.Controllers
         [ProducesResponseType(typeof(DadosModuloRadar), 200)]
         public IActionResult BuscaModulosRadar()
         {
-            var dadosDataBase = new List<DadosModuloRadar>();
-            GetBaseParaRotinas().GetAcessoCore().GetDominioDataBase().BuscaModulos(ref dadosDataBase);
+            var modulos = new List<DadosModuloRadar>();
+            GetBaseParaRotinas().GetAcessoCore().GetDominioDataBase().BuscaModulos(ref modulos);
 
-            return Ok(dadosDataBase);
+            return Ok(modulos);
         }
 
         //// POST: v1/conversao

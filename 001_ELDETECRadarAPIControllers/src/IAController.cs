@@ -172,7 +172,7 @@ namespace ELDETEC.Radar.API.Controllers
         [Route("MIKEspecialista/cria-thread")]
         [HttpPost]
         [ProducesResponseType(typeof(MIKThread[]), 201)]
-        public IActionResult CriadThread([FromBody] MIKThreadCriacao dadosThread)
+        public IActionResult CriaThread([FromBody] MIKThreadCriacao dadosThread)
         {
             var resposta = new MIKThread();
             

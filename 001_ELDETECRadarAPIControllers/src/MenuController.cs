@@ -24,9 +24,9 @@ namespace ELDETEC.Radar.API.Controllers
         {
             // The domain call fills this list through the ref parameter; if it adds nothing, the
             // response is an empty JSON array rather than 404.
-            List<DadosMenu> DadosMenu = new List<DadosMenu>();
-            GetBaseParaRotinas().GetAcessoCore().GetDominioMenu().BuscaMenuAreas(ref DadosMenu);
-            return Ok(DadosMenu);
+            List<DadosMenu> menus = new List<DadosMenu>();
+            GetBaseParaRotinas().GetAcessoCore().GetDominioMenu().BuscaMenuAreas(ref menus);
+            return Ok(menus);
         }
         /// <summary>
         /// Although a single id is requested, the result is always a list, because the domain
@@ -37,11 +37,11 @@ namespace ELDETEC.Radar.API.Controllers
         public IActionResult BuscaMenuByID(uint id)
         {
             // Wrapping the one id in a list lets this route reuse the batch lookup BuscaMenuByIDs.
-            List<uint> info = new List<uint>();
-            info.Add(id);
+            List<uint> ids = new List<uint>();
+            ids.Add(id);
 
             List<DadosMenu> dadosMenus = new List<DadosMenu>();
-            GetBaseParaRotinas().GetAcessoCore().GetDominioMenu().BuscaMenuByIDs(info, ref dadosMenus);
+            GetBaseParaRotinas().GetAcessoCore().GetDominioMenu().BuscaMenuByIDs(ids, ref dadosMenus);
             return Ok(dadosMenus);
         }
         [HttpGet("{id}/dropdown")]
@@ -50,9 +50,9 @@ namespace ELDETEC.Radar.API.Controllers
         {
             // Items whose parent is the given id are collected here for a dropdown; an unknown id
             // yields an empty list.
-            List<DadosMenu> DadosMenu = new List<DadosMenu>();
-            GetBaseParaRotinas().GetAcessoCore().GetDominioMenu().BuscaMenuRelacionamentoByID(id, ref DadosMenu);
-            return Ok(DadosMenu);
+            List<DadosMenu> menus = new List<DadosMenu>();
+            GetBaseParaRotinas().GetAcessoCore().GetDominioMenu().BuscaMenuRelacionamentoByID(id, ref menus);
+            return Ok(menus);
         }
         [HttpPost("favoritos")]
         public IActionResult AdicionaFavorito([FromBody] DadosIDMenu dadosID)
@@ -76,10 +76,8 @@ namespace ELDETEC.Radar.API.Controllers
         [HttpPost("favoritos/pastas")]
         public IActionResult GravaFavoritos([FromBody] DadosProcessosFavoritos dadosFavoritos)
         {
-            List<DadosProcessosGrupos> grupos = new List<DadosProcessosGrupos>();
-            // The freshly created list is replaced by the body's list, so a null Grupos reaches
-            // Grava as null.
-            grupos = dadosFavoritos.Grupos;
+            // A null Grupos reaches Grava as null.
+            List<DadosProcessosGrupos> grupos = dadosFavoritos.Grupos;
             GetBaseParaRotinas().GetAcessoCore().GetDominioProcessosFavoritos().Grava(ref grupos);
             return Ok();
         }
@@ -127,9 +125,9 @@ namespace ELDETEC.Radar.API.Controllers
         [HttpGet("busca")]
         public IActionResult PesquisaMenus(string texto)
         {
-            List<DadosMenu> DadosMenu = new List<DadosMenu>();
-            GetBaseParaRotinas().GetAcessoCore().GetDominioMenu().PesquisaMenu(texto, ref DadosMenu);
-            return Ok(DadosMenu);
+            List<DadosMenu> menus = new List<DadosMenu>();
+            GetBaseParaRotinas().GetAcessoCore().GetDominioMenu().PesquisaMenu(texto, ref menus);
+            return Ok(menus);
         }
         [HttpPost("analytics")]
         public IActionResult GravaAnalytics([FromBody] DadosAnalyticsMenu dadosAnalytics)
@@ -155,7 +153,7 @@ namespace ELDETEC.Radar.API.Controllers
         }
 
         [HttpPost("analyticsOportunidadeVenda")]
-        public IActionResult GravaAnalyticsOportunidadeNegocio([FromBody] DadosAnalyticsOportunidadeVenda dadosAnalyticsOportunidadeVenda)
+        public IActionResult GravaAnalyticsOportunidadeVenda([FromBody] DadosAnalyticsOportunidadeVenda dadosAnalyticsOportunidadeVenda)
         {
             GetBaseParaRotinas().GetAcessoCore().GetDominioAnalytics().GravaOportunidadeVenda(dadosAnalyticsOportunidadeVenda);
             return Ok();

@@ -250,9 +250,8 @@ namespace ELDETEC.Radar.API.Controllers
         {
             HttpStatusCode httpStatusCode = GetBaseParaRotinas().GetAcessoCore().GetDominioCards().AtualizaCardPersonalizado(id, ref dadosCardSimplificado);
 
-            // Both branches give the same result, so the response is always the domain's status
-            // code with no body, even on success.
-            return httpStatusCode == HttpStatusCode.OK ? StatusCode((int)httpStatusCode) : StatusCode((int)httpStatusCode);
+            // The response is the domain's status code with no body, even on success.
+            return StatusCode((int)httpStatusCode);
         }
 
         /// <summary>

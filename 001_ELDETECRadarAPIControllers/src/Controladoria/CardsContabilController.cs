@@ -34,13 +34,13 @@ namespace ELDETEC.Radar.API.Controllers.Controladoria
             if (!string.IsNullOrEmpty(filtroNET.PeriodoFinal))
                 filtroNET.PeriodoFinal = Convert.ToDateTime(filtroNET.PeriodoFinal).ToString("M/yy");
 
-            ListaCardNET foo = new ListaCardNET();
-            HttpStatusCode service_code = this.GetBaseParaRotinas().GetAcessoContabil().GetDominioSaldoDRE().BuscaInformacoesCardDRESimplificado(ref filtroNET, ref foo);
+            ListaCardNET lista = new ListaCardNET();
+            HttpStatusCode status = this.GetBaseParaRotinas().GetAcessoContabil().GetDominioSaldoDRE().BuscaInformacoesCardDRESimplificado(ref filtroNET, ref lista);
 
-            if (service_code != HttpStatusCode.OK)
-                return StatusCode((int)service_code);
+            if (status != HttpStatusCode.OK)
+                return StatusCode((int)status);
 
-            return Ok(foo);
+            return Ok(lista);
         }
 
         /// <summary>
@@ -62,13 +62,13 @@ namespace ELDETEC.Radar.API.Controllers.Controladoria
             if (!string.IsNullOrEmpty(filtroNET.PeriodoFinalComparado))
                 filtroNET.PeriodoFinalComparado = Convert.ToDateTime(filtroNET.PeriodoFinalComparado).ToString("M/yy");
 
-            ListaCardDetalhadoNET foo = new ListaCardDetalhadoNET();
-            HttpStatusCode service_code = this.GetBaseParaRotinas().GetAcessoContabil().GetDominioSaldoDRE().BuscaInformacoesCardDREDetalhado(ref filtroNET, ref foo);
+            ListaCardDetalhadoNET lista = new ListaCardDetalhadoNET();
+            HttpStatusCode status = this.GetBaseParaRotinas().GetAcessoContabil().GetDominioSaldoDRE().BuscaInformacoesCardDREDetalhado(ref filtroNET, ref lista);
 
-            if (service_code != HttpStatusCode.OK)
-                return StatusCode((int)service_code);
+            if (status != HttpStatusCode.OK)
+                return StatusCode((int)status);
 
-            return Ok(foo);
+            return Ok(lista);
         }
 
         [HttpGet("dre/detalhado/grafico")]
@@ -89,10 +89,10 @@ namespace ELDETEC.Radar.API.Controllers.Controladoria
             // Same conversions as the detailed card; only the result type and the domain call
             // differ.
             ListaCardDetalhadoGraficoNET lista = new ListaCardDetalhadoGraficoNET();
-            HttpStatusCode service_code = this.GetBaseParaRotinas().GetAcessoContabil().GetDominioSaldoDRE().BuscaInformacoesCardDREDetalhadoGrafico(ref filtroNET, ref lista);
+            HttpStatusCode status = this.GetBaseParaRotinas().GetAcessoContabil().GetDominioSaldoDRE().BuscaInformacoesCardDREDetalhadoGrafico(ref filtroNET, ref lista);
 
-            if (service_code != HttpStatusCode.OK)
-                return StatusCode((int)service_code);
+            if (status != HttpStatusCode.OK)
+                return StatusCode((int)status);
 
             return Ok(lista);
         }
@@ -110,13 +110,13 @@ namespace ELDETEC.Radar.API.Controllers.Controladoria
             if (!string.IsNullOrEmpty(filtroNET.PeriodoFinal))
                 filtroNET.PeriodoFinal = Convert.ToDateTime(filtroNET.PeriodoFinal).ToString("M/yy");
 
-            ListaCardMultiEmpresaNET foo = new ListaCardMultiEmpresaNET();
-            HttpStatusCode service_code = this.GetBaseParaRotinas().GetAcessoContabil().GetDominioSaldoDRE().BuscaInformacoesCardDREMultiEmpresa(ref filtroNET, ref foo);
+            ListaCardMultiEmpresaNET lista = new ListaCardMultiEmpresaNET();
+            HttpStatusCode status = this.GetBaseParaRotinas().GetAcessoContabil().GetDominioSaldoDRE().BuscaInformacoesCardDREMultiEmpresa(ref filtroNET, ref lista);
 
-            if (service_code != HttpStatusCode.OK)
-                return StatusCode((int)service_code);
+            if (status != HttpStatusCode.OK)
+                return StatusCode((int)status);
 
-            return Ok(foo);
+            return Ok(lista);
         }
 
         [HttpGet("dre/max-nivel")]
@@ -124,26 +124,26 @@ namespace ELDETEC.Radar.API.Controllers.Controladoria
         {
             // Zero means either that the domain call set no level or that the level really is
             // zero. Callers should check the status code first.
-            uint qtd = 0;
-            var service_code = this.GetBaseParaRotinas().GetAcessoContabil().GetDominioSaldoDRE().BuscaNivelMaximoPlanoAlternativo(ref qtd);
+            uint nivelMaximo = 0;
+            var status = this.GetBaseParaRotinas().GetAcessoContabil().GetDominioSaldoDRE().BuscaNivelMaximoPlanoAlternativo(ref nivelMaximo);
 
-            if (service_code != HttpStatusCode.OK)
-                return StatusCode((int)service_code);
+            if (status != HttpStatusCode.OK)
+                return StatusCode((int)status);
 
-            return Ok(qtd);
+            return Ok(nivelMaximo);
         }
 
         [HttpGet("dre/possuimultiempresas")]
         [ProducesResponseType(typeof(InfoMultiEmpresaNET), 200)]
         public IActionResult PossuiMultiEmpresa()
         {
-            InfoMultiEmpresaNET foo = new InfoMultiEmpresaNET();
-            HttpStatusCode service_code = this.GetBaseParaRotinas().GetAcessoContabil().GetDominioSaldoDRE().PossuiMultiEmpresa(ref foo);
+            InfoMultiEmpresaNET infoMultiEmpresa = new InfoMultiEmpresaNET();
+            HttpStatusCode status = this.GetBaseParaRotinas().GetAcessoContabil().GetDominioSaldoDRE().PossuiMultiEmpresa(ref infoMultiEmpresa);
 
-            if (service_code != HttpStatusCode.OK)
-                return StatusCode((int)service_code);
+            if (status != HttpStatusCode.OK)
+                return StatusCode((int)status);
 
-            return Ok(foo);
+            return Ok(infoMultiEmpresa);
         }
 
         /// <summary>
@@ -154,10 +154,10 @@ namespace ELDETEC.Radar.API.Controllers.Controladoria
         [ProducesResponseType(typeof(FiltroNET), 200)]
         public IActionResult BuscaFiltroDRESimplificado()
         {
-            FiltroNET foo = new FiltroNET();
-            this.GetBaseParaRotinas().GetAcessoContabil().GetDominioSaldoDRE().BuscaFiltroDRESimplificado(ref foo);
+            FiltroNET filtro = new FiltroNET();
+            this.GetBaseParaRotinas().GetAcessoContabil().GetDominioSaldoDRE().BuscaFiltroDRESimplificado(ref filtro);
 
-            return Ok(foo);
+            return Ok(filtro);
         }
 
         /// <summary>
@@ -168,10 +168,10 @@ namespace ELDETEC.Radar.API.Controllers.Controladoria
         [ProducesResponseType(typeof(FiltroNET), 200)]
         public IActionResult BuscaFiltroDREDetalhado()
         {
-            FiltroDetalhadoNET foo = new FiltroDetalhadoNET();
-            this.GetBaseParaRotinas().GetAcessoContabil().GetDominioSaldoDRE().BuscaFiltroDREDetalhado(ref foo);
+            FiltroDetalhadoNET filtro = new FiltroDetalhadoNET();
+            this.GetBaseParaRotinas().GetAcessoContabil().GetDominioSaldoDRE().BuscaFiltroDREDetalhado(ref filtro);
 
-            return Ok(foo);
+            return Ok(filtro);
         }
 
         [HttpGet("acompanhamentocontas")]
@@ -179,10 +179,10 @@ namespace ELDETEC.Radar.API.Controllers.Controladoria
         public IActionResult GetAcompanhamentoContas()
         {
             DadosListaCardAcompanhamentoContas lista = new DadosListaCardAcompanhamentoContas();
-            HttpStatusCode service_code = this.GetBaseParaRotinas().GetAcessoContabil().GetDominioAcompanhamentoContas().BuscaInformacoesCardAcompanhamentoContas(ref lista);
+            HttpStatusCode status = this.GetBaseParaRotinas().GetAcessoContabil().GetDominioAcompanhamentoContas().BuscaInformacoesCardAcompanhamentoContas(ref lista);
 
-            if (service_code != HttpStatusCode.OK)
-                return StatusCode((int)service_code);
+            if (status != HttpStatusCode.OK)
+                return StatusCode((int)status);
 
             return Ok(lista);
         }
@@ -196,11 +196,11 @@ namespace ELDETEC.Radar.API.Controllers.Controladoria
                 filtro = new Model.DadosCardContaSaldoAtipicoFiltro();
 
             DadosListaCardContaSaldoAtipico lista = new DadosListaCardContaSaldoAtipico();
-            HttpStatusCode service_code = this.GetBaseParaRotinas().GetAcessoContabil().GetDominioContaSaldoAtipico().BuscaInformacoesCardContaSaldoAtipico(
+            HttpStatusCode status = this.GetBaseParaRotinas().GetAcessoContabil().GetDominioContaSaldoAtipico().BuscaInformacoesCardContaSaldoAtipico(
                 ref filtro, ref lista);
 
-            if (service_code != HttpStatusCode.OK)
-                return StatusCode((int)service_code);
+            if (status != HttpStatusCode.OK)
+                return StatusCode((int)status);
 
             return Ok(lista);
         }
@@ -273,11 +273,11 @@ namespace ELDETEC.Radar.API.Controllers.Controladoria
                 filtro.PeriodoFinal = Convert.ToDateTime(filtro.PeriodoFinal).ToString("M/yy");
 
             DadosListaCardAnaliseEconomico lista = new DadosListaCardAnaliseEconomico();
-            HttpStatusCode service_code = this.GetBaseParaRotinas().GetAcessoContabil().GetDominioAnaliseEconomico().BuscaInformacoesCardAnaliseEconomicaSimplificado(ref filtro,
+            HttpStatusCode status = this.GetBaseParaRotinas().GetAcessoContabil().GetDominioAnaliseEconomico().BuscaInformacoesCardAnaliseEconomicaSimplificado(ref filtro,
                 ref lista);
 
-            if (service_code != HttpStatusCode.OK)
-                return StatusCode((int)service_code);
+            if (status != HttpStatusCode.OK)
+                return StatusCode((int)status);
 
             return Ok(lista);
         }
@@ -293,11 +293,11 @@ namespace ELDETEC.Radar.API.Controllers.Controladoria
                 filtro.PeriodoFinal = Convert.ToDateTime(filtro.PeriodoFinal).ToString("M/yy");
 
             DadosListaCardAnaliseEconomicoDetalhado lista = new DadosListaCardAnaliseEconomicoDetalhado();
-            HttpStatusCode service_code = this.GetBaseParaRotinas().GetAcessoContabil().GetDominioAnaliseEconomico().BuscaInformacoesCardAnaliseEconomicaDetalhado(
+            HttpStatusCode status = this.GetBaseParaRotinas().GetAcessoContabil().GetDominioAnaliseEconomico().BuscaInformacoesCardAnaliseEconomicaDetalhado(
                 ref filtro, ref lista);
 
-            if (service_code != HttpStatusCode.OK)
-                return StatusCode((int)service_code);
+            if (status != HttpStatusCode.OK)
+                return StatusCode((int)status);
 
             return Ok(lista);
         }
@@ -323,11 +323,11 @@ namespace ELDETEC.Radar.API.Controllers.Controladoria
                 filtro.PeriodoFinalComparado = Convert.ToDateTime(filtro.PeriodoFinalComparado).ToString("M/yy");
 
             DadosListaCardAnaliseEconomicoComparado lista = new DadosListaCardAnaliseEconomicoComparado();
-            HttpStatusCode service_code = this.GetBaseParaRotinas().GetAcessoContabil().GetDominioAnaliseEconomico().BuscaInformacoesCardAnaliseEconomicaComparado(
+            HttpStatusCode status = this.GetBaseParaRotinas().GetAcessoContabil().GetDominioAnaliseEconomico().BuscaInformacoesCardAnaliseEconomicaComparado(
                 ref filtro, ref lista);
 
-            if (service_code != HttpStatusCode.OK)
-                return StatusCode((int)service_code);
+            if (status != HttpStatusCode.OK)
+                return StatusCode((int)status);
 
             return Ok(lista);
         }
@@ -339,10 +339,10 @@ namespace ELDETEC.Radar.API.Controllers.Controladoria
             // The declared response type is DadosFormulasAnaliseEconomico, while the object built
             // and returned is DadosListaFormulasAnaliseEconomico.
             DadosListaFormulasAnaliseEconomico lista = new DadosListaFormulasAnaliseEconomico();
-            HttpStatusCode service_code = this.GetBaseParaRotinas().GetAcessoContabil().GetDominioAnaliseEconomico().BuscaFormulasAnaliseEconomica(ref lista);
+            HttpStatusCode status = this.GetBaseParaRotinas().GetAcessoContabil().GetDominioAnaliseEconomico().BuscaFormulasAnaliseEconomica(ref lista);
 
-            if (service_code != HttpStatusCode.OK)
-                return StatusCode((int)service_code);
+            if (status != HttpStatusCode.OK)
+                return StatusCode((int)status);
 
             return Ok(lista);
         }
@@ -365,20 +365,20 @@ namespace ELDETEC.Radar.API.Controllers.Controladoria
         [ProducesResponseType(typeof(DadosCardAnaliseEconomicoFiltro), 200)]
         public IActionResult BuscaFiltroAnaliseEconomico()
         {
-            DadosCardAnaliseEconomicoFiltro foo = new DadosCardAnaliseEconomicoFiltro();
-            this.GetBaseParaRotinas().GetAcessoContabil().GetDominioAnaliseEconomico().BuscaFiltroAnaliseEconomicoSimplificado(ref foo);
+            DadosCardAnaliseEconomicoFiltro filtro = new DadosCardAnaliseEconomicoFiltro();
+            this.GetBaseParaRotinas().GetAcessoContabil().GetDominioAnaliseEconomico().BuscaFiltroAnaliseEconomicoSimplificado(ref filtro);
 
-            return Ok(foo);
+            return Ok(filtro);
         }
 
         [HttpGet("analiseeconomico/comparado/filtro")]
         [ProducesResponseType(typeof(DadosCardAnaliseEconomicoComparadoFiltro), 200)]
         public IActionResult BuscaFiltroAnaliseEconomicoComparado()
         {
-            DadosCardAnaliseEconomicoComparadoFiltro foo = new DadosCardAnaliseEconomicoComparadoFiltro();
-            this.GetBaseParaRotinas().GetAcessoContabil().GetDominioAnaliseEconomico().BuscaFiltroAnaliseEconomicoComparado(ref foo);
+            DadosCardAnaliseEconomicoComparadoFiltro filtro = new DadosCardAnaliseEconomicoComparadoFiltro();
+            this.GetBaseParaRotinas().GetAcessoContabil().GetDominioAnaliseEconomico().BuscaFiltroAnaliseEconomicoComparado(ref filtro);
 
-            return Ok(foo);
+            return Ok(filtro);
         }
     }
 }

@@ -28,7 +28,7 @@ namespace ELDETEC.Radar.API.Controllers.Empresarial
         {
             // The domain call fills this through ref, so it starts as an empty string. If nothing
             // is assigned, the client receives an empty url instead of null.
-            string url = new string("");
+            string url = "";
 
             // The link is resolved through the user-profile domain, so it can differ per logged-in
             // user.

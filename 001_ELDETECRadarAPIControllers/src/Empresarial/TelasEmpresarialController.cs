@@ -24,28 +24,28 @@ namespace ELDETEC.Radar.API.Controllers.Empresarial
         [ProducesResponseType(typeof(ConteudoNet), 200)]
         public IActionResult GetAcompanhamento([FromQuery] ConfiguracaoNET configuracaoNET)
         {
-            ConteudoNet c = new();
+            ConteudoNet conteudo = new();
             // The configuration is passed by ref, so the domain call may replace or adjust the
             // filter it was given before filling the content.
-            HttpStatusCode service_code = this.GetBaseParaRotinas().GetAcessoEmpresarial().GetDominioDuimp().MontaAcompanhamento(ref configuracaoNET, ref c);
+            HttpStatusCode status = this.GetBaseParaRotinas().GetAcessoEmpresarial().GetDominioDuimp().MontaAcompanhamento(ref configuracaoNET, ref conteudo);
 
-            if (service_code != HttpStatusCode.OK)
-                return StatusCode((int)service_code);
+            if (status != HttpStatusCode.OK)
+                return StatusCode((int)status);
 
-            return Ok(c);
+            return Ok(conteudo);
         }
 
         [HttpGet("duimp/configuracao")]
         [ProducesResponseType(typeof(ConfiguracaoNET), 200)]
         public IActionResult GetConfiguracao()
         {
-            ConfiguracaoNET c = new();
-            var service_code = this.GetBaseParaRotinas().GetAcessoEmpresarial().GetDominioDuimp().BuscaConfiguracao(ref c);
+            ConfiguracaoNET configuracao = new();
+            var status = this.GetBaseParaRotinas().GetAcessoEmpresarial().GetDominioDuimp().BuscaConfiguracao(ref configuracao);
 
-            if (service_code != HttpStatusCode.OK)
-                return StatusCode((int)service_code);
+            if (status != HttpStatusCode.OK)
+                return StatusCode((int)status);
 
-            return Ok(c);
+            return Ok(configuracao);
         }
 
         /// <summary>
@@ -59,10 +59,10 @@ namespace ELDETEC.Radar.API.Controllers.Empresarial
             // Stays null unless the domain call assigns it. On a non-OK code nothing is
             // serialized; on OK a null dto would be returned as an empty body.
             DuimpDetalhadaDTO dto = null;
-            var service_code = this.GetBaseParaRotinas().GetAcessoEmpresarial().GetDominioDuimp().ConsultaDetalhadaDuimp(numero, ref dto);
+            var status = this.GetBaseParaRotinas().GetAcessoEmpresarial().GetDominioDuimp().ConsultaDetalhadaDuimp(numero, ref dto);
 
-            if (service_code != HttpStatusCode.OK)
-                return StatusCode((int)service_code);
+            if (status != HttpStatusCode.OK)
+                return StatusCode((int)status);
 
             return Ok(dto);
         }

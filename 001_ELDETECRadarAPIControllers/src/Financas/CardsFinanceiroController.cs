@@ -189,9 +189,9 @@ namespace ELDETEC.Radar.API.Controllers.Financas
         {
             // This is the same bank-account query as the fluxo caixa route. Only the route name
             // differs.
-            DadosConsultaContasBancarias contaContabil = new DadosConsultaContasBancarias();
-            GetBaseParaRotinas().GetAcessoCore().GetDominioConsultas().BuscaDadosConsultaContasBancarias(filtroConsulta, ref contaContabil);
-            return Ok(contaContabil);
+            DadosConsultaContasBancarias contaBancaria = new DadosConsultaContasBancarias();
+            GetBaseParaRotinas().GetAcessoCore().GetDominioConsultas().BuscaDadosConsultaContasBancarias(filtroConsulta, ref contaBancaria);
+            return Ok(contaBancaria);
         }
         #endregion
 
@@ -303,11 +303,11 @@ namespace ELDETEC.Radar.API.Controllers.Financas
         [ProducesResponseType(typeof(DadosConsultaContas), StatusCodes.Status200OK)]
         public IActionResult GetContasSacadoContasReceber([FromQuery] DadosConsultaFiltro filtroConsulta)
         {
-            DadosConsultaContas contaContabil = new DadosConsultaContas();
+            DadosConsultaContas contasSacado = new DadosConsultaContas();
             // The account query is limited to ETipoConta.SC for the receivables card. The final
             // argument is passed as 0, and contas a pagar passes the same value.
-            GetBaseParaRotinas().GetAcessoCore().GetDominioConsultas().BuscaDadosConsultaContas(filtroConsulta, ref contaContabil, ETipoConta.SC, 0);
-            return Ok(contaContabil);
+            GetBaseParaRotinas().GetAcessoCore().GetDominioConsultas().BuscaDadosConsultaContas(filtroConsulta, ref contasSacado, ETipoConta.SC, 0);
+            return Ok(contasSacado);
         }
         #endregion
 
@@ -416,11 +416,11 @@ namespace ELDETEC.Radar.API.Controllers.Financas
         [ProducesResponseType(typeof(DadosConsultaContas), StatusCodes.Status200OK)]
         public IActionResult GetContasCedenteContasPagar([FromQuery] DadosConsultaFiltro filtroConsulta)
         {
-            DadosConsultaContas contaContabil = new DadosConsultaContas();
+            DadosConsultaContas contasCedente = new DadosConsultaContas();
             // The account query is limited to ETipoConta.CD for the payables card, with the same
             // final argument of 0 as the receivables route.
-            GetBaseParaRotinas().GetAcessoCore().GetDominioConsultas().BuscaDadosConsultaContas(filtroConsulta, ref contaContabil, ETipoConta.CD, 0);
-            return Ok(contaContabil);
+            GetBaseParaRotinas().GetAcessoCore().GetDominioConsultas().BuscaDadosConsultaContas(filtroConsulta, ref contasCedente, ETipoConta.CD, 0);
+            return Ok(contasCedente);
         }
         #endregion
 

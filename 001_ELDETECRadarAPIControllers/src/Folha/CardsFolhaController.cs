@@ -361,7 +361,7 @@ namespace ELDETEC.Radar.API.Controllers.Folha
 
         [ProducesResponseType(typeof(DadosConsultaConsiderarVencimentosConteudo), 200)]
         [HttpGet("considerarvencimentos/existe")]
-        public IActionResult GetExisteDepartamentoRH([FromQuery] string nome)
+        public IActionResult GetExisteConsiderarVencimentos([FromQuery] string nome)
         {
             DadosConsultaConsiderarVencimentosConteudo auxiliarConsultaVencimentos = new DadosConsultaConsiderarVencimentosConteudo();
 
@@ -446,7 +446,7 @@ namespace ELDETEC.Radar.API.Controllers.Folha
                 // An overview with no data answers 304 with an empty body instead of 200, so
                 // callers must read 304 as "nothing to show". GerarIndicadoresPorFiltro runs
                 // first, so TemDados is asked of the object as it stands after that call.
-                if (!visaoGeral.TemDados()) return StatusCode(304);
+                if (!visaoGeral.TemDados()) return StatusCode(StatusCodes.Status304NotModified);
             }
 
             return Ok(visaoGeral);
@@ -465,7 +465,7 @@ namespace ELDETEC.Radar.API.Controllers.Folha
             if (status != HttpStatusCode.OK)
                 return StatusCode((int)status);                
             else
-                if (!visaoGeralDetalhado.TemDados()) return StatusCode(304);
+                if (!visaoGeralDetalhado.TemDados()) return StatusCode(StatusCodes.Status304NotModified);
 
             return Ok(visaoGeralDetalhado);
         }

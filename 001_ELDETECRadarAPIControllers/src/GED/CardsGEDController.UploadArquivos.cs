@@ -85,13 +85,13 @@ namespace ELDETEC.Radar.API.Controllers.GED
         /// </summary>
         [HttpPost("uploadarquivos/")]
         [ProducesResponseType(typeof(IEnumerable<DadosCardGDUploadArquivoIncluido>), 200)]
-        public IActionResult PostRegistroDigitalDocumento([FromBody] DadosCardGDUploadArquivo Arquivo)
+        public IActionResult PostRegistroDigitalDocumento([FromBody] DadosCardGDUploadArquivo arquivo)
         {
             List<DadosCardGDUploadArquivoIncluido> incluidos = new List<DadosCardGDUploadArquivoIncluido>();
 
             // The list is filled even on failure, so 422 still returns whatever records were
             // included.
-            HttpStatusCode status = GetBaseParaRotinas().GetAcessoGED().GetDominioDocumentosDigitais().GravaRegistroDocumento(Arquivo, ref incluidos);
+            HttpStatusCode status = GetBaseParaRotinas().GetAcessoGED().GetDominioDocumentosDigitais().GravaRegistroDocumento(arquivo, ref incluidos);
 
             if (status != HttpStatusCode.OK)
                 return UnprocessableEntity(incluidos);

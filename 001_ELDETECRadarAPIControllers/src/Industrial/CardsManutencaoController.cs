@@ -58,7 +58,7 @@ namespace ELDETEC.Radar.API.Controllers.Industrial
         #region GET https://localhost:5001/v1/cards/manutencao/tecnico
         [HttpGet("manutencao/tecnico")]
         [ProducesResponseType(typeof(DadosConsultaTecnico), 200)]
-        public IActionResult GetTipoRecurso([FromQuery] DadosConsultaFiltro filtroConsulta)
+        public IActionResult GetTecnicos([FromQuery] DadosConsultaFiltro filtroConsulta)
         {
             // Lookup for the technician picker; the paging and search rules come from the filter,
             // which goes to the domain layer unchanged.
@@ -73,7 +73,7 @@ namespace ELDETEC.Radar.API.Controllers.Industrial
         #region GET https://localhost:5001/v1/cards/manutencao/tecnico/existe?codigo=serra
         [HttpGet("manutencao/tecnico/existe")]
         [ProducesResponseType(typeof(DadosConsultaTecnicoConteudo), 200)]
-        public IActionResult GetExisteTipoRecurso([FromQuery] string codigo)
+        public IActionResult GetExisteTecnico([FromQuery] string codigo)
         {
             DadosConsultaTecnicoConteudo conteudoRetorno = new DadosConsultaTecnicoConteudo();
 
@@ -88,7 +88,7 @@ namespace ELDETEC.Radar.API.Controllers.Industrial
         #region GET https://localhost:5001/v1/cards/manutencao/disciplina
         [HttpGet("manutencao/disciplina")]
         [ProducesResponseType(typeof(DadosConsultaDisciplina), 200)]
-        public IActionResult GetTipoDisciplina([FromQuery] DadosConsultaFiltro filtroConsulta)
+        public IActionResult GetDisciplinas([FromQuery] DadosConsultaFiltro filtroConsulta)
         {
             DadosConsultaDisciplina conteudoRetorno = new DadosConsultaDisciplina();
 

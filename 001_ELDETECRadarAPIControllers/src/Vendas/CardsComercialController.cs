@@ -38,7 +38,7 @@ namespace ELDETEC.Radar.API.Controllers.Vendas
             HttpStatusCode retornoHttp = this.GetBaseParaRotinas().GetAcessoComercial().GetDominioOrcamento().BuscaInformacoesCardOrcamentoGeral(ref filtro, ref dados);
 
             if (retornoHttp == HttpStatusCode.OK)
-                return (IActionResult)Ok(dados);
+                return Ok(dados);
             else
                 return StatusCode((int)retornoHttp);
         }
@@ -52,7 +52,7 @@ namespace ELDETEC.Radar.API.Controllers.Vendas
             HttpStatusCode retornoHttp = this.GetBaseParaRotinas().GetAcessoComercial().GetDominioOrcamento().BuscaInformacoesCardOrcamentoDetalhado(ref filtro, ref retorno);
 
             if (retornoHttp == HttpStatusCode.OK)
-                return (IActionResult)Ok(retorno);
+                return Ok(retorno);
             else
                 return StatusCode((int)retornoHttp);
         }
@@ -66,7 +66,7 @@ namespace ELDETEC.Radar.API.Controllers.Vendas
             // whatever the filter holds after the call.
             this.GetBaseParaRotinas().GetAcessoComercial().GetDominioOrcamento().BuscaFiltroSimplificado(ref filtro);
 
-            return (IActionResult)Ok(filtro);
+            return Ok(filtro);
         }
 
         [HttpGet("orcamentos/detalhado/filtro")]
@@ -77,30 +77,27 @@ namespace ELDETEC.Radar.API.Controllers.Vendas
             // No status is read back, so the response is always 200 unless the call throws.
             this.GetBaseParaRotinas().GetAcessoComercial().GetDominioOrcamento().BuscaFiltroDetalhado(ref filtro);
 
-            return (IActionResult)Ok(filtro);
+            return Ok(filtro);
         }
 
         [HttpGet("orcamentos/config/movimentos")]
         [ProducesResponseType(200, Type = typeof(ELDETEC.Radar.API.Model.DadosAcessoTela))]
         public IActionResult GetDadosAcessoOrcamento()
         {
-            ELDETEC.Radar.API.Model.DadosAcessoTela filtro = new ELDETEC.Radar.API.Model.DadosAcessoTela();
+            ELDETEC.Radar.API.Model.DadosAcessoTela dadosAcessoTela = new ELDETEC.Radar.API.Model.DadosAcessoTela();
             // The screen-access data is returned with 200 regardless of what the domain did. The
             // order card's version of this endpoint behaves the same way.
-            this.GetBaseParaRotinas().GetAcessoComercial().GetDominioOrcamento().BuscaInformacoesAcessoTelaMovimento(ref filtro);
+            this.GetBaseParaRotinas().GetAcessoComercial().GetDominioOrcamento().BuscaInformacoesAcessoTelaMovimento(ref dadosAcessoTela);
 
-            return (IActionResult)Ok(filtro);
+            return Ok(dadosAcessoTela);
         }
 
         [HttpGet("orcamentos/configurargrafico")]
         [ProducesResponseType(200, Type = typeof(ELDETEC.Radar.API.Model.Cards.Comercial.GraficoConfiguracao))]
         public IActionResult GetConfigurarGraficoOrcamento()
         {
-            ELDETEC.Radar.API.Model.Cards.Comercial.GraficoConfiguracao grafico = new ELDETEC.Radar.API.Model.Cards.Comercial.GraficoConfiguracao();
-            // The new instance above is discarded; the response is the object the domain returns
-            // from GetConfigurarGrafico.
-            grafico = this.GetBaseParaRotinas().GetAcessoComercial().GetDominioOrcamento().GetConfigurarGrafico();
-            return (IActionResult)Ok(grafico);
+            ELDETEC.Radar.API.Model.Cards.Comercial.GraficoConfiguracao grafico = this.GetBaseParaRotinas().GetAcessoComercial().GetDominioOrcamento().GetConfigurarGrafico();
+            return Ok(grafico);
         }
         #endregion
 
@@ -114,7 +111,7 @@ namespace ELDETEC.Radar.API.Controllers.Vendas
         {
             this.GetBaseParaRotinas().GetAcessoComercial().GetDominioOrcamento().GravaFiltroSimplificado(filtro);
 
-            return (IActionResult)Ok();
+            return Ok();
         }
 
         /// <summary>
@@ -125,7 +122,7 @@ namespace ELDETEC.Radar.API.Controllers.Vendas
         public IActionResult SetConfigurarGraficoOrcamento(ELDETEC.Radar.API.Model.Cards.Comercial.GraficoConfiguracao grafico)
         {
             this.GetBaseParaRotinas().GetAcessoComercial().GetDominioOrcamento().SetConfigurarGrafico(grafico);
-            return (IActionResult)Ok();
+            return Ok();
         }
         #endregion
 
@@ -145,7 +142,7 @@ namespace ELDETEC.Radar.API.Controllers.Vendas
             HttpStatusCode retornoHttp = this.GetBaseParaRotinas().GetAcessoComercial().GetDominioPedido().BuscaInformacoesCardPedidoGeral(ref filtro, ref dados);
 
             if (retornoHttp == HttpStatusCode.OK)
-                return (IActionResult)Ok(dados);
+                return Ok(dados);
             else
                 return StatusCode((int)retornoHttp);
         }
@@ -159,7 +156,7 @@ namespace ELDETEC.Radar.API.Controllers.Vendas
             HttpStatusCode retornoHttp = this.GetBaseParaRotinas().GetAcessoComercial().GetDominioPedido().BuscaInformacoesCardPedidoDetalhado(ref filtro, ref dados);
 
             if (retornoHttp == HttpStatusCode.OK)
-                return (IActionResult)Ok(dados);
+                return Ok(dados);
             else
                 return StatusCode((int)retornoHttp);
         }
@@ -174,7 +171,7 @@ namespace ELDETEC.Radar.API.Controllers.Vendas
             HttpStatusCode retornoHttp = this.GetBaseParaRotinas().GetAcessoComercial().GetDominioPedido().BuscaFiltroSimplificado(ref filtro);
 
             if (retornoHttp == HttpStatusCode.OK)
-                return (IActionResult)Ok(filtro);
+                return Ok(filtro);
             else
                 return StatusCode((int)retornoHttp);
         }
@@ -187,7 +184,7 @@ namespace ELDETEC.Radar.API.Controllers.Vendas
             HttpStatusCode retornoHttp = this.GetBaseParaRotinas().GetAcessoComercial().GetDominioPedido().BuscaFiltroDetalhado(ref filtro);
 
             if (retornoHttp == HttpStatusCode.OK)
-                return (IActionResult)Ok(filtro);
+                return Ok(filtro);
             else
                 return StatusCode((int)retornoHttp);
         }
@@ -196,20 +193,18 @@ namespace ELDETEC.Radar.API.Controllers.Vendas
         [ProducesResponseType(200, Type = typeof(ELDETEC.Radar.API.Model.DadosAcessoTela))]
         public IActionResult GetDadosAcessoPedido()
         {
-            ELDETEC.Radar.API.Model.DadosAcessoTela filtro = new ELDETEC.Radar.API.Model.DadosAcessoTela();
-            this.GetBaseParaRotinas().GetAcessoComercial().GetDominioPedido().BuscaInformacoesAcessoTelaMovimento(ref filtro);
+            ELDETEC.Radar.API.Model.DadosAcessoTela dadosAcessoTela = new ELDETEC.Radar.API.Model.DadosAcessoTela();
+            this.GetBaseParaRotinas().GetAcessoComercial().GetDominioPedido().BuscaInformacoesAcessoTelaMovimento(ref dadosAcessoTela);
 
-            return (IActionResult)Ok(filtro);
+            return Ok(dadosAcessoTela);
         }
 
         [HttpGet("pedidos/configurargrafico")]
         [ProducesResponseType(200, Type = typeof(ELDETEC.Radar.API.Model.Cards.Comercial.GraficoConfiguracao))]
         public IActionResult GetConfigurarGraficoPedido()
         {
-            ELDETEC.Radar.API.Model.Cards.Comercial.GraficoConfiguracao grafico = new ELDETEC.Radar.API.Model.Cards.Comercial.GraficoConfiguracao();
-            // As in the quote card, the returned object replaces the placeholder instance.
-            grafico = this.GetBaseParaRotinas().GetAcessoComercial().GetDominioPedido().GetConfigurarGrafico();
-            return (IActionResult)Ok(grafico);
+            ELDETEC.Radar.API.Model.Cards.Comercial.GraficoConfiguracao grafico = this.GetBaseParaRotinas().GetAcessoComercial().GetDominioPedido().GetConfigurarGrafico();
+            return Ok(grafico);
         }
         #endregion
 
@@ -223,7 +218,7 @@ namespace ELDETEC.Radar.API.Controllers.Vendas
         {
             this.GetBaseParaRotinas().GetAcessoComercial().GetDominioPedido().GravaFiltroSimplificado(filtro);
 
-            return (IActionResult)Ok();
+            return Ok();
         }
 
         /// <summary>
@@ -234,7 +229,7 @@ namespace ELDETEC.Radar.API.Controllers.Vendas
         public IActionResult SetConfigurarGraficoPedido(ELDETEC.Radar.API.Model.Cards.Comercial.GraficoConfiguracao grafico)
         {
             this.GetBaseParaRotinas().GetAcessoComercial().GetDominioPedido().SetConfigurarGrafico(grafico);
-            return (IActionResult)Ok();
+            return Ok();
         }
         #endregion
 
@@ -255,7 +250,7 @@ namespace ELDETEC.Radar.API.Controllers.Vendas
             HttpStatusCode retornoHttp = this.GetBaseParaRotinas().GetAcessoComercial().GetDominioRanking().BuscaInformacoesCardRankingGeral(ref filtro, ref dados);
 
             if (retornoHttp == HttpStatusCode.OK)
-                return (IActionResult)Ok(dados);
+                return Ok(dados);
             else
                 return StatusCode((int)retornoHttp);
         }
@@ -269,7 +264,7 @@ namespace ELDETEC.Radar.API.Controllers.Vendas
             HttpStatusCode retornoHttp = this.GetBaseParaRotinas().GetAcessoComercial().GetDominioRanking().BuscaInformacoesCardRankingDetalhado(ref filtro, ref dados);
 
             if (retornoHttp == HttpStatusCode.OK)
-                return (IActionResult)Ok(dados);
+                return Ok(dados);
             else
                 return StatusCode((int)retornoHttp);
         }
@@ -284,7 +279,7 @@ namespace ELDETEC.Radar.API.Controllers.Vendas
             HttpStatusCode retornoHttp = this.GetBaseParaRotinas().GetAcessoComercial().GetDominioRanking().BuscaFiltro(ref filtro);
 
             if (retornoHttp == HttpStatusCode.OK)
-                return (IActionResult)Ok(filtro);
+                return Ok(filtro);
             else
                 return StatusCode((int)retornoHttp);
         }
@@ -327,7 +322,7 @@ namespace ELDETEC.Radar.API.Controllers.Vendas
             HttpStatusCode retornoHttp = this.GetBaseParaRotinas().GetAcessoComercial().GetDominioCotacaoFrete().BuscaCotacaoFrete(ref filtro, ref dados);
 
             if (retornoHttp == HttpStatusCode.OK)
-                return (IActionResult)Ok(dados);
+                return Ok(dados);
             else
                 return StatusCode((int)retornoHttp);
         }
@@ -342,7 +337,7 @@ namespace ELDETEC.Radar.API.Controllers.Vendas
             HttpStatusCode retornoHttp = this.GetBaseParaRotinas().GetAcessoComercial().GetDominioCotacaoFrete().BuscaFiltro(ref filtro);
 
             if (retornoHttp == HttpStatusCode.OK)
-                return (IActionResult)Ok(filtro);
+                return Ok(filtro);
             else
                 return StatusCode((int)retornoHttp);
         }
@@ -364,7 +359,7 @@ namespace ELDETEC.Radar.API.Controllers.Vendas
             HttpStatusCode retornoHttp = this.GetBaseParaRotinas().GetAcessoComercial().GetDominioMargemVendas().BuscaMargemVendas(ref filtro, ref dados);
 
             if (retornoHttp == HttpStatusCode.OK)
-                return (IActionResult)Ok(dados);
+                return Ok(dados);
             else
                 return StatusCode((int)retornoHttp);
         }
@@ -379,7 +374,7 @@ namespace ELDETEC.Radar.API.Controllers.Vendas
             HttpStatusCode retornoHttp = this.GetBaseParaRotinas().GetAcessoComercial().GetDominioMargemVendas().BuscaFiltro(ref filtro);
 
             if (retornoHttp == HttpStatusCode.OK)
-                return (IActionResult)Ok(filtro);
+                return Ok(filtro);
             else
                 return StatusCode((int)retornoHttp);
         }
@@ -405,7 +400,7 @@ namespace ELDETEC.Radar.API.Controllers.Vendas
             HttpStatusCode retornoHttp = this.GetBaseParaRotinas().GetAcessoComercial().GetDominioProcessosComerciais().BuscaProcessosComerciais(ref filtro, ref dados);
 
             if (retornoHttp == HttpStatusCode.OK)
-                return (IActionResult)Ok(dados);
+                return Ok(dados);
             else
                 return StatusCode((int)retornoHttp);
         }
@@ -421,7 +416,7 @@ namespace ELDETEC.Radar.API.Controllers.Vendas
             HttpStatusCode retornoHttp = this.GetBaseParaRotinas().GetAcessoComercial().GetDominioProcessosComerciais().BuscaFiltro(ref filtro);
 
             if (retornoHttp == HttpStatusCode.OK)
-                return (IActionResult)Ok(filtro);
+                return Ok(filtro);
             else
                 return StatusCode((int)retornoHttp);
         }
@@ -444,7 +439,7 @@ namespace ELDETEC.Radar.API.Controllers.Vendas
             // seen by this action.
             this.GetBaseParaRotinas().GetAcessoCore().GetDominioConsultas().BuscaDadosConsultaFluxosAcompanhamentoPedido(filtroConsulta, ref result);
 
-            return (IActionResult)Ok(result);
+            return Ok(result);
 
         }
 
@@ -458,7 +453,7 @@ namespace ELDETEC.Radar.API.Controllers.Vendas
             // object holds, always with 200.
             this.GetBaseParaRotinas().GetAcessoCore().GetDominioConsultas().ExisteFluxosAcompanhamentoPedido(codigo, ref result);
 
-            return (IActionResult)Ok(result);
+            return Ok(result);
         }
 
 
@@ -472,7 +467,7 @@ namespace ELDETEC.Radar.API.Controllers.Vendas
             // result is passed by ref and returned with 200.
             this.GetBaseParaRotinas().GetAcessoCore().GetDominioConsultas().BuscaDadosConsultaProcessosAcompanhamentoPedido(filtroConsulta, ref result);
 
-            return (IActionResult)Ok(result);
+            return Ok(result);
 
         }
 
@@ -484,7 +479,7 @@ namespace ELDETEC.Radar.API.Controllers.Vendas
 
             this.GetBaseParaRotinas().GetAcessoCore().GetDominioConsultas().ExisteProcessosAcompanhamentoPedido(codigo, ref result);
 
-            return (IActionResult)Ok(result);
+            return Ok(result);
         }
         #endregion
 

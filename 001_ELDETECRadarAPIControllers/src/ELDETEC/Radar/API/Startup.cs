@@ -88,7 +88,7 @@ namespace ELDETEC.Radar.API
             });
 
             services.AddCors(options =>
-                options.AddPolicy("CORSPolicy", @as => @as
+                options.AddPolicy("CORSPolicy", policy => policy
                 .WithOrigins("*")
                 .AllowAnyHeader()
                 .AllowAnyMethod()));
