@@ -13,27 +13,27 @@ namespace ELDETEC.Radar.API.Connection
 
         public void BuscaInformacoesAcessoTelaOrdensCompras(ref DadosAcessoTela dadosAcessoTela)
         {
-            _baseParaRotinas.GetAcessoCore().GetDominioAcessosCore().PreencheAcessoTela(ref dadosAcessoTela, 71061, "CMLOCP", TypeMenu.Radar, 32); // Compras
+            _baseParaRotinas.GetAcessoCore().GetDominioAcessosCore().PreencheAcessoTela(ref dadosAcessoTela, 71061, "CMLOCP", TypeMenu.Radar, ModuloCompras);
         }
 
         public void BuscaInformacoesAcessoTelaRegistroEntradas(ref DadosAcessoTela dadosAcessoTela)
         {
-            _baseParaRotinas.GetAcessoCore().GetDominioAcessosCore().PreencheAcessoTela(ref dadosAcessoTela, 71062, "CMLREN", TypeMenu.Radar, 32); // Compras
+            _baseParaRotinas.GetAcessoCore().GetDominioAcessosCore().PreencheAcessoTela(ref dadosAcessoTela, 71062, "CMLREN", TypeMenu.Radar, ModuloCompras);
         }
 
         public void BuscaInformacoesAcessoTelaConhecimentoTransportes(ref DadosAcessoTela dadosAcessoTela)
         {
-            _baseParaRotinas.GetAcessoCore().GetDominioAcessosCore().PreencheAcessoTela(ref dadosAcessoTela, 71063, "CMLCTE", TypeMenu.Radar, 32); // Compras
+            _baseParaRotinas.GetAcessoCore().GetDominioAcessosCore().PreencheAcessoTela(ref dadosAcessoTela, 71063, "CMLCTE", TypeMenu.Radar, ModuloCompras);
         }
 
         public void BuscaInformacoesAcessoTelaSolicitacoesCompras(ref DadosAcessoTela dadosAcessoTela)
         {
-            _baseParaRotinas.GetAcessoCore().GetDominioAcessosCore().PreencheAcessoTela(ref dadosAcessoTela, 71064, "CMLSOL", TypeMenu.Radar, 32); // Compras
+            _baseParaRotinas.GetAcessoCore().GetDominioAcessosCore().PreencheAcessoTela(ref dadosAcessoTela, 71064, "CMLSOL", TypeMenu.Radar, ModuloCompras);
         }
 
         public void BuscaInformacoesAcessoTelaCotacoes(ref DadosAcessoTela dadosAcessoTela)
         {
-            _baseParaRotinas.GetAcessoCore().GetDominioAcessosCore().PreencheAcessoTela(ref dadosAcessoTela, 71065, "CMLCOT", TypeMenu.Radar, 32); // Compras
+            _baseParaRotinas.GetAcessoCore().GetDominioAcessosCore().PreencheAcessoTela(ref dadosAcessoTela, 71065, "CMLCOT", TypeMenu.Radar, ModuloCompras);
         }
     }
 }

@@ -83,7 +83,7 @@ namespace ELDETEC.Radar.API.Connection
                 bool podeVerRescisao = PodeVer(Telas.IdTelaRescisao);
                 cardNET.PagamentoHomologacaoRescisao = ComPermissao(Le<PagamentoHomologacaoRescisaoCard>("Rescisoes").Where(r =>
                     (NoMes(r.DataRescisao) || NoMes(r.DataAvisoPrevio)) && NoLocalFiltro(r.Departamento, r.CentroCusto)), r => r.TemPermissao = true);
-                FiltrarRescisoesPorPeriodo(cardNET, filtro, podeVerRescisao ? 1 : 0);
+                FiltrarRescisoesPorPeriodo(cardNET, filtro, podeVerRescisao);
                 if (!podeVerRescisao)
                     MarcarSemPermissao(cardNET.PagamentoHomologacaoRescisao);
             }
@@ -292,19 +292,19 @@ namespace ELDETEC.Radar.API.Connection
         {
             lista.Clear();
 
-            var dependente = new ContratoTrabalhoCard();
-            dependente.TemPermissao = false;
-            dependente.TipoVencimento = tipoVencimento;
-            dependente.Data = DateTime.MinValue;
-            lista.Add(dependente);
+            var contrato = new ContratoTrabalhoCard();
+            contrato.TemPermissao = false;
+            contrato.TipoVencimento = tipoVencimento;
+            contrato.Data = DateTime.MinValue;
+            lista.Add(contrato);
         }
 
         /// <summary>
         /// Keeps only terminations touching the filter month and year; dates outside it are blanked
-        /// to DateTime.MinValue rather than the item being dropped. When podeVerRescisao is zero,
+        /// to DateTime.MinValue rather than the item being dropped. When podeVerRescisao is false,
         /// every item is discarded and the list ends empty.
         /// </summary>
-        private void FiltrarRescisoesPorPeriodo(AvisosVencimentosCard cardNET, FiltroAvisosVencimentos filtroNET, int podeVerRescisao)
+        private void FiltrarRescisoesPorPeriodo(AvisosVencimentosCard cardNET, FiltroAvisosVencimentos filtroNET, bool podeVerRescisao)
         {
 
             if (cardNET.PagamentoHomologacaoRescisao == null) return;
@@ -318,7 +318,7 @@ namespace ELDETEC.Radar.API.Connection
                 var temDataRescisao = item.DataRescisao.HasValue && item.DataRescisao.Value > DateTime.MinValue;
                 var temDataAvisoPrevio = item.DataAvisoPrevio.HasValue && item.DataAvisoPrevio.Value > DateTime.MinValue;
 
-                if (podeVerRescisao != 0)
+                if (podeVerRescisao)
                 {
                     if (temDataRescisao)
                     {

@@ -31,7 +31,7 @@ namespace ELDETEC.Radar.API.Connection
             }
 
             statusCode = AdicionaTipoCardPersonalizado(_WKSCardPersonalizado_TipoLeitura.CardPersonalizado_TipoLeitura_CONFIGURADOS, ref listaGrupoCardPersonalizado);
-            return statusCode == HttpStatusCode.OK ? HttpStatusCode.OK : statusCode;
+            return statusCode;
         }
 
         /// <summary>

@@ -77,26 +77,25 @@ namespace ELDETEC.Radar.API.Connection
 
             uint de = filtro.EhHojePeriodoInicial ? BancoDados.DataParaUInt32(DateTime.Today) : inicio.HasValue ? BancoDados.DataParaUInt32(inicio.Value) : 0;
             uint ate = filtro.EhHojePeriodoFinal ? BancoDados.DataParaUInt32(DateTime.Today) : fim.HasValue ? BancoDados.DataParaUInt32(fim.Value) : uint.MaxValue;
-            DadosCardFiltroContasReceberPagar f = filtro;
             List<DadosTitulo> titulos = Le<Dados>("ContasRecPag")
-                .SelectMany(d => (f.TipoTitulo == ETipoTitulo.ePagar ? d.ListaPagar : d.ListaReceber) ?? new List<DadosTitulo>())
-                .Where(t => Data(t, f.TipoData) >= de && Data(t, f.TipoData) <= ate
-                    && (f.Situacao == SituacaoEmAberto ? t.Baixado == 0 : f.Situacao == SituacaoVencidos ? Vencido(t) : f.Situacao == SituacaoBaixados ? t.Baixado != 0 : true)
-                    && (f.Natureza == NaturezaReal ? t.Previsao == 0 : f.Natureza == NaturezaPrevisao ? t.Previsao != 0 : true)
-                    && (f.Contas == null || f.Contas.Count == 0 || f.Contas.Contains(t.PonteiroEmpresaCFRT)))
+                .SelectMany(d => (filtro.TipoTitulo == ETipoTitulo.ePagar ? d.ListaPagar : d.ListaReceber) ?? new List<DadosTitulo>())
+                .Where(t => Data(t, filtro.TipoData) >= de && Data(t, filtro.TipoData) <= ate
+                    && (filtro.Situacao == SituacaoEmAberto ? t.Baixado == 0 : filtro.Situacao == SituacaoVencidos ? Vencido(t) : filtro.Situacao == SituacaoBaixados ? t.Baixado != 0 : true)
+                    && (filtro.Natureza == NaturezaReal ? t.Previsao == 0 : filtro.Natureza == NaturezaPrevisao ? t.Previsao != 0 : true)
+                    && (filtro.Contas == null || filtro.Contas.Count == 0 || filtro.Contas.Contains(t.PonteiroEmpresaCFRT)))
                 .ToList();
 
             card.ValorVencidos = FormataValor(titulos.Where(Vencido).Sum(Aberto));
             card.ValorEmAberto = FormataValor(titulos.Sum(Aberto));
             card.ValorRecebidosPagos = FormataValor(titulos.Sum(t => t.ValorBaixado));
 
-            switch (f.Ordenacao)
+            switch (filtro.Ordenacao)
             {
-                case OrdemDataDecrescente: titulos = titulos.OrderByDescending(t => Data(t, f.TipoData)).ToList(); break;
+                case OrdemDataDecrescente: titulos = titulos.OrderByDescending(t => Data(t, filtro.TipoData)).ToList(); break;
                 case OrdemMaiorValor: titulos = titulos.OrderByDescending(t => t.Valor).ToList(); break;
                 case OrdemMenorValor: titulos = titulos.OrderBy(t => t.Valor).ToList(); break;
                 case OrdemNome: titulos = titulos.OrderBy(t => t.NomeSacadoCedente).ToList(); break;
-                default: titulos = titulos.OrderBy(t => Data(t, f.TipoData)).ToList(); break;
+                default: titulos = titulos.OrderBy(t => Data(t, filtro.TipoData)).ToList(); break;
             }
             card.Paginacao = new DadosConsultaPaginacao();
             pagina = DominioConsultas.Pagina(titulos, filtro.NumPagina, filtro.QtdItens, card.Paginacao);

@@ -20,8 +20,8 @@ namespace ELDETEC.Radar.API.Connection
         private static readonly (uint Divisor, Func<uint, string> Rotulo)[] Analises =
             { (100, p => $"{p % 100:00}/{p / 100}"), (10000, p => p.ToString()), (1, FormataData) };
 
-        public DominioContratosNovosCancelados(WKBaseParaRotinas baseParaRotina) :
-            base(baseParaRotina)
+        public DominioContratosNovosCancelados(WKBaseParaRotinas baseParaRotinas) :
+            base(baseParaRotinas)
         {
         }
 

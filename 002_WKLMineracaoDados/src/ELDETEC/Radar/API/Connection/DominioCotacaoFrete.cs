@@ -150,12 +150,7 @@ namespace ELDETEC.Radar.API.Connection
         /// </summary>
         private void GravaFiltro(FiltroCLI dadosFiltroCLI)
         {
-            string strDadosFiltroJson;
-            uint uiIDFiltro = 0;
-
-            strDadosFiltroJson = JsonSerializer.Serialize(dadosFiltroCLI, OpcoesFiltro);
-
-            GravaFiltro(strDadosFiltroJson);
+            GravaFiltro(JsonSerializer.Serialize(dadosFiltroCLI, OpcoesFiltro));
         }
         
     }

@@ -159,9 +159,7 @@ namespace ELDETEC.Radar.API.Connection
         {
             // Shared serializer options keep the saved JSON format the same as elsewhere in the
             // service.
-            string sSerialize = System.Text.Json.JsonSerializer.Serialize(dadosFiltroCLI, UtilJSON.GetOpcoesDeSerializacao());
-            // Calls the string overload, which stores the serialized filter.
-            GravaFiltro(sSerialize);
+            GravaFiltro(JsonSerializer.Serialize(dadosFiltroCLI, UtilJSON.GetOpcoesDeSerializacao()));
         }
     }
 }

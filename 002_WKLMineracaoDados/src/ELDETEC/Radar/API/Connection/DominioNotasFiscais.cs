@@ -28,7 +28,7 @@ namespace ELDETEC.Radar.API.Connection
         /// </summary>
         public HttpStatusCode BuscaNotasFiscais(ref FiltroNET filtroNET, ref CardNET card)
         {
-            FiltroGeralCLI filtro = FiltroCLI(filtroNET);
+            FiltroGeralCLI filtro = ParaCLI(filtroNET);
             _baseParaRotinas.GravaFiltro(nameof(DominioNotasFiscais), JsonSerializer.Serialize(filtro, UtilJSON.GetOpcoesDeSerializacao()));
 
             card.Dados = Le().GroupBy(d => d.TipoDocumento).OrderBy(g => g.Key).Select(g => new CardSimplificadoNET
@@ -61,7 +61,7 @@ namespace ELDETEC.Radar.API.Connection
         /// </summary>
         public HttpStatusCode BuscaNotasFiscaisDetalhado(ref FiltroDetalhadoNET filtroNET, ref CardDetalhadoNET cardDetalhado)
         {
-            FiltroGeralCLI filtro = FiltroCLI(filtroNET);
+            FiltroGeralCLI filtro = ParaCLI(filtroNET);
             TypeTipoDocumento tipo = filtroNET.TipoDocumento;
             List<DadosDetalhadoCLI> documentos = Le().Where(d => tipo == TypeTipoDocumento.eNenhum || d.TipoDocumento == (uint)tipo)
                 .SelectMany(Detalhados).Where(d => NoFiltro(filtro, d))
@@ -81,7 +81,7 @@ namespace ELDETEC.Radar.API.Connection
             return HttpStatusCode.OK;
         }
 
-        private static FiltroGeralCLI FiltroCLI(FiltroNET filtroNET)
+        private static FiltroGeralCLI ParaCLI(FiltroNET filtroNET)
         {
             return new FiltroGeralCLI
             {

@@ -31,7 +31,7 @@ namespace ELDETEC.Radar.API.Connection
         /// </summary>
         public HttpStatusCode BuscaOrdensCompras(ref FiltroNET filtroNET, ref CardSimplificadoNET cardSimplificado)
         {
-            FiltroGeralCLI filtro = FiltroCLI(filtroNET);
+            FiltroGeralCLI filtro = ParaCLI(filtroNET);
             GravaFiltro(filtro);
 
             List<DadosCLI> ordens = Ordens(filtro);
@@ -77,7 +77,7 @@ namespace ELDETEC.Radar.API.Connection
         /// </summary>
         public HttpStatusCode BuscaFiltro(ref FiltroRetornoNET retFiltroNET)
         {
-            FiltroGeralCLI filtro = LeFiltro<FiltroGeralCLI>() ?? FiltroCLI(new FiltroNET());
+            FiltroGeralCLI filtro = LeFiltro<FiltroGeralCLI>() ?? ParaCLI(new FiltroNET());
             retFiltroNET.Produto = Produto(filtro.Produto);
             retFiltroNET.ListaServico = Servicos(filtro.ListaServico);
             retFiltroNET.ListaFornecedor = filtro.ListaFornecedor ?? new List<uint>();
@@ -105,7 +105,7 @@ namespace ELDETEC.Radar.API.Connection
         /// </summary>
         public HttpStatusCode BuscaOrdensComprasDetalhado(ref FiltroDetalhadoNET filtroNET, ref CardDetalhadoNET cardDetalhado)
         {
-            FiltroGeralCLI filtro = FiltroCLI(filtroNET);
+            FiltroGeralCLI filtro = ParaCLI(filtroNET);
             List<uint> selecao = filtroNET.ListaSelecao;
             List<DadosCLI> ordens = Ordens(filtro).Where(o => NaLista(selecao, o.PonteiroFornecedor)).OrderBy(Entrega).ThenBy(o => o.Chave).ToList();
             Dictionary<uint, string> contas = Nomes<RegistroConta>("Contas", c => c.ID, c => c.Nome);
@@ -136,7 +136,7 @@ namespace ELDETEC.Radar.API.Connection
             return HttpStatusCode.OK;
         }
 
-        private static FiltroGeralCLI FiltroCLI(FiltroNET filtroNET)
+        private static FiltroGeralCLI ParaCLI(FiltroNET filtroNET)
         {
             FiltroIndicadoresNET indicadores = filtroNET.Indicadores ?? new FiltroIndicadoresNET();
             return new FiltroGeralCLI

@@ -132,20 +132,12 @@ namespace ELDETEC.Radar.API.Connection
         }
 
         /// <summary>
-        /// Saves the filter as camelCase JSON, so property names must match what the string
-        /// overload of GravaFiltro reads back.
+        /// Saves the filter as camelCase JSON with the options BuscaFiltro reads it back with.
         /// </summary>
         private void GravaFiltro(FiltroCLI dadosFiltroCLI)
         {
-            string dadosFiltroJson;
-            uint filtroId = 0;
-
             // FiltroCLI exposes public fields, which System.Text.Json writes only with IncludeFields.
-            dadosFiltroJson = JsonSerializer.Serialize(dadosFiltroCLI, OpcoesFiltro);
-
-            GravaFiltro(dadosFiltroJson);
+            GravaFiltro(JsonSerializer.Serialize(dadosFiltroCLI, OpcoesFiltro));
         }
-
-
     }
 }

@@ -26,7 +26,7 @@ namespace ELDETEC.Radar.API.Connection
         /// </summary>
         public HttpStatusCode BuscaSolicitacoesCompras(ref FiltroNET filtroNET, ref CardSimplificadoNET cardSimplificado)
         {
-            FiltroGeralCLI filtro = FiltroCLI(filtroNET);
+            FiltroGeralCLI filtro = ParaCLI(filtroNET);
             GravaFiltro(filtro);
 
             Dictionary<uint, string> produtos = Nomes<RegistroProduto>("Produtos", p => p.ID, p => p.Classificacao);
@@ -66,7 +66,7 @@ namespace ELDETEC.Radar.API.Connection
         /// </summary>
         public HttpStatusCode BuscaFiltro(ref FiltroRetornoNET retFiltroNET)
         {
-            FiltroGeralCLI filtro = LeFiltro<FiltroGeralCLI>() ?? FiltroCLI(new FiltroNET());
+            FiltroGeralCLI filtro = LeFiltro<FiltroGeralCLI>() ?? ParaCLI(new FiltroNET());
             retFiltroNET.NroSolicitacao = filtro.NroSolicitacao;
             retFiltroNET.MostrarSituacao = filtro.MostrarSituacao;
             retFiltroNET.Produto = Produto(filtro.Produto);
@@ -88,7 +88,7 @@ namespace ELDETEC.Radar.API.Connection
             return HttpStatusCode.OK;
         }
 
-        private static FiltroGeralCLI FiltroCLI(FiltroNET filtroNET)
+        private static FiltroGeralCLI ParaCLI(FiltroNET filtroNET)
         {
             return new FiltroGeralCLI
             {
