@@ -1,0 +1,8 @@
+namespace ELDETEC.Radar.API.Model.DF.Duimp
+{
+    public enum TypeAcao
+    {
+        Nenhum = 0,
+        Visualizar = 1
+    }
+}

@@ -1,0 +1,8 @@
+namespace ELDETEC.Radar.API.Model.DF.Duimp
+{
+    public enum TypeAmbiente
+    {
+        Treinamento = 0,
+        Producao = 1
+    }
+}

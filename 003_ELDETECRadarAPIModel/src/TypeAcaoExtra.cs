@@ -1,0 +1,8 @@
+namespace ELDETEC.Radar.API.Model
+{
+    public enum TypeAcaoExtra
+    {
+        Nenhuma = 0,
+        MapaComparativo = 1
+    }
+}
