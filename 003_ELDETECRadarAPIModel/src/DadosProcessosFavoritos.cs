@@ -31,15 +31,15 @@ namespace ELDETEC.Radar.API.Model
             {
                 // Groups are copied in order, and each group's Nome, EhPasta and EhExpandido flags
                 // are kept.
-                foreach (var gruposVazio in dadosFavoritos.Grupos)
+                foreach (var grupoVazio in dadosFavoritos.Grupos)
                 {
-                    var grupos = new DadosProcessosGrupos();
-                    grupos.EhPasta = gruposVazio.EhPasta;
-                    grupos.EhExpandido = gruposVazio.EhExpandido;
-                    grupos.Nome = gruposVazio.Nome;
-                    grupos.Menus = new List<DadosMenu>();
+                    var grupo = new DadosProcessosGrupos();
+                    grupo.EhPasta = grupoVazio.EhPasta;
+                    grupo.EhExpandido = grupoVazio.EhExpandido;
+                    grupo.Nome = grupoVazio.Nome;
+                    grupo.Menus = new List<DadosMenu>();
                     // A group whose Menus is null throws here; only Grupos itself is null-checked.
-                    foreach (DadosMenu menuVazio in gruposVazio.Menus)
+                    foreach (DadosMenu menuVazio in grupoVazio.Menus)
                     {
                         // Matches by ID against the available tree and keeps the full menu object
                         // from that tree. If duplicate IDs exist, the first match wins.
@@ -48,12 +48,12 @@ namespace ELDETEC.Radar.API.Model
                         // saved IDs 3 and 7 with only 3 available leave one menu in the group.
                         if (menuPreenchido != null)
                         {
-                            grupos.Menus.Add(menuPreenchido);
+                            grupo.Menus.Add(menuPreenchido);
                         }
                     }
                     // Groups are kept even when every menu was filtered out, so empty groups can
                     // appear in the result.
-                    this.Grupos.Add(grupos);
+                    this.Grupos.Add(grupo);
                 }
             }
         }

@@ -6,7 +6,7 @@ namespace ELDETEC.Radar.API.Model.FP.Afastamentos
     /// <summary>
     /// Extension methods that turn enum values into the Portuguese text shown on dashboard cards.
     /// </summary>
-    public static class EnumExtensions
+    public static class TipoSituacaoAvisoVencimentoExtensions
     {
         /// <summary>
         /// Maps each absence or leave situation to its display label. Any value without a case,

@@ -296,7 +296,7 @@ namespace ELDETEC.Radar.API.Model.FP.AvisosVencimentos
                     Filial = estabilidade.Filial?.Nome,
                     Codigo = estabilidade.CodigoEstabilidade.ToString(),
                     Descricao = estabilidade.Estabilidade,
-                    CodigoEstabilidade = (uint)estabilidade.CodigoEstabilidade
+                    CodigoEstabilidade = estabilidade.CodigoEstabilidade
                 });
             }
             return vencimentos;

@@ -34,7 +34,7 @@ namespace ELDETEC.Radar.API.Model.FP.AvisosVencimentos
 
         public List<TipoBancoHorasCard> TipoBancoHoras { get; set; } = new List<TipoBancoHorasCard>();
 
-        public List<TipoVigenciaCovencoesColetivasCard> TipoVigenciaConvencoesColetivas { get; set; } = new List<TipoVigenciaCovencoesColetivasCard>();
+        public List<TipoVigenciaConvencoesColetivasCard> TipoVigenciaConvencoesColetivas { get; set; } = new List<TipoVigenciaConvencoesColetivasCard>();
 
         public List<TipoAtestadoExameCard> TipoAtestadoExame { get; set; } = new List<TipoAtestadoExameCard>();
 

@@ -25,66 +25,56 @@ namespace ELDETEC.Radar.API.Model.FP.AvisosVencimentos
             {
                 // Id is the enum's numeric value, so it is only unique together with Tipo; two
                 // groups can share the same Id.
-                var lista = TipoSituacao.Select(ts => new TipoAvisoVencimentoItem { Id = (int)ts, Nome = ts.GetDescricao(), Checked = true, Tipo = TipoAvisoVencimentoCard.Afastamento });
-                listaTipoAvisoVencimento.AddRange(lista);
+                listaTipoAvisoVencimento.AddRange(TipoSituacao.Select(ts => new TipoAvisoVencimentoItem { Id = (int)ts, Nome = ts.GetDescricao(), Checked = true, Tipo = TipoAvisoVencimentoCard.Afastamento }));
             }
 
             if (TipoAvisoLegal != null && TipoAvisoLegal.Any())
             {
-                var lista = TipoAvisoLegal.Select(tal => new TipoAvisoVencimentoItem { Id = (int)tal, Nome = AvisoLegalCard.GetDescricaoTipo(tal), Checked = true, Tipo = TipoAvisoVencimentoCard.Legais });
-                listaTipoAvisoVencimento.AddRange(lista);
+                listaTipoAvisoVencimento.AddRange(TipoAvisoLegal.Select(tal => new TipoAvisoVencimentoItem { Id = (int)tal, Nome = AvisoLegalCard.GetDescricaoTipo(tal), Checked = true, Tipo = TipoAvisoVencimentoCard.Legais }));
             }
 
             if (TipoContratoTrabalho != null && TipoContratoTrabalho.Any())
             {
-                var lista = TipoContratoTrabalho.Select(t => new TipoAvisoVencimentoItem { Id = (int)t, Nome = ContratoTrabalhoCard.GetDescricaoTipo(t), Checked = true, Tipo = TipoAvisoVencimentoCard.ContratoTrabalho });
-                listaTipoAvisoVencimento.AddRange(lista);
+                listaTipoAvisoVencimento.AddRange(TipoContratoTrabalho.Select(t => new TipoAvisoVencimentoItem { Id = (int)t, Nome = ContratoTrabalhoCard.GetDescricaoTipo(t), Checked = true, Tipo = TipoAvisoVencimentoCard.ContratoTrabalho }));
             }
 
             if (TipoPagamentoHomologacaoRescisao != null && TipoPagamentoHomologacaoRescisao.Any())
             {
                 // Every severance value gets the same fixed label, so items differ only by Id.
-                var lista = TipoPagamentoHomologacaoRescisao.Select(p => new TipoAvisoVencimentoItem { Id = (int)p, Nome = "Pagamento/Homologação Rescisão", Checked = true, Tipo = TipoAvisoVencimentoCard.PagamentoHomologacaoRescisao });
-                listaTipoAvisoVencimento.AddRange(lista);
+                listaTipoAvisoVencimento.AddRange(TipoPagamentoHomologacaoRescisao.Select(p => new TipoAvisoVencimentoItem { Id = (int)p, Nome = "Pagamento/Homologação Rescisão", Checked = true, Tipo = TipoAvisoVencimentoCard.PagamentoHomologacaoRescisao }));
         }
 
             if (TipoUltimoDiaTrabalhado != null && TipoUltimoDiaTrabalhado.Any())
             {
                 // Fixed label for every last-day-worked value.
-                var lista = TipoUltimoDiaTrabalhado.Select(p => new TipoAvisoVencimentoItem { Id = (int)p, Nome = "Aviso Prévio - Último Dia Trabalhado", Checked = true, Tipo = TipoAvisoVencimentoCard.UltimoDiaTrabalhado });
-                listaTipoAvisoVencimento.AddRange(lista);
+                listaTipoAvisoVencimento.AddRange(TipoUltimoDiaTrabalhado.Select(p => new TipoAvisoVencimentoItem { Id = (int)p, Nome = "Aviso Prévio - Último Dia Trabalhado", Checked = true, Tipo = TipoAvisoVencimentoCard.UltimoDiaTrabalhado }));
             }
 
             if (TipoEstabilidade != null && TipoEstabilidade.Any())
             {
-                var lista = TipoEstabilidade.Select(e => new TipoAvisoVencimentoItem { Id = (int)e, Nome = e.GetDescricao(), Checked = true, Tipo = TipoAvisoVencimentoCard.Estabilidades });
-                listaTipoAvisoVencimento.AddRange(lista);
+                listaTipoAvisoVencimento.AddRange(TipoEstabilidade.Select(e => new TipoAvisoVencimentoItem { Id = (int)e, Nome = e.GetDescricao(), Checked = true, Tipo = TipoAvisoVencimentoCard.Estabilidades }));
             }
 
             if (TipoDependente != null && TipoDependente.Any())
             {
-                var lista = TipoDependente.Select(d => new TipoAvisoVencimentoItem { Id = (int)d, Nome = d.GetDescricao(), Checked = true, Tipo = TipoAvisoVencimentoCard.Dependentes });
-                listaTipoAvisoVencimento.AddRange(lista);
+                listaTipoAvisoVencimento.AddRange(TipoDependente.Select(d => new TipoAvisoVencimentoItem { Id = (int)d, Nome = d.GetDescricao(), Checked = true, Tipo = TipoAvisoVencimentoCard.Dependentes }));
             }
 
             if (TipoBancoHoras != null && TipoBancoHoras.Any())
             {
                 // Fixed label for every hour-bank value.
-                var lista = TipoBancoHoras.Select(p => new TipoAvisoVencimentoItem { Id = (int)p, Nome = "Banco de Horas", Checked = true, Tipo = TipoAvisoVencimentoCard.BancoHoras });
-                listaTipoAvisoVencimento.AddRange(lista);
+                listaTipoAvisoVencimento.AddRange(TipoBancoHoras.Select(p => new TipoAvisoVencimentoItem { Id = (int)p, Nome = "Banco de Horas", Checked = true, Tipo = TipoAvisoVencimentoCard.BancoHoras }));
             }
 
             if (TipoVigenciaConvencoesColetivas != null && TipoVigenciaConvencoesColetivas.Any())
             {
                 // Fixed label for every union-agreement value.
-                var lista = TipoVigenciaConvencoesColetivas.Select(p => new TipoAvisoVencimentoItem { Id = (int)p, Nome = "Vigência Convenções Coletivas", Checked = true, Tipo = TipoAvisoVencimentoCard.VigenciaConvencoesColetivas });
-                listaTipoAvisoVencimento.AddRange(lista);
+                listaTipoAvisoVencimento.AddRange(TipoVigenciaConvencoesColetivas.Select(p => new TipoAvisoVencimentoItem { Id = (int)p, Nome = "Vigência Convenções Coletivas", Checked = true, Tipo = TipoAvisoVencimentoCard.VigenciaConvencoesColetivas }));
         }
 
             if (TipoAtestadoExame != null && TipoAtestadoExame.Any())
             {
-                var lista = TipoAtestadoExame.Select(ta => new TipoAvisoVencimentoItem { Id = (int)ta, Nome = ta.GetDescricao(), Checked = true, Tipo = TipoAvisoVencimentoCard.AtestadosExamesASO });
-                listaTipoAvisoVencimento.AddRange(lista);
+                listaTipoAvisoVencimento.AddRange(TipoAtestadoExame.Select(ta => new TipoAvisoVencimentoItem { Id = (int)ta, Nome = ta.GetDescricao(), Checked = true, Tipo = TipoAvisoVencimentoCard.AtestadosExamesASO }));
             }
 
             // Assigned only after all groups are collected, so readers never see a partly built

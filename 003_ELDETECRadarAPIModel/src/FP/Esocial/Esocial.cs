@@ -121,7 +121,7 @@ namespace ELDETEC.Radar.API.Model.FP.Esocial
         {
             // Any non-zero status, including values outside the named members, counts as an active
             // filter.
-            return this.Status != 0;
+            return this.Status != StatusEventoeSocial.Nenhum;
         }
     }
 

@@ -31,16 +31,16 @@ namespace ELDETEC.Radar.API.Model.FP.Ferias
         }
 
         /// <summary>
-        /// Rebuilds data.Agrupamentos in place and returns the same instance. With filial true,
+        /// Rebuilds ferias.Agrupamentos in place and returns the same instance. With porFilial true,
         /// entries merge per branch; otherwise they merge per cost center and department, and
         /// Filial is taken from the first entry.
         /// </summary>
-        public FeriasCard AgruparEmpregados(FeriasCard data, bool filial)
+        public FeriasCard AgruparEmpregados(FeriasCard ferias, bool porFilial)
         {
             var id = 0;
             // Entries come together by vacation status and workplace key, so one date can yield
             // several entries for the same workplace with different statuses.
-            var agrupamentoData = data.Agrupamentos
+            var agrupamentoData = ferias.Agrupamentos
                                           .GroupBy(a => a.Data)
                                           .Select(grp => new AgrupamentoCard
                                           {
@@ -50,25 +50,24 @@ namespace ELDETEC.Radar.API.Model.FP.Ferias
                                                                   .GroupBy(lt => new
                                                                   {
                                                                       lt.TipoSituacaoFerias,
-                                                                      FilialId = (filial == true) ? lt.Filial.Id : 0,
-                                                                      CentroCustoId = (filial == true) ? 0 : lt.CentroCusto.Id,
-                                                                      DepartamentoId = (filial == true) ? 0 : lt.Departamento.Id
+                                                                      FilialId = porFilial ? lt.Filial.Id : 0,
+                                                                      CentroCustoId = porFilial ? 0 : lt.CentroCusto.Id,
+                                                                      DepartamentoId = porFilial ? 0 : lt.Departamento.Id
                                                                   })
                                                                   .Select(grpLt =>
                                                                   {
                                                                       // The id counter is shared across all dates, so ids
                                                                       // are unique over the whole result, starting at 0.
                                                                       // They depend on enumeration order.
-                                                                      var localTrabalho = new LocalTrabalhoCard
+                                                                      return new LocalTrabalhoCard
                                                                       {
                                                                           Id = id++,
                                                                           TipoSituacaoFerias = grpLt.Key.TipoSituacaoFerias,
                                                                           Filial = grpLt.First().Filial,
-                                                                          CentroCusto = (filial == true) ? null : grpLt.First().CentroCusto,
-                                                                          Departamento = (filial == true) ? null : grpLt.First().Departamento,
+                                                                          CentroCusto = porFilial ? null : grpLt.First().CentroCusto,
+                                                                          Departamento = porFilial ? null : grpLt.First().Departamento,
                                                                           Funcionarios = grpLt.Select(lt => lt.FuncionarioCard).ToList()
                                                                       };
-                                                                      return localTrabalho;
                                                                   })
                                                                   .ToList()
                                           })
@@ -76,10 +75,10 @@ namespace ELDETEC.Radar.API.Model.FP.Ferias
 
             // The status sort runs after grouping so each date lists its workplaces by status.
             // OrderBy is stable, so ties keep their grouping order.
-            data.Agrupamentos = agrupamentoData;
-            foreach (var grp in data.Agrupamentos)
+            ferias.Agrupamentos = agrupamentoData;
+            foreach (var grp in ferias.Agrupamentos)
                 grp.LocalTrabalho = grp.LocalTrabalho.OrderBy(lt => lt.TipoSituacaoFerias).ToList();
-            return data;
+            return ferias;
         }
     }
 

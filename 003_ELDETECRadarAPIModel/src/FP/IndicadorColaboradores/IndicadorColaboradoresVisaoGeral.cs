@@ -124,8 +124,7 @@ public class IndicadorColaboradoresVisaoGeral
         if (totalAfastados == 0 && totalAdmitidos == 0 && totalDemitidos == 0)
             return null;
                 
-        // The key is an anonymous type, so its members are read through dynamic; this is why the
-        // package depends on Microsoft.CSharp.
+        // The key is an anonymous type, so its members are read through dynamic.
         return CriarIndicadorBase(tipoLocalTrabalho, ((dynamic)grupo.Key).Nome, ((dynamic)grupo.Key).IdLocalTrabalho,
             totalAtivos, capacidadeTotal, totalAfastados, totalAdmitidos, totalDemitidos, grupo.FirstOrDefault()?.Permissoes);
     }

@@ -3,7 +3,7 @@ namespace ELDETEC.Radar.API.Model.FP.AvisosVencimentos
     /// <summary>
     /// The single member is the group code of its block.
     /// </summary>
-    public enum TipoVigenciaCovencoesColetivasCard
+    public enum TipoVigenciaConvencoesColetivasCard
     {
         VigenciaConvencoesColetivas = 900
     }
