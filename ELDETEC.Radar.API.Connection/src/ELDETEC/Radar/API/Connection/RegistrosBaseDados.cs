@@ -8,7 +8,7 @@ using ELDETEC.Radar.API.Model.GD.DocumentosDigitais;
 
 namespace ELDETEC.Radar.API.Connection
 {
-    // Rows of the company database tables that no record type of 002 or of the Model describes.
+    // Rows of the company database tables that no record type of this project or of the Model describes.
 
     /// <summary>
     /// Table Empresa: the one company of the database. Modulos is the mask of the licensed modules.
