@@ -1,6 +1,5 @@
 // Enums of the native miner layer that the decompiled record types name but no file declared.
 public enum TipoMineracao { }
-public enum __MIDL___MIDL_itf_WKSMinerador_0000_0000_0001 { }
 internal enum EWKRadarPreviewFeatureAPI { eNenhum, eIAWKHelp }
 
 namespace WKLMineracaoDados { public enum ETipoGrafico { } }

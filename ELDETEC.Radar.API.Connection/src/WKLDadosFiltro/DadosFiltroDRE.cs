@@ -36,7 +36,7 @@ namespace WKLMineracaoDados
     {
         public uint TipoCard = 0;
 
-        public CardBase(__MIDL___MIDL_itf_WKSMinerador_0000_0000_0001 eTipoMineracao = default)
+        public CardBase(TipoMineracao eTipoMineracao = default)
         {
             this.TipoCard = (uint)eTipoMineracao;
         }
