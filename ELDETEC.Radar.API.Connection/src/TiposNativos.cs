@@ -1,4 +1,4 @@
-// Enums of the native miner layer that the decompiled record types name but no file declared.
+// Enums of the native layers that the record types and Dominio classes name.
 public enum TipoMineracao { }
 internal enum EWKRadarPreviewFeatureAPI { eNenhum, eIAWKHelp }
 

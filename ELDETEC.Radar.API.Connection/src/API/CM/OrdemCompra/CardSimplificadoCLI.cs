@@ -24,9 +24,9 @@ namespace API.CM.OrdemCompra
             CardCicloComprasCLI ciclo = Ciclo;
             // Same rule as CardCicloComprasCLI.TemDados: zero counts as data, and a null Ciclo
             // counts as absent.
-            bool temCicloAtual = ciclo != null && (ciclo.CicloAtual >= 0 || ciclo.CicloAnterior >= 0);
+            bool temCiclo = ciclo != null && (ciclo.CicloAtual >= 0 || ciclo.CicloAnterior >= 0);
 
-            if (!temFornecedor && !temCicloAtual)
+            if (!temFornecedor && !temCiclo)
             {
                 return false;
             }

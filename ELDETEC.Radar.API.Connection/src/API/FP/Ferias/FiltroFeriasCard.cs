@@ -15,7 +15,7 @@ namespace API.FP.Ferias
 		public FiltroTipoPeriodoCard Periodo;			//Perído selecionado para realizar a pesquisa
 		public DateTime PeriodoInicial;				//Se a seleção foi "Informar período", traz a data inicial do período informado 
 		public DateTime PeriodoFinal;				//Se a seleção foi "Informar período", traz a data final do período informado 
-		public FiltroTipoLocalTrabalhoCard TipoLocalTabalho;	//Local de trabalho selecionado para realizar a pesquisa
+		public FiltroTipoLocalTrabalhoCard TipoLocalTrabalho;	//Local de trabalho selecionado para realizar a pesquisa
 		public TipoSituacaoCard TipoSituacao;				//Situação que está sendo usada para pesquisa
 		public List<DepartamentoCard> Departamentos;			//Departamento que está sendo usada para pesquisa
 		public List<CentroCustoCard> CentroCustos;	//Centro de custo que está sendo usada para pesquisa
@@ -27,14 +27,14 @@ namespace API.FP.Ferias
 
 		/// <summary>
 		/// False only when both dates equal DateTime.MinValue and both lists are null or empty;
-		/// Periodo, TipoLocalTabalho and TipoSituacao are not checked, so a filter holding only
+		/// Periodo, TipoLocalTrabalho and TipoSituacao are not checked, so a filter holding only
 		/// those counts as empty.
 		/// </summary>
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool TemDados()
 		{
-			if (((PeriodoInicial == new DateTime(1, 1, 1, 0, 0, 0, 0)) &&
-				(PeriodoFinal == new DateTime(1, 1, 1, 0, 0, 0, 0)))&&
+			if (((PeriodoInicial == DateTime.MinValue) &&
+				(PeriodoFinal == DateTime.MinValue))&&
 				((Departamentos == null ||  Departamentos.Count == 0)&&
 				(CentroCustos == null  || CentroCustos.Count == 0)))
 				return false;

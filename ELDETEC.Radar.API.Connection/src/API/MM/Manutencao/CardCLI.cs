@@ -69,7 +69,7 @@ namespace API.MM.Manutencao
                 dados.Periodos != null && 
                 dados.Recursos != null &&                                              
                 dados.Periodos.Count > 0 &&
-                Dados.DadosDetalhado.Recursos.Count > 0)
+                dados.Recursos.Count > 0)
             {
                 return (true);
             }

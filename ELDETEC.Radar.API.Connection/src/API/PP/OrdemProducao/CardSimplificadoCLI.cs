@@ -38,8 +38,6 @@ namespace API.PP.OrdemProducao
         [return: MarshalAs(UnmanagedType.U1)]
         public Boolean TemDados()
         {
-            // Zero reference used for the decimal quantity comparisons below.
-            Int32 n = 0;
             if(Dados == null)
             {
                 return false;
@@ -54,9 +52,9 @@ namespace API.PP.OrdemProducao
                 Dados.Suspensas <= 0 &&
                 Dados.Interrompidas <= 0 &&
                 Dados.Atrasadas <= 0 &&
-                Dados.QtdProgramada <= n &&
-                Dados.QtdProduzida <= n &&
-                Dados.Saldo <= n &&
+                Dados.QtdProgramada <= 0 &&
+                Dados.QtdProduzida <= 0 &&
+                Dados.Saldo <= 0 &&
                 Dados.DemandasProducao <= 0)
             {
                 // When every number is empty, a unit of measure on its own is still enough to
